@@ -1,0 +1,37 @@
+using System;
+using System.Net.Http;
+using System.Net;
+using System.Threading.Tasks;
+
+namespace App.Exchange
+{
+    internal partial class PageLoader
+    {
+        public static async Task<string> GetBinanceDataAsync(string url)
+        {
+            try
+            {
+                // Process-wide setting; .NET Framework 4.5 does not enable TLS 1.2 by default, so
+                // HTTPS requests can fail without it.
+                ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
+                using (HttpClient httpClient = new HttpClient())
+                {
+                    // The path is appended as is, so any separating slash must already be in
+                    // instanceSlot or url.
+                    using (HttpResponseMessage response = await httpClient.GetAsync(new Uri(instanceSlot + url)))
+                    {
+                        // Non-success status codes do not throw; their body is returned like data.
+                        string result = await response.Content.ReadAsStringAsync();
+                        return result;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                string result = "Error: " + ex.ToString();
+                result = "<unreadable>";
+                return result;
+            }
+        }
+    }
+}

@@ -1,0 +1,152 @@
+using System;
+using System.Drawing;
+using System.Net.NetworkInformation;
+using System.Threading;
+using System.Windows.Forms;
+using Catalog;
+using Resources2;
+
+namespace ArbitrageDB
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Status check and recovery for the order-book stream. Steps run in order: stream status,
+        /// reconnect if stalled, latency, then two account lookups. Any exception outside the inner
+        /// catches is logged and ends the routine, so later rows keep their old values.
+        /// </summary>
+        private async void button1_ClickAsync(object sender, EventArgs e)
+        {
+            try
+            {
+                if (DeribitSymbols == null || DeribitSymbols.Count <= 0)
+                {
+                    Exchange2 = StringTable.mkFuciWU99(12228);
+                    SpreadGrid.Rows[1].Cells[1].Value = StringTable.mkFuciWU99(12228);
+                    return;
+                }
+
+                if (!PrivateSocket.IsAlive)
+                {
+                    Exchange2 = Exchange2 + StringTable.mkFuciWU99(2894);
+                }
+                else
+                {
+                    Exchange2 = Exchange2 + StringTable.mkFuciWU99(12250);
+                }
+                // Caps the growing status text: once longer than 20 characters it is cut to its
+                // last character, so the indicator restarts from one mark.
+                if (Exchange2.Length > 20)
+                {
+                    Exchange2 = Exchange2.Substring(Exchange2.Length - 1, 1);
+                }
+                SpreadGrid.Rows[1].Cells[1].Value = Exchange2;
+
+                // When the last five characters match the looked-up marker, the stream counts as
+                // stalled and a reconnect follows; the last mark is swapped for a different one
+                // first so the grid shows the change.
+                if (Exchange2.Length > 5 && Exchange2.Substring(Exchange2.Length - 5, 5) == StringTable.mkFuciWU99(12256))
+                {
+                    Savelog(StringTable.mkFuciWU99(12792), DateTime.Now);
+                    Exchange2 = Exchange2.Substring(0, Exchange2.Length - 1) + StringTable.mkFuciWU99(1254);
+                    SpreadGrid.Rows[1].Cells[1].Value = Exchange2;
+
+                    try
+                    {
+                        // The old socket is stopped before being replaced, and the new one gets
+                        // the same handlers before connecting, so messages keep reaching the same
+                        // parser.
+                        stopDeribit();
+                        PrivateSocket = new WebSocketSharp.WebSocket(ConfigPath, new string[0]);
+                        PrivateSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onDeribitError);
+                        PrivateSocket.OnOpen += new EventHandler(onDeribitOpen);
+                        PrivateSocket.OnClose += new EventHandler<WebSocketSharp.CloseEventArgs>(onDeribitClose);
+                        PrivateSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(xcfp4EntsR);
+                        PrivateSocket.ConnectAsync();
+
+                        // Polls up to five times, 3 seconds apart, giving at most about 15 seconds
+                        // of blocking on the UI thread. Setting the counter to 5 ends the loop as
+                        // soon as the socket is alive.
+                        for (int attemptCount = 0; attemptCount < 5; attemptCount++)
+                        {
+                            if (!PrivateSocket.IsAlive)
+                            {
+                                Thread.Sleep(3000);
+                                Savelog(StringTable.mkFuciWU99(12912), DateTime.Now);
+                            }
+                            else
+                            {
+                                Savelog(StringTable.mkFuciWU99(13000), DateTime.Now);
+                                attemptCount = 5;
+                            }
+                        }
+
+                        // Every symbol is resubscribed even if the connection never came up, and
+                        // its bid and ask are reset to zero so stale prices are not used until
+                        // fresh book data arrives.
+                        for (int index = 0; index < DeribitSymbols.Count; index++)
+                        {
+                            string hostName = ConnectionMode.Replace(StringTable.mkFuciWU99(5142), DeribitSymbols[index]);
+                            BidPrices[DeribitSymbols[index]] = 0d;
+                            AskPrices[DeribitSymbols[index]] = 0d;
+                            sendDeribit(hostName);
+                        }
+                    }
+                    catch (Exception caughtError)
+                    {
+                        Savelog(StringTable.mkFuciWU99(13078) + Convert.ToString(caughtError) + StringTable.mkFuciWU99(1128), DateTime.Now);
+                    }
+                }
+
+                try
+                {
+                    // Any ping failure, including an unreachable host, shows the fallback text in
+                    // row 3 instead of a time.
+                    Ping pingSender = new Ping();
+                    PingReply pingReply = pingSender.Send(StringTable.mkFuciWU99(13144));
+                    SpreadGrid.Rows[3].Cells[1].Value = pingReply.RoundtripTime.ToString();
+                    pingSender = null;
+                    pingReply = null;
+                }
+                catch
+                {
+                    SpreadGrid.Rows[3].Cells[1].Value = StringTable.mkFuciWU99(2894);
+                }
+
+                ApiModels.AccountInfo activeQuote = await ApiModels.GetAccountAsync();
+                if (activeQuote == null)
+                {
+                    SpreadGrid.Rows[5].Cells[1].Value = StringTable.mkFuciWU99(12638);
+                    // A null result whose description equals the looked-up value is not logged;
+                    // any other description is.
+                    if (ApiModels.Description != StringTable.mkFuciWU99(13170))
+                    {
+                        Savelog(StringTable.mkFuciWU99(13198) + ApiModels.Description + StringTable.mkFuciWU99(1128), Color.Red);
+                    }
+                }
+                else
+                {
+                    SpreadGrid.Rows[5].Cells[1].Value = activeQuote.ToString();
+                }
+
+                ApiModels.AccountInfo hostB = await ApiModels.GetAccountSummaryAsync();
+                if (hostB == null)
+                {
+                    SpreadGrid.Rows[6].Cells[1].Value = StringTable.mkFuciWU99(12638);
+                    if (ApiModels.Description != StringTable.mkFuciWU99(13170))
+                    {
+                        Savelog(StringTable.mkFuciWU99(13280) + ApiModels.Description + StringTable.mkFuciWU99(1128), DateTime.Now);
+                    }
+                }
+                else
+                {
+                    SpreadGrid.Rows[6].Cells[1].Value = hostB.ToString();
+                }
+            }
+            catch (Exception caughtError2)
+            {
+                Savelog(StringTable.mkFuciWU99(13362) + Convert.ToString(caughtError2) + StringTable.mkFuciWU99(1128), DateTime.Now);
+            }
+        }
+    }
+}

@@ -1,0 +1,284 @@
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net.Http;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Text;
+using System.Windows.Forms;
+using Resources2;
+using WebSocketSharp;
+using Timers = System.Timers;
+
+namespace ArbitrageDB
+{
+    public partial class Form1 : Form
+    {
+        public Form1()
+        {
+            LogFilePath = "";
+            BufferText = "";
+            PendingText = "";
+            StatusText = "";
+            LastMessage = "";
+            SymbolName = "";
+            AccountId = "";
+            Iu3pastxq7 = "";
+            IsRunning = false;
+            RetryCount = 0;
+            DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
+            SeedValue = 758909;
+            ServerUrl = (string)DecodeValue(1382);
+            IsTrading = false;
+            IsLoggedIn = false;
+            IsSubscribed = false;
+            OrderCount = 0;
+            TradeCount = 0;
+            ProfitTarget = 0;
+            StopLoss = 0;
+            MaxPositions = 0;
+            Balance = 0;
+            Irop7LVIh2 = 0;
+            Quantity2 = 0;
+            Wfape76ZkE = 0;
+            ExitPrice = 0;
+            Iterations = 0;
+            Spread = 0;
+            AutoRebalance = false;
+            IsPaused = false;
+            UseTestnet = false;
+            IsArbitrageOn = false;
+            Timeout = 0;
+            BaseCurrency = "";
+            QuoteCurrency = "";
+            Exchange2 = "";
+            IsDirty = false;
+            BidPrices = new Dictionary<string, double>();
+            AskPrices = new Dictionary<string, double>();
+            BidSizes = new Dictionary<string, int>();
+            AskSizes = new Dictionary<string, int>();
+            Yg6podf6RP = new Dictionary<string, string>();
+            SymbolVolumes = new Dictionary<string, int>();
+            SymbolList = new List<string>();
+            SubscribedChannels = new List<string>();
+            PendingOrders = new List<string>();
+            ExecutedOrders = new List<string>();
+            DeribitSymbols = new List<string>();
+            Watchlist = new List<string>();
+            gPy4wrmeCM = new List<string>();
+            Markets = new List<string>();
+            ApiSecret = "";
+            PassPhrase = "";
+            WsUrl = "";
+            ListenKey = "";
+            LastSignature = "";
+            bU44kYERAN = "";
+            RequestPath = "";
+            jiw4x8Ptcu = "";
+            PublicSocket = null;
+            PollTimer = new Timers.Timer(2000);
+            LogDirectory = (string)DecodeValue(1404);
+            LastError = "";
+            Quotes2 = new List<App.Exchange.PageLoader.Position3>();
+            Orders = new List<Order>();
+            PrivateSocket = null;
+            HeartbeatTimer = new Timers.Timer(2000);
+            ConfigPath = (string)DecodeValue(1488);
+            ConnectionMode = StringTable.mkFuciWU99(1556);
+            components = null;
+
+            InitializeComponent();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)] 
+
+        public void Savelog(string tolog, Color color)
+        {
+            if (this.InvokeRequired == true)
+            {
+                this.Invoke(new SavelogDelegate(Savelog), new object[] { tolog, color });
+            }
+            else
+            {
+                FileInfo flogsize = new FileInfo(LogFilePath);
+                bool logoversize = false;
+
+                if (flogsize.Exists == true)
+                {
+                    long logsize = flogsize.Length;
+
+                    if (logsize > 5000000)
+                    {
+                        RetryCount++;
+
+                        LogFilePath = Application.StartupPath
+                        + DecodeValue(1238) + DateTime.Today.Day.ToString() + StringTable.mkFuciWU99(1254)
+                        + DateTime.Today.Month.ToString() + DecodeValue(1254)
+                        + DateTime.Today.Year.ToString() + StringTable.mkFuciWU99(1260) + RetryCount.ToString()
+                        + DecodeValue(1266);
+
+
+                    }
+                }
+
+                try
+                {
+                    tolog = DateTime.Now.ToString() + DecodeValue(1278) + tolog;
+
+                    if (File.Exists(LogFilePath) == false)
+                    {
+                        File.WriteAllText(LogFilePath, tolog, Encoding.UTF8);
+                    }
+                    else
+                    {
+                        File.AppendAllText(LogFilePath, tolog, Encoding.UTF8);
+                    }
+                }
+                catch
+                {
+
+                }
+
+                LogBox.SelectionColor = color;
+                LogBox.AppendText(tolog);
+                LogBox.ScrollToCaret();
+
+                if (LogBox.Lines.Length > 1000)
+                {
+                    logoversize = true;
+                }
+
+                if (logoversize == true)
+                {
+                    LogBox.Clear();
+                    LogBox.AppendText((string)DecodeValue(1286));
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)] 
+
+        public static string Decrypt(string ishText, string sol = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
+        
+        {
+            string plainText;
+
+            try
+            {
+                string password = (string)DecodeValue(1746);
+
+                if (string.IsNullOrEmpty(ishText) == true)
+                {
+                    plainText = "";
+                }
+                else
+                {
+                    byte[] iviRD = Encoding.ASCII.GetBytes(initVec);
+                    byte[] saltBytes = Encoding.ASCII.GetBytes(sol);
+                    byte[] textBytes = Encoding.UTF8.GetBytes(ishText);
+                    PasswordDeriveBytes p = new PasswordDeriveBytes(password, saltBytes, cryptographicAlgorithm, passIter);
+                    byte[] kviFirst = p.GetBytes(keySize / 8);
+                    RijndaelManaged rijndaelManaged = new RijndaelManaged();
+                    rijndaelManaged.Mode = CipherMode.CBC;
+                    byte[] resultBytes = null;
+                    ICryptoTransform transform = rijndaelManaged.CreateEncryptor(kviFirst, iviRD);
+
+                    try
+                    {
+                        using (MemoryStream memoryStream = new MemoryStream())
+                        {
+                            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Write))
+                            {
+                                cryptoStream.Write(textBytes, 0, textBytes.Length);
+                                cryptoStream.FlushFinalBlock();
+                                resultBytes = memoryStream.ToArray();
+                                memoryStream.Close();
+                                cryptoStream.Close();
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        transform.Dispose();
+                    }
+
+                    rijndaelManaged.Clear();
+                    plainText = Convert.ToBase64String(resultBytes);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Source + DecodeValue(1128) + ex.Message, (string)DecodeValue(1770));
+                plainText = "";
+            }
+
+            return plainText;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)] 
+
+        public static string Encrypt(string ciphText, string sol = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
+        {
+            string cipherText;
+
+            try
+            {
+                string password = (string)DecodeValue(1746);
+
+                if (string.IsNullOrEmpty(ciphText) == true)
+                {
+                    cipherText = "";
+                }
+                else
+                {
+                    byte[] iviRD = Encoding.ASCII.GetBytes(initVec);
+                    byte[] saltBytes = Encoding.ASCII.GetBytes(sol);
+                    byte[] cipherTextBytes = Convert.FromBase64String(ciphText);
+
+                    PasswordDeriveBytes p = new PasswordDeriveBytes(password, saltBytes, cryptographicAlgorithm, passIter);
+                    byte[] kviFirst = p.GetBytes(keySize / 8);
+                    RijndaelManaged symmetricKey = new RijndaelManaged();
+                    symmetricKey.Mode = CipherMode.CBC;
+
+                    byte[] plainTextBytes = new byte[cipherTextBytes.Length];
+
+                    int preval = 0;
+
+                    ICryptoTransform transform = symmetricKey.CreateDecryptor(kviFirst, iviRD);
+
+                    try
+                    {
+                        using (MemoryStream memoryStream = new MemoryStream(cipherTextBytes))
+                        {
+                            using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Read))
+                            {
+                                preval = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                                memoryStream.Close();
+                                cryptoStream.Close();
+                            }
+                        }
+                    }
+                    finally
+                    {
+                        transform.Dispose();
+                    }
+
+                    symmetricKey.Clear();
+
+                    cipherText = Encoding.UTF8.GetString(plainTextBytes, 0, preval);
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Source + DecodeValue(1128) + ex.Message, (string)DecodeValue(1770));
+                cipherText = "";
+            }
+
+            return cipherText;
+        }
+    }
+}

@@ -1,0 +1,447 @@
+using System;
+using System.Collections.Concurrent;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Net.Http;
+using WebSocketSharp;
+using Newtonsoft.Json.Linq;
+
+namespace ArbitrageDB
+{
+    public partial class Form1 : Form
+    {
+        /// <summary>
+        /// Resets the state of the previous run, rebuilds the symbol lists from the checked items,
+        /// saves settings, parses the limits grid, starts both feeds, and then locks the form. Each
+        /// early return leaves the controls enabled, so the user can correct the input and press
+        /// Run again.
+        /// </summary>
+        private void OnRunClick(object sender, EventArgs e)
+        {
+            // Grids and lists are cleared first so that a second run never adds rows or symbols on
+            // top of those from the first run.
+            BtcGrid.Rows.Clear();
+            EthGrid.Rows.Clear();
+            if (PendingOrders != null) { PendingOrders.Clear(); }
+            if (ExecutedOrders != null) { ExecutedOrders.Clear(); }
+            if (SymbolList != null) { SymbolList.Clear(); }
+            if (gPy4wrmeCM != null) { gPy4wrmeCM.Clear(); }
+            if (Markets != null) { Markets.Clear(); }
+            if (DeribitSymbols != null) { DeribitSymbols.Clear(); }
+
+            if (!deribitSubscribeCheckBox.Checked)
+            {
+                Savelog((string)DecodeValue(2722), Color.Green);
+            }
+            else
+            {
+                for (int i = 0; i < deribitSymbolList.Items.Count; i++)
+                {
+                    if (deribitSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                    {
+                        string item = deribitSymbolList.Items[i].ToString();
+                        if (item.Contains((string)DecodeValue(2774)))
+                        {
+                            // The last three characters of the list item are dropped to get the
+                            // symbol, so every checked item is assumed to be at least three
+                            // characters long. An item that matches both markers is added under
+                            // both branches.
+                            string symbol = item.Substring(0, item.Length - 3);
+                            SymbolList.Add(symbol);
+                            PendingOrders.Add(symbol);
+                        }
+                        if (item.Contains((string)DecodeValue(2784)))
+                        {
+                            string symbol = item.Substring(0, item.Length - 3);
+                            DeribitSymbols.Add(symbol);
+                            gPy4wrmeCM.Add(symbol);
+                        }
+                    }
+                }
+            }
+
+            if (!bitmexSubscribeCheckBox.Checked)
+            {
+                Savelog((string)DecodeValue(2794), Color.Green);
+            }
+            else
+            {
+                for (int i = 0; i < bitmexSymbolList.Items.Count; i++)
+                {
+                    if (bitmexSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                    {
+                        string item = bitmexSymbolList.Items[i].ToString();
+                        if (item.Contains((string)DecodeValue(2774)))
+                        {
+                            string symbol = item.Substring(0, item.Length - 3);
+                            SymbolList.Add(symbol);
+                            ExecutedOrders.Add(symbol);
+                        }
+                        if (item.Contains((string)DecodeValue(2784)))
+                        {
+                            string symbol = item.Substring(0, item.Length - 3);
+                            DeribitSymbols.Add(symbol);
+                            Markets.Add(symbol);
+                        }
+                    }
+                }
+            }
+
+            // One row counter runs across both BtcGrid loops, so the second group continues below
+            // the first. BidSizes then maps each symbol to its row, for example two symbols from
+            // each group give rows 0 to 3.
+            int row = 0;
+            if (BidSizes != null) { BidSizes.Clear(); }
+            if (AskSizes != null) { AskSizes.Clear(); }
+            if (SubscribedChannels != null) { SubscribedChannels.Clear(); }
+            if (Watchlist != null) { Watchlist.Clear(); }
+            if (Yg6podf6RP != null) { Yg6podf6RP.Clear(); }
+
+            // Yg6podf6RP is filled from all four lists. A symbol that appears in more than one of
+            // them produces a repeated key.
+            if (PendingOrders != null && PendingOrders.Count > 0)
+            {
+                for (int i = 0; i < PendingOrders.Count; i++)
+                {
+                    BidSizes.Add(PendingOrders[i], row);
+                    Yg6podf6RP.Add(PendingOrders[i], (string)DecodeValue(2846));
+                    SubscribedChannels.Add(PendingOrders[i]);
+                    BtcGrid.Rows.Add();
+                    BtcGrid[0, row].Value = PendingOrders[i];
+                    row++;
+                }
+            }
+            if (gPy4wrmeCM != null && gPy4wrmeCM.Count > 0)
+            {
+                for (int i = 0; i < gPy4wrmeCM.Count; i++)
+                {
+                    BidSizes.Add(gPy4wrmeCM[i], row);
+                    Yg6podf6RP.Add(gPy4wrmeCM[i], (string)DecodeValue(2862));
+                    SubscribedChannels.Add(gPy4wrmeCM[i]);
+                    BtcGrid.Rows.Add();
+                    BtcGrid[0, row].Value = gPy4wrmeCM[i];
+                    row++;
+                }
+            }
+
+            // EthGrid numbering starts again at zero because AskSizes indexes a different grid.
+            row = 0;
+            if (ExecutedOrders != null && ExecutedOrders.Count > 0)
+            {
+                for (int i = 0; i < ExecutedOrders.Count; i++)
+                {
+                    AskSizes.Add(ExecutedOrders[i], row);
+                    Yg6podf6RP.Add(ExecutedOrders[i], (string)DecodeValue(2846));
+                    Watchlist.Add(ExecutedOrders[i]);
+                    EthGrid.Rows.Add();
+                    EthGrid[0, row].Value = ExecutedOrders[i];
+                    row++;
+                }
+            }
+            if (Markets != null && Markets.Count > 0)
+            {
+                for (int i = 0; i < Markets.Count; i++)
+                {
+                    AskSizes.Add(Markets[i], row);
+                    Yg6podf6RP.Add(Markets[i], (string)DecodeValue(2862));
+                    Watchlist.Add(Markets[i]);
+                    EthGrid.Rows.Add();
+                    EthGrid[0, row].Value = Markets[i];
+                    row++;
+                }
+            }
+
+            IsTrading = deribitSubscribeCheckBox.Checked;
+            IsLoggedIn = bitmexSubscribeCheckBox.Checked;
+            UseTestnet = showStatusCheckBox.Checked;
+            IsSubscribed = deribitEnableCheckBox.Checked;
+            AutoRebalance = autoScrollCheckBox.Checked;
+            IsPaused = enableTradingCheckBox.Checked;
+            // decimal.ToInt32 truncates toward zero, so 2.9 in the numeric box gives 2.
+            Timeout = decimal.ToInt32(GetNumericValue(intervalNumeric));
+            BaseCurrency = thresholdTextBox.Text;
+
+            // The four file paths share the same startup folder, base currency, date and time and
+            // differ only in one middle part. The fields are not zero padded, so 5 May and 12 May
+            // give names of different lengths. Second resolution keeps separate runs apart unless
+            // two start within the same second.
+            StatusText = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2880)
+                + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
+                + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
+                + (string)DecodeValue(2900);
+            LastMessage = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2912)
+                + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
+                + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
+                + (string)DecodeValue(2900);
+            SymbolName = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2940)
+                + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
+                + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
+                + (string)DecodeValue(2900);
+            AccountId = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2954)
+                + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
+                + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
+                + (string)DecodeValue(2900);
+
+            // Timeout is in seconds and the timer takes milliseconds, so 5 gives 5000. A value of
+            // 0 would set Interval to 0, which a Windows Forms timer refuses.
+            statusPollTimer.Interval = Timeout * 1000;
+
+            if (IsPaused)
+            {
+                Savelog((string)DecodeValue(2982) + StatusText + (string)DecodeValue(1128), Color.Green);
+                Savelog((string)DecodeValue(3050) + SymbolName + (string)DecodeValue(1128), Color.Green);
+                try
+                {
+                    string btcText = "";
+                    // Each grid row writes its symbol twice into the same template. If writing
+                    // fails, the error is only logged and the status timer still starts.
+                    for (int i = 0; i < BtcGrid.RowCount; i++)
+                    {
+                        object value = BtcGrid.Rows[i].Cells[0].Value;
+                        btcText = btcText + (string)DecodeValue(3118) + value + (string)DecodeValue(3124) + value + (string)DecodeValue(3142);
+                    }
+                    string ethText = "";
+                    for (int i = 0; i < EthGrid.RowCount; i++)
+                    {
+                        object value = EthGrid.Rows[i].Cells[0].Value;
+                        ethText = ethText + (string)DecodeValue(3118) + value + (string)DecodeValue(3124) + value + (string)DecodeValue(3142);
+                    }
+                    File.WriteAllText(StatusText, btcText + (string)DecodeValue(1128), Encoding.UTF8);
+                    File.WriteAllText(SymbolName, ethText + (string)DecodeValue(1128), Encoding.UTF8);
+                }
+                catch
+                {
+                    Savelog((string)DecodeValue(3158), Color.Red);
+                }
+                statusPollTimer.Start();
+            }
+
+            string section = (string)DecodeValue(3220);
+            string offText = (string)DecodeValue(3256);
+            string onText = (string)DecodeValue(3262);
+            // The checkbox states are stored as one of two fixed texts in the same ini section.
+            // The loading code has to compare against exactly these texts.
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3234), deribitSubscribeCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3268), bitmexSubscribeCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3290), showStatusCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3308), enableTradingCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3326), autoScrollCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3350), deribitEnableCheckBox.Checked ? onText : offText, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3372), GetNumericValue(intervalNumeric).ToString(), BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3388), thresholdTextBox.Text, BufferText);
+
+            // Each checked item is stored whole, suffix included, and followed by a separator. The
+            // saved list therefore ends with a trailing separator, or is empty when nothing is
+            // checked.
+            string checkedItems = "";
+            for (int i = 0; i < deribitSymbolList.Items.Count; i++)
+            {
+                if (deribitSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                {
+                    checkedItems = checkedItems + deribitSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
+                }
+            }
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1166), checkedItems, BufferText);
+
+            checkedItems = "";
+            for (int i = 0; i < bitmexSymbolList.Items.Count; i++)
+            {
+                if (bitmexSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                {
+                    checkedItems = checkedItems + bitmexSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
+                }
+            }
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1058), checkedItems, BufferText);
+
+            bool hasError = false;
+            try
+            {
+                // Both '.' and ',' are first turned into ',' and then into the current
+                // DecimalSeparator, so "1.5" and "1,5" parse the same way under either culture.
+                // For the int fields, any fractional text such as "10.0" still fails to parse.
+                if (!int.TryParse(ExchangeCGrid[0, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out OrderCount))
+                {
+                    Savelog((string)DecodeValue(3410), Color.Red);
+                    hasError = true;
+                }
+                if (!int.TryParse(ExchangeCGrid[1, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out TradeCount))
+                {
+                    Savelog((string)DecodeValue(3498), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[2, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out ProfitTarget))
+                {
+                    Savelog((string)DecodeValue(3610), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[3, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out StopLoss))
+                {
+                    Savelog((string)DecodeValue(3708), Color.Red);
+                    hasError = true;
+                }
+                if (!int.TryParse(ExchangeCGrid[4, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out MaxPositions))
+                {
+                    Savelog((string)DecodeValue(3798), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[5, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Balance))
+                {
+                    Savelog((string)DecodeValue(3910), Color.Red);
+                    hasError = true;
+                }
+                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Irop7LVIh2))
+                {
+                    Savelog((string)DecodeValue(4038), Color.Red);
+                    hasError = true;
+                }
+                if (!int.TryParse(ExchangeCGrid[1, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Quantity2))
+                {
+                    Savelog((string)DecodeValue(4126), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Wfape76ZkE))
+                {
+                    Savelog((string)DecodeValue(4238), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[3, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out ExitPrice))
+                {
+                    Savelog((string)DecodeValue(4336), Color.Red);
+                    hasError = true;
+                }
+                if (!int.TryParse(ExchangeCGrid[4, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Iterations))
+                {
+                    Savelog((string)DecodeValue(4426), Color.Red);
+                    hasError = true;
+                }
+                if (!double.TryParse(ExchangeCGrid[5, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Spread))
+                {
+                    Savelog((string)DecodeValue(4538), Color.Red);
+                    hasError = true;
+                }
+
+                // The grid is written as two lines of six values, with a separator after each
+                // column but the last and a line ending after each row. This write happens before
+                // hasError is checked, so invalid values are saved too.
+                string gridText = "";
+                for (int gridRow = 0; gridRow < 2; gridRow++)
+                {
+                    for (int gridColumn = 0; gridColumn < 6; gridColumn++)
+                    {
+                        gridText = gridText + ExchangeCGrid[gridColumn, gridRow].Value.ToString();
+                        gridText = gridText + (gridColumn < 5 ? (string)DecodeValue(3404) : (string)DecodeValue(4666));
+                    }
+                }
+                File.WriteAllText(PendingText, gridText, Encoding.UTF8);
+            }
+            catch (Exception ex)
+            {
+                Savelog((string)DecodeValue(4674) + ex.Message + (string)DecodeValue(1128), Color.Red);
+                return;
+            }
+            if (hasError)
+            {
+                return;
+            }
+
+            if (SymbolList == null || SymbolList.Count <= 0)
+            {
+                Savelog((string)DecodeValue(4750), Color.Red);
+            }
+            else
+            {
+                int symbolCount = 0;
+                for (int i = 0; i < SymbolList.Count; i++)
+                {
+                    if (symbolCount == 0)
+                    {
+                        LastError = LogDirectory + (string)DecodeValue(4826) + SymbolList[i];
+                        symbolCount++;
+                    }
+                    if (symbolCount > 0)
+                    {
+                        LastError = LastError + (string)DecodeValue(4842) + SymbolList[i];
+                        symbolCount++;
+                    }
+                    // Prices are reset to zero before the feed starts so that quotes from the
+                    // previous run are not compared against new ones.
+                    BidPrices[SymbolList[i]] = 0d;
+                    AskPrices[SymbolList[i]] = 0d;
+                }
+                // If start() throws, the handler returns before the Deribit feed is started and
+                // before the controls are locked.
+                try
+                {
+                    Savelog((string)DecodeValue(4860), GetDarkGreen());
+                    start();
+                }
+                catch (Exception ex)
+                {
+                    Savelog((string)DecodeValue(4930) + ex.Message + (string)DecodeValue(1128), Color.Red);
+                    return;
+                }
+            }
+
+            if (DeribitSymbols == null || DeribitSymbols.Count <= 0)
+            {
+                Savelog((string)DecodeValue(4992), Color.Red);
+            }
+            else
+            {
+                try
+                {
+                    Savelog((string)DecodeValue(5070), GetDarkGreen());
+                    // The connection is started before the loop because each subscription request
+                    // is sent over it. Prices are zeroed for every symbol before its request goes
+                    // out.
+                    startDeribit();
+                    for (int i = 0; i < DeribitSymbols.Count; i++)
+                    {
+                        string request = (string)ReplaceString(ConnectionMode, DecodeValue(5142), DeribitSymbols[i]);
+                        BidPrices[DeribitSymbols[i]] = 0d;
+                        AskPrices[DeribitSymbols[i]] = 0d;
+                        sendDeribit(request);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Savelog((string)DecodeValue(5152) + ex.Message + (string)DecodeValue(1128), Color.Red);
+                    return;
+                }
+            }
+
+            // Settings are locked only after both feeds have started without throwing, so the
+            // values in use cannot change while the run is active.
+            IsDirty = true;
+            stopButton.Enabled = false;
+            qZH4tineyy.Enabled = true;
+            d6vD4LTRID.Enabled = false;
+            deribitSymbolList.Enabled = false;
+            bitmexSymbolList.Enabled = false;
+            deribitSubscribeCheckBox.Enabled = false;
+            bitmexSubscribeCheckBox.Enabled = false;
+            showStatusCheckBox.Enabled = false;
+            enableTradingCheckBox.Enabled = false;
+            autoScrollCheckBox.Enabled = false;
+            deribitEnableCheckBox.Enabled = false;
+            kBEDAtps8T.Enabled = false;
+            bitmexStatusLabel.Enabled = false;
+            thresholdLabel.Enabled = false;
+            intervalLabel.Enabled = false;
+            intervalNumeric.Enabled = false;
+            thresholdTextBox.Enabled = false;
+            ExchangeCGrid.Enabled = false;
+            IsArbitrageOn = false;
+            IsRunning = false;
+            // The timers start last, after the lists, dictionaries and grids they read have been
+            // filled.
+            uiRefreshTimer.Start();
+            reconnectTimer.Start();
+            yELDG4syGd.Start();
+        }
+    }
+}

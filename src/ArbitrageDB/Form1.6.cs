@@ -1,0 +1,232 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Runtime.CompilerServices;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace ArbitrageDB
+{
+	public partial class Form1 : Form
+	{
+		/// <summary>
+		/// Starts the async state machine on the calling thread; code after the first await in
+		/// AsyncFetchState resumes on the UI context if one is captured. Exceptions escape as async
+		/// void, not to the caller.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[DebuggerStepThrough]
+		[AsyncStateMachine(typeof(Form1.AsyncFetchState))]
+		private void OnStartTradingAsync(object sender, EventArgs e)
+		{
+			Form1.AsyncFetchState asyncFetchState = new Form1.AsyncFetchState();
+			asyncFetchState.owner = this;
+			asyncFetchState.sender = sender;
+			asyncFetchState.eventArgs = e;
+			asyncFetchState.Builder = AsyncVoidMethodBuilder.Create();
+			asyncFetchState.State = -1;
+			asyncFetchState.Builder.Start<Form1.AsyncFetchState>(ref asyncFetchState);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ToggleTrading(object sender, EventArgs e)
+		{
+			// Does nothing while IsRunning is set; otherwise either starts a worker or stops
+			// arbitrage, depending on IsArbitrageOn.
+			if (!IsRunning)
+			{
+				bool startTrading = !IsArbitrageOn;
+				if (startTrading)
+				{
+					// Trading runs on a new foreground thread, so it can keep the process alive
+					// after the form closes until its state machine finishes or suspends.
+					Thread tradingThread = new Thread(new ThreadStart(this.Trading));
+					tradingThread.Start();
+				}
+				else
+				{
+					// The refresh timer is stopped before the click so no tick runs against state
+					// the arbitrage button handler is changing.
+					uiRefreshTimer.Stop();
+					arbitrageButton.PerformClick();
+					MessageBox.Show("");
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ResetTradingState(object sender, EventArgs e)
+		{
+			// Runs on the UI thread, so the two one-second sleeps freeze the form for at least two
+			// seconds.
+			this.Savelog("STOP所有OKX任务暨所有挂单!", Color.Brown);
+			uiRefreshTimer.Stop();
+			reconnectTimer.Stop();
+			tradingTimer.Stop();
+			// Timers are stopped and given a second before the feeds are closed, and the feeds
+			// another second before prices are zeroed, so late ticks or messages are less likely
+			// to refill the cleared values.
+			Thread.Sleep(1000);
+			this.stop();
+			this.stopDeribit();
+			Thread.Sleep(1000);
+			bool hasSymbols = SymbolList != null && SymbolList.Count > 0;
+			if (hasSymbols)
+			{
+				// Prices are set to 0.0 rather than removed, so the keys stay in the dictionaries
+				// for later lookups.
+				for (int i = 0; i < SymbolList.Count; i++)
+				{
+					BidPrices[SymbolList[i]] = 0.0;
+					AskPrices[SymbolList[i]] = 0.0;
+				}
+			}
+			bool hasDeribitSymbols = DeribitSymbols != null && DeribitSymbols.Count > 0;
+			if (hasDeribitSymbols)
+			{
+				for (int i = 0; i < DeribitSymbols.Count; i++)
+				{
+					BidPrices[DeribitSymbols[i]] = 0.0;
+					AskPrices[DeribitSymbols[i]] = 0.0;
+				}
+			}
+			BtcGrid.Rows.Clear();
+			EthGrid.Rows.Clear();
+			QuoteCurrency = "";
+			Exchange2 = "";
+			IsDirty = false;
+			// Re-enables the settings and connect controls but disables arbitrageButton, so
+			// arbitrage cannot resume until a new connect.
+			stopButton.Enabled = true;
+			arbitrageButton.Enabled = false;
+			connectButton.Enabled = true;
+			deribitSymbolList.Enabled = true;
+			bitmexSymbolList.Enabled = true;
+			deribitSubscribeCheckBox.Enabled = true;
+			bitmexSubscribeCheckBox.Enabled = true;
+			showStatusCheckBox.Enabled = true;
+			enableTradingCheckBox.Enabled = true;
+			autoScrollCheckBox.Enabled = true;
+			deribitEnableCheckBox.Enabled = true;
+			bitmexEnableCheckBox.Enabled = true;
+			bitmexStatusLabel.Enabled = true;
+			thresholdLabel.Enabled = true;
+			intervalLabel.Enabled = true;
+			intervalNumeric.Enabled = true;
+			thresholdTextBox.Enabled = true;
+			ExchangeCGrid.Enabled = true;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[DebuggerStepThrough]
+		[AsyncStateMachine(typeof(Form1.ConnectStateMachine))]
+		private void OnConnectAsync(object sender, EventArgs e)
+		{
+			Form1.ConnectStateMachine connectStateMachine = new Form1.ConnectStateMachine();
+			connectStateMachine.Form = this;
+			connectStateMachine.sender = sender;
+			connectStateMachine.e = e;
+			connectStateMachine.Builder = AsyncVoidMethodBuilder.Create();
+			connectStateMachine.State = -1;
+			connectStateMachine.Builder.Start<Form1.ConnectStateMachine>(ref connectStateMachine);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[AsyncStateMachine(typeof(Form1.ConnectionStateMachine))]
+		[DebuggerStepThrough]
+		private void OnLoadAsync(object sender, EventArgs e)
+		{
+			Form1.ConnectionStateMachine connectionStateMachine = new Form1.ConnectionStateMachine();
+			connectionStateMachine.Form = this;
+			connectionStateMachine.sender = sender;
+			connectionStateMachine.eventArgs = e;
+			connectionStateMachine.Builder = AsyncVoidMethodBuilder.Create();
+			connectionStateMachine.State = -1;
+			connectionStateMachine.Builder.Start<Form1.ConnectionStateMachine>(ref connectionStateMachine);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		[AsyncStateMachine(typeof(Form1.TradingStateMachine))]
+		[DebuggerStepThrough]
+		public void Trading()
+		{
+			Form1.TradingStateMachine tradingStateMachine = new Form1.TradingStateMachine();
+			tradingStateMachine.Form = this;
+			tradingStateMachine.Builder = AsyncVoidMethodBuilder.Create();
+			tradingStateMachine.State = -1;
+			tradingStateMachine.Builder.Start<Form1.TradingStateMachine>(ref tradingStateMachine);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		private void ExportGridToFile(object sender, EventArgs e)
+		{
+			bool isTrading = IsTrading;
+			if (isTrading)
+			{
+				try
+				{
+					string QtyStr = "";
+					// A row with an empty amount or client id cell returns from the whole method:
+					// nothing is written for this grid, and the EthGrid part is skipped too.
+					for (int i = 0; i < this.BtcGrid.RowCount; i++)
+					{
+						bool isValidDataGridViewRow = this.BtcGrid.Rows[i].Cells[1].Value != null && this.BtcGrid.Rows[i].Cells[2].Value != null;
+						if (!isValidDataGridViewRow)
+						{
+							return;
+						}
+						// Decimal points become commas, so "1.5" is written as "1,5". Each entry
+						// ends with a comma, so one line holds every row followed by a trailing
+						// comma.
+						QtyStr = QtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.BtcGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.BtcGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
+					}
+					// The file path comes from StatusText; one line is appended per call, and an
+					// empty grid still appends a bare newline.
+					File.AppendAllText(StatusText, QtyStr + Environment.NewLine, Encoding.UTF8);
+					// Rows[0] throws if ExchangeAGrid has no rows; the catch below logs it.
+					bool isValidDataGridViewRow2 = this.ExchangeAGrid.Rows[0].Cells[1].Value != null;
+					if (isValidDataGridViewRow2)
+					{
+						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeAGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"}";
+						File.AppendAllText(LastMessage, priceStr + Environment.NewLine, Encoding.UTF8);
+					}
+				}
+				catch (Exception ex)
+				{
+					this.Savelog("BNB转出交易: " + ex.Message + Environment.NewLine, Color.Red);
+				}
+			}
+			bool isLoggedIn = IsLoggedIn;
+			if (isLoggedIn)
+			{
+				try
+				{
+					string BNBtoBalQtyStr = "";
+					for (int i = 0; i < this.EthGrid.RowCount; i++)
+					{
+						bool isValidDataGridViewRow = this.EthGrid.Rows[i].Cells[1].Value != null && this.EthGrid.Rows[i].Cells[2].Value != null;
+						if (!isValidDataGridViewRow)
+						{
+							return;
+						}
+						BNBtoBalQtyStr = BNBtoBalQtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
+					}
+					File.AppendAllText(SymbolName, BNBtoBalQtyStr + Environment.NewLine, Encoding.UTF8);
+					bool isValidDataGridViewRow2 = this.ExchangeBGrid.Rows[0].Cells[1].Value != null;
+					if (isValidDataGridViewRow2)
+					{
+						// Unlike the ExchangeA price line, this one ends with a trailing comma.
+						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeBGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"},";
+						File.AppendAllText(AccountId, priceStr + Environment.NewLine, Encoding.UTF8);
+					}
+				}
+				catch (Exception ex)
+				{
+					this.Savelog("BNB转入交易: " + ex.Message + Environment.NewLine, Color.Red);
+				}
+			}
+		}
+	}
+}

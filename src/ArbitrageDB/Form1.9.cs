@@ -1,0 +1,120 @@
+namespace ArbitrageDB
+{
+    using System;
+    using System.Drawing;
+    using System.Net.NetworkInformation;
+    using System.Threading;
+    using System.Windows.Forms;
+    using WebSocketSharp;
+
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// Refreshes the status grid: feed heartbeat in row 0, ping round-trip in row 2, account
+        /// key check in row 4. Any exception is logged, never rethrown, which matters because an
+        /// async void method cannot be awaited.
+        /// </summary>
+        private async void UpdateStatus()
+        {
+            try
+            {
+                // With no symbols loaded, the heartbeat string is reset and row 0 shows that reset
+                // text, so later checks start from it.
+                if (this.SymbolList == null || this.SymbolList.Count <= 0)
+                {
+                    this.QuoteCurrency = Resources2.StringTable.mkFuciWU99(12228);
+                    this.SpreadGrid.Rows[0].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12228);
+                    return;
+                }
+
+                // Each call appends one marker depending on socket liveness, so QuoteCurrency
+                // grows by one marker per call.
+                if (!this.PublicSocket.IsAlive)
+                {
+                    this.QuoteCurrency = this.QuoteCurrency + Resources2.StringTable.mkFuciWU99(2894);
+                }
+                else
+                {
+                    this.QuoteCurrency = this.QuoteCurrency + Resources2.StringTable.mkFuciWU99(12250);
+                }
+
+                // Past 20 characters only the newest marker is kept, bounding the string's length.
+                if (this.QuoteCurrency.Length > 20)
+                {
+                    this.QuoteCurrency = this.QuoteCurrency.Substring(this.QuoteCurrency.Length - 1, 1);
+                }
+                this.SpreadGrid.Rows[0].Cells[1].Value = this.QuoteCurrency;
+
+                // The last five characters are compared with a fixed pattern of markers; a match
+                // triggers a reconnect.
+                if (this.QuoteCurrency.Length > 5 && this.QuoteCurrency.Substring(this.QuoteCurrency.Length - 5, 5) == Resources2.StringTable.mkFuciWU99(12256))
+                {
+                    this.Savelog(Resources2.StringTable.mkFuciWU99(12270), Color.Red);
+                    // The final marker is swapped so the same tail does not trigger a reconnect on
+                    // the next call.
+                    this.QuoteCurrency = this.QuoteCurrency.Substring(0, this.QuoteCurrency.Length - 1) + Resources2.StringTable.mkFuciWU99(1254);
+                    this.SpreadGrid.Rows[0].Cells[1].Value = this.QuoteCurrency;
+                    try
+                    {
+                        this.stop();
+                        this.PublicSocket = new WebSocket(this.LastError, new string[0]);
+                        this.PublicSocket.OnError += new EventHandler<ErrorEventArgs>(this.onBitmexError);
+                        this.PublicSocket.OnOpen += new EventHandler(this.onBitmexOpen);
+                        this.PublicSocket.OnClose += new EventHandler<CloseEventArgs>(this.onBitmexClose);
+                        this.PublicSocket.OnMessage += new EventHandler<MessageEventArgs>(this.onBitmexMessage);
+                        this.PublicSocket.ConnectAsync();
+                        // Polls at most five times, 3000 ms apart, on the calling thread, so the
+                        // UI blocks up to about 15 s. Setting retryCount to 5 ends the loop once
+                        // the socket is alive.
+                        for (int retryCount = 0; retryCount < 5; retryCount++)
+                        {
+                            if (!this.PublicSocket.IsAlive)
+                            {
+                                Thread.Sleep(3000);
+                                this.Savelog(Resources2.StringTable.mkFuciWU99(12388), Color.DarkRed);
+                            }
+                            else
+                            {
+                                this.Savelog(Resources2.StringTable.mkFuciWU99(12474), Color.Brown);
+                                retryCount = 5;
+                            }
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        this.Savelog(Resources2.StringTable.mkFuciWU99(12550) + ex.Message + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
+                    }
+                }
+
+                try
+                {
+                    Ping ping = new Ping();
+                    // Ping.Send is synchronous; any failure falls to the catch and writes a fixed
+                    // text to row 2.
+                    PingReply reply = ping.Send(Resources2.StringTable.mkFuciWU99(12614));
+                    this.SpreadGrid.Rows[2].Cells[1].Value = reply.RoundtripTime.ToString();
+                }
+                catch
+                {
+                    this.SpreadGrid.Rows[2].Cells[1].Value = Resources2.StringTable.mkFuciWU99(2894);
+                }
+
+                string listenKey = await App.Exchange.PageLoader.GetListenKeyAsync();
+                // An empty key counts as a failed key check and logs CachedState.
+                if (listenKey == "")
+                {
+                    this.SpreadGrid.Rows[4].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12638);
+                    this.Savelog(Resources2.StringTable.mkFuciWU99(12656) + App.Exchange.PageLoader.CachedState + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
+                }
+                else
+                {
+                    this.SpreadGrid.Rows[4].Cells[1].Value = App.Exchange.PageLoader.ActiveSession.GetPrimary();
+                }
+            }
+            catch (Exception ex)
+            {
+                this.Savelog(Resources2.StringTable.mkFuciWU99(12724) + ex.Message + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
+            }
+        }
+    }
+}

@@ -1,0 +1,65 @@
+using System;
+using System.Net;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Text;
+
+namespace Catalog
+{
+    internal partial class ApiModels
+    {
+        /// <summary>
+        /// Отправление GET-запроса по заданному адресу (точке входа АПИ)
+        /// </summary>
+        /// <param name="url">Точка входа АПИ (биржи)</param>
+        /// <returns>Ответ сервера в виде обычного текста формата .json</returns>
+        public static async Task<string> SendGetRequestAsync(string url)
+        {
+            string content = "";
+            string body = null;
+            string responseText = null;
+
+            // Process-wide setting: it changes the protocol for every later connection in the
+            // application, not only this request, and leaves TLS 1.2 as the only enabled protocol.
+            System.Net.ServicePointManager.SecurityProtocol
+                = System.Net.SecurityProtocolType.Tls12; //поддержка защищённого соединения
+
+            try
+            {
+                responseText = await GetVersionAsync();
+                body = responseText;
+                responseText = null;
+                // Only an empty string stops here; a null version passes on and the request is
+                // sent.
+                if (body == "")
+                {
+                    return Resources2.StringTable.mkFuciWU99(10464) + Description;
+                }
+
+                using (HttpClient client = new HttpClient())
+                {
+                    client.DefaultRequestHeaders.Add("user-agent", "application/json");
+                    client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(10494), Resources2.StringTable.mkFuciWU99(10524) + Label);
+                    // The status code is not checked, so an error reply's body is returned like a
+                    // normal one.
+                    using (HttpResponseMessage response = await client.GetAsync(new Uri(buffer + url)))
+                    {
+                        byte[] bytes = await response.Content.ReadAsByteArrayAsync();
+                        // ASCII decoding turns every byte above 127 into '?', so non-ASCII
+                        // characters in the reply are lost.
+                        content = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
+                    }
+                }
+                body = null;
+            }
+            catch
+            {
+                // Any failure, including the version check, yields this fixed text instead of
+                // throwing.
+                content = Resources2.StringTable.mkFuciWU99(9058);
+            }
+
+            return content;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using Newtonsoft.Json;
+using System.Threading.Tasks;
+using System.Collections.Generic;
+
+namespace Catalog
+{
+    internal partial class ApiModels
+    {
+        /// <summary>
+        /// Fetches two instrument lists in turn and returns them merged; any empty, short, flagged
+        /// or unparsable reply returns null, even after the first list has loaded.
+        /// </summary>
+        private static async Task<List<CatalogItem>> GetEntryListAsync()
+        {
+            string prefix = "";
+            string path = Resources2.StringTable.mkFuciWU99(10542);
+            string text = await PostJsonAsync(prefix, path);
+            Description = string.Concat(path, Resources2.StringTable.mkFuciWU99(1128), text);
+            // The reply needs at least five characters before its first five can be compared with
+            // Substring.
+            if (text.Length < 5)
+            {
+                return null;
+            }
+            if (text.Substring(0, 5) == Resources2.StringTable.mkFuciWU99(9444))
+            {
+                return null;
+            }
+            if (text.ToLower().Contains(Resources2.StringTable.mkFuciWU99(974)))
+            {
+                return null;
+            }
+            // Caches are cleared only after the first reply passes its checks, so a rejected reply
+            // leaves the previous tables in place.
+            if (PriceCache != null)
+            {
+                PriceCache.Clear();
+            }
+            if (LimitCache != null)
+            {
+                LimitCache.Clear();
+            }
+            List<CatalogItem> list = new List<CatalogItem>();
+            // Dictionary.Add throws on a repeated instrument name, and the catch turns that into a
+            // null result.
+            try
+            {
+                CatalogDocument document = JsonConvert.DeserializeObject<CatalogDocument>(text);
+                if (document == null || document.Result.Count <= 0)
+                {
+                    return null;
+                }
+                for (int i = 0; i < document.Result.Count; i++)
+                {
+                    list.Add(document.Result[i]);
+                    // PriceCache holds contract size and LimitCache holds tick size, both keyed by
+                    // instrument name.
+                    PriceCache.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
+                    LimitCache.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
+                }
+            }
+            catch
+            {
+                return null;
+            }
+
+            prefix = "";
+            path = Resources2.StringTable.mkFuciWU99(10670);
+            text = await PostJsonAsync(prefix, path);
+            Description = string.Concat(buffer, path);
+            if (text.Length < 5)
+            {
+                return null;
+            }
+            if (text.Substring(0, 5) == Resources2.StringTable.mkFuciWU99(9444))
+            {
+                return null;
+            }
+            if (text.ToLower().Contains(Resources2.StringTable.mkFuciWU99(974)))
+            {
+                return null;
+            }
+            try
+            {
+                CatalogDocument document = JsonConvert.DeserializeObject<CatalogDocument>(text);
+                if (document == null || document.Result.Count <= 0)
+                {
+                    return null;
+                }
+                for (int i = 0; i < document.Result.Count; i++)
+                {
+                    list.Add(document.Result[i]);
+                    // The second list adds to the tables filled by the first without clearing
+                    // them, so a name in both lists makes the call return null.
+                    PriceCache.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
+                    LimitCache.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
+                }
+            }
+            catch
+            {
+                return null;
+            }
+            return list;
+        }
+    }
+}
