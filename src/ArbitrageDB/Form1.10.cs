@@ -47,7 +47,7 @@ namespace ArbitrageDB
                 // first so the grid shows the change.
                 if (Exchange2.Length > 5 && Exchange2.Substring(Exchange2.Length - 5, 5) == StringTable.mkFuciWU99(12256))
                 {
-                    Savelog(StringTable.mkFuciWU99(12792), DateTime.Now);
+                    Savelog(StringTable.mkFuciWU99(12792), Color.Red);
                     Exchange2 = Exchange2.Substring(0, Exchange2.Length - 1) + StringTable.mkFuciWU99(1254);
                     SpreadGrid.Rows[1].Cells[1].Value = Exchange2;
 
@@ -61,7 +61,7 @@ namespace ArbitrageDB
                         PrivateSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onDeribitError);
                         PrivateSocket.OnOpen += new EventHandler(onDeribitOpen);
                         PrivateSocket.OnClose += new EventHandler<WebSocketSharp.CloseEventArgs>(onDeribitClose);
-                        PrivateSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(xcfp4EntsR);
+                        PrivateSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(onDeribitMessage);
                         PrivateSocket.ConnectAsync();
 
                         // Polls up to five times, 3 seconds apart, giving at most about 15 seconds
@@ -72,11 +72,11 @@ namespace ArbitrageDB
                             if (!PrivateSocket.IsAlive)
                             {
                                 Thread.Sleep(3000);
-                                Savelog(StringTable.mkFuciWU99(12912), DateTime.Now);
+                                Savelog(StringTable.mkFuciWU99(12912), Color.DarkRed);
                             }
                             else
                             {
-                                Savelog(StringTable.mkFuciWU99(13000), DateTime.Now);
+                                Savelog(StringTable.mkFuciWU99(13000), Color.Brown);
                                 attemptCount = 5;
                             }
                         }
@@ -94,7 +94,7 @@ namespace ArbitrageDB
                     }
                     catch (Exception caughtError)
                     {
-                        Savelog(StringTable.mkFuciWU99(13078) + Convert.ToString(caughtError) + StringTable.mkFuciWU99(1128), DateTime.Now);
+                        Savelog(StringTable.mkFuciWU99(13078) + Convert.ToString(caughtError) + StringTable.mkFuciWU99(1128), Color.Red);
                     }
                 }
 
@@ -126,7 +126,7 @@ namespace ArbitrageDB
                 }
                 else
                 {
-                    SpreadGrid.Rows[5].Cells[1].Value = activeQuote.ToString();
+                    SpreadGrid.Rows[5].Cells[1].Value = activeQuote.Balance;
                 }
 
                 ApiModels.AccountInfo hostB = await ApiModels.GetAccountSummaryAsync();
@@ -135,17 +135,17 @@ namespace ArbitrageDB
                     SpreadGrid.Rows[6].Cells[1].Value = StringTable.mkFuciWU99(12638);
                     if (ApiModels.Description != StringTable.mkFuciWU99(13170))
                     {
-                        Savelog(StringTable.mkFuciWU99(13280) + ApiModels.Description + StringTable.mkFuciWU99(1128), DateTime.Now);
+                        Savelog(StringTable.mkFuciWU99(13280) + ApiModels.Description + StringTable.mkFuciWU99(1128), Color.Red);
                     }
                 }
                 else
                 {
-                    SpreadGrid.Rows[6].Cells[1].Value = hostB.ToString();
+                    SpreadGrid.Rows[6].Cells[1].Value = hostB.Balance;
                 }
             }
             catch (Exception caughtError2)
             {
-                Savelog(StringTable.mkFuciWU99(13362) + Convert.ToString(caughtError2) + StringTable.mkFuciWU99(1128), DateTime.Now);
+                Savelog(StringTable.mkFuciWU99(13362) + Convert.ToString(caughtError2) + StringTable.mkFuciWU99(1128), Color.Red);
             }
         }
     }

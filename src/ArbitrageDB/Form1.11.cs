@@ -10,6 +10,11 @@ namespace ArbitrageDB
 {
     public partial class Form1 : Form
     {
+        private void OnClickAsync(object sender, EventArgs e)
+        {
+            CloseAllPositions();
+        }
+
         /// <summary>
         /// async void, so callers cannot await this or catch its exceptions; failures after an
         /// await surface on the UI synchronization context.

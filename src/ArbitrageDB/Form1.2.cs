@@ -30,7 +30,7 @@ namespace ArbitrageDB
                 {
                     // Any message that fails to parse, or whose parsed shape is unexpected, throws
                     // into the catch below, which clears every tracked price on this exchange.
-                    var Qs = JsonConvert.DeserializeObject<List<QuoteFull>>("{" + "bids\":" + msg + "}");
+                    var Qs = JsonConvert.DeserializeObject<List<QuoteFull>>("[" + msg + "]");
 
                     if (SymbolList != null)
                     {

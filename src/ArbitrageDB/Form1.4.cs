@@ -7,20 +7,7 @@ namespace ArbitrageDB
 {
     public partial class Form1 : Form
     {
-        private string LogFilePath;
-        private string BufferText;
-        private string PendingText;
         private string DataFilePath;
-        private TextBox AccountKeyTextBox;
-        private TextBox SecretKeyTextBox;
-        private TextBox PassphraseTextBox;
-        private TextBox ExchangeTextBox;
-        private DataGridView BtcGrid;
-        private DataGridView SpreadGrid;
-        private DataGridView ExchangeAGrid;
-        private DataGridView ExchangeBGrid;
-        private DataGridView EthGrid;
-        private DataGridView ExchangeCGrid;
 
         /// <summary>
         /// Runs at form load and builds every path before any folder or file is touched. It reads

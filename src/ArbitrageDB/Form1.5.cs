@@ -29,7 +29,7 @@ namespace ArbitrageDB
             if (PendingOrders != null) { PendingOrders.Clear(); }
             if (ExecutedOrders != null) { ExecutedOrders.Clear(); }
             if (SymbolList != null) { SymbolList.Clear(); }
-            if (gPy4wrmeCM != null) { gPy4wrmeCM.Clear(); }
+            if (Instruments != null) { Instruments.Clear(); }
             if (Markets != null) { Markets.Clear(); }
             if (DeribitSymbols != null) { DeribitSymbols.Clear(); }
 
@@ -58,7 +58,7 @@ namespace ArbitrageDB
                         {
                             string symbol = item.Substring(0, item.Length - 3);
                             DeribitSymbols.Add(symbol);
-                            gPy4wrmeCM.Add(symbol);
+                            Instruments.Add(symbol);
                         }
                     }
                 }
@@ -99,31 +99,31 @@ namespace ArbitrageDB
             if (AskSizes != null) { AskSizes.Clear(); }
             if (SubscribedChannels != null) { SubscribedChannels.Clear(); }
             if (Watchlist != null) { Watchlist.Clear(); }
-            if (Yg6podf6RP != null) { Yg6podf6RP.Clear(); }
+            if (SymbolMap != null) { SymbolMap.Clear(); }
 
-            // Yg6podf6RP is filled from all four lists. A symbol that appears in more than one of
+            // SymbolMap is filled from all four lists. A symbol that appears in more than one of
             // them produces a repeated key.
             if (PendingOrders != null && PendingOrders.Count > 0)
             {
                 for (int i = 0; i < PendingOrders.Count; i++)
                 {
                     BidSizes.Add(PendingOrders[i], row);
-                    Yg6podf6RP.Add(PendingOrders[i], (string)DecodeValue(2846));
+                    SymbolMap.Add(PendingOrders[i], (string)DecodeValue(2846));
                     SubscribedChannels.Add(PendingOrders[i]);
                     BtcGrid.Rows.Add();
                     BtcGrid[0, row].Value = PendingOrders[i];
                     row++;
                 }
             }
-            if (gPy4wrmeCM != null && gPy4wrmeCM.Count > 0)
+            if (Instruments != null && Instruments.Count > 0)
             {
-                for (int i = 0; i < gPy4wrmeCM.Count; i++)
+                for (int i = 0; i < Instruments.Count; i++)
                 {
-                    BidSizes.Add(gPy4wrmeCM[i], row);
-                    Yg6podf6RP.Add(gPy4wrmeCM[i], (string)DecodeValue(2862));
-                    SubscribedChannels.Add(gPy4wrmeCM[i]);
+                    BidSizes.Add(Instruments[i], row);
+                    SymbolMap.Add(Instruments[i], (string)DecodeValue(2862));
+                    SubscribedChannels.Add(Instruments[i]);
                     BtcGrid.Rows.Add();
-                    BtcGrid[0, row].Value = gPy4wrmeCM[i];
+                    BtcGrid[0, row].Value = Instruments[i];
                     row++;
                 }
             }
@@ -135,7 +135,7 @@ namespace ArbitrageDB
                 for (int i = 0; i < ExecutedOrders.Count; i++)
                 {
                     AskSizes.Add(ExecutedOrders[i], row);
-                    Yg6podf6RP.Add(ExecutedOrders[i], (string)DecodeValue(2846));
+                    SymbolMap.Add(ExecutedOrders[i], (string)DecodeValue(2846));
                     Watchlist.Add(ExecutedOrders[i]);
                     EthGrid.Rows.Add();
                     EthGrid[0, row].Value = ExecutedOrders[i];
@@ -147,7 +147,7 @@ namespace ArbitrageDB
                 for (int i = 0; i < Markets.Count; i++)
                 {
                     AskSizes.Add(Markets[i], row);
-                    Yg6podf6RP.Add(Markets[i], (string)DecodeValue(2862));
+                    SymbolMap.Add(Markets[i], (string)DecodeValue(2862));
                     Watchlist.Add(Markets[i]);
                     EthGrid.Rows.Add();
                     EthGrid[0, row].Value = Markets[i];
@@ -293,7 +293,7 @@ namespace ArbitrageDB
                     Savelog((string)DecodeValue(3910), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Irop7LVIh2))
+                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Quantity1))
                 {
                     Savelog((string)DecodeValue(4038), Color.Red);
                     hasError = true;
@@ -303,7 +303,7 @@ namespace ArbitrageDB
                     Savelog((string)DecodeValue(4126), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Wfape76ZkE))
+                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EntryPrice))
                 {
                     Savelog((string)DecodeValue(4238), Color.Red);
                     hasError = true;
@@ -418,8 +418,8 @@ namespace ArbitrageDB
             // values in use cannot change while the run is active.
             IsDirty = true;
             stopButton.Enabled = false;
-            qZH4tineyy.Enabled = true;
-            d6vD4LTRID.Enabled = false;
+            resetButton.Enabled = true;
+            startButton.Enabled = false;
             deribitSymbolList.Enabled = false;
             bitmexSymbolList.Enabled = false;
             deribitSubscribeCheckBox.Enabled = false;
@@ -428,7 +428,7 @@ namespace ArbitrageDB
             enableTradingCheckBox.Enabled = false;
             autoScrollCheckBox.Enabled = false;
             deribitEnableCheckBox.Enabled = false;
-            kBEDAtps8T.Enabled = false;
+            deribitStatusLabel.Enabled = false;
             bitmexStatusLabel.Enabled = false;
             thresholdLabel.Enabled = false;
             intervalLabel.Enabled = false;
@@ -441,7 +441,7 @@ namespace ArbitrageDB
             // filled.
             uiRefreshTimer.Start();
             reconnectTimer.Start();
-            yELDG4syGd.Start();
+            loadTimer.Start();
         }
     }
 }

@@ -12,22 +12,14 @@ namespace ArbitrageDB
 	public partial class Form1 : Form
 	{
 		/// <summary>
-		/// Starts the async state machine on the calling thread; code after the first await in
-		/// AsyncFetchState resumes on the UI context if one is captured. Exceptions escape as async
-		/// void, not to the caller.
+		/// Runs the log-in body on the calling thread; code after its first await resumes on the UI
+		/// context if one is captured. Exceptions escape as async void, not to the caller.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		[AsyncStateMachine(typeof(Form1.AsyncFetchState))]
-		private void OnStartTradingAsync(object sender, EventArgs e)
+		private async void OnStartTradingAsync(object sender, EventArgs e)
 		{
-			Form1.AsyncFetchState asyncFetchState = new Form1.AsyncFetchState();
-			asyncFetchState.owner = this;
-			asyncFetchState.sender = sender;
-			asyncFetchState.eventArgs = e;
-			asyncFetchState.Builder = AsyncVoidMethodBuilder.Create();
-			asyncFetchState.State = -1;
-			asyncFetchState.Builder.Start<Form1.AsyncFetchState>(ref asyncFetchState);
+			await LogInAsync();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,7 +42,7 @@ namespace ArbitrageDB
 					// The refresh timer is stopped before the click so no tick runs against state
 					// the arbitrage button handler is changing.
 					uiRefreshTimer.Stop();
-					arbitrageButton.PerformClick();
+					resetButton.PerformClick();
 					MessageBox.Show("");
 				}
 			}
@@ -64,7 +56,7 @@ namespace ArbitrageDB
 			this.Savelog("STOP所有OKX任务暨所有挂单!", Color.Brown);
 			uiRefreshTimer.Stop();
 			reconnectTimer.Stop();
-			tradingTimer.Stop();
+			loadTimer.Stop();
 			// Timers are stopped and given a second before the feeds are closed, and the feeds
 			// another second before prices are zeroed, so late ticks or messages are less likely
 			// to refill the cleared values.
@@ -97,11 +89,11 @@ namespace ArbitrageDB
 			QuoteCurrency = "";
 			Exchange2 = "";
 			IsDirty = false;
-			// Re-enables the settings and connect controls but disables arbitrageButton, so
+			// Re-enables the settings and connect controls but disables resetButton, so
 			// arbitrage cannot resume until a new connect.
 			stopButton.Enabled = true;
-			arbitrageButton.Enabled = false;
-			connectButton.Enabled = true;
+			resetButton.Enabled = false;
+			startButton.Enabled = true;
 			deribitSymbolList.Enabled = true;
 			bitmexSymbolList.Enabled = true;
 			deribitSubscribeCheckBox.Enabled = true;
@@ -110,7 +102,7 @@ namespace ArbitrageDB
 			enableTradingCheckBox.Enabled = true;
 			autoScrollCheckBox.Enabled = true;
 			deribitEnableCheckBox.Enabled = true;
-			bitmexEnableCheckBox.Enabled = true;
+			deribitStatusLabel.Enabled = true;
 			bitmexStatusLabel.Enabled = true;
 			thresholdLabel.Enabled = true;
 			intervalLabel.Enabled = true;
@@ -121,42 +113,23 @@ namespace ArbitrageDB
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		[AsyncStateMachine(typeof(Form1.ConnectStateMachine))]
 		private void OnConnectAsync(object sender, EventArgs e)
 		{
-			Form1.ConnectStateMachine connectStateMachine = new Form1.ConnectStateMachine();
-			connectStateMachine.Form = this;
-			connectStateMachine.sender = sender;
-			connectStateMachine.e = e;
-			connectStateMachine.Builder = AsyncVoidMethodBuilder.Create();
-			connectStateMachine.State = -1;
-			connectStateMachine.Builder.Start<Form1.ConnectStateMachine>(ref connectStateMachine);
+			UpdateStatus();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[AsyncStateMachine(typeof(Form1.ConnectionStateMachine))]
 		[DebuggerStepThrough]
 		private void OnLoadAsync(object sender, EventArgs e)
 		{
-			Form1.ConnectionStateMachine connectionStateMachine = new Form1.ConnectionStateMachine();
-			connectionStateMachine.Form = this;
-			connectionStateMachine.sender = sender;
-			connectionStateMachine.eventArgs = e;
-			connectionStateMachine.Builder = AsyncVoidMethodBuilder.Create();
-			connectionStateMachine.State = -1;
-			connectionStateMachine.Builder.Start<Form1.ConnectionStateMachine>(ref connectionStateMachine);
+			button1_ClickAsync(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		[AsyncStateMachine(typeof(Form1.TradingStateMachine))]
 		[DebuggerStepThrough]
-		public void Trading()
+		public async void Trading()
 		{
-			Form1.TradingStateMachine tradingStateMachine = new Form1.TradingStateMachine();
-			tradingStateMachine.Form = this;
-			tradingStateMachine.Builder = AsyncVoidMethodBuilder.Create();
-			tradingStateMachine.State = -1;
-			tradingStateMachine.Builder.Start<Form1.TradingStateMachine>(ref tradingStateMachine);
+			await TradingPassAsync();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -148,6 +148,82 @@ namespace ArbitrageDB
 
         internal static void ResumeControlLayout(object target, bool value) => ((Control)target).ResumeLayout(value);
 
+        internal static object DecodeValue(int index) => Resources2.StringTable.mkFuciWU99(index);
+
+        internal static Color GetRed() => Color.Red;
+
+        internal static Color GetDarkRed() => Color.DarkRed;
+
+        internal static Color GetDarkGreen() => Color.DarkGreen;
+
+        internal static Color GetBrown() => Color.Brown;
+
+        internal static void SleepFor(int milliseconds) => Thread.Sleep(milliseconds);
+
+        internal static bool IsSocketAlive(object target) => ((WebSocketSharp.WebSocket)target).IsAlive;
+
+        internal static void ConnectWebSocket(object target) => ((WebSocketSharp.WebSocket)target).ConnectAsync();
+
+        internal static void CloseWebSocket(object target) => ((WebSocketSharp.WebSocket)target).CloseAsync();
+
+        internal static void AddOpenHandler(object target, object value) => ((WebSocketSharp.WebSocket)target).OnOpen += (EventHandler)value;
+
+        internal static void SendSocketMessage(object target, object value) => ((WebSocketSharp.WebSocket)target).Send((string)value);
+
+        internal static void StartTimer(object target) => ((System.Timers.Timer)target).Start();
+
+        internal static void AddElapsedHandler(object target, object value) => ((System.Timers.Timer)target).Elapsed += (System.Timers.ElapsedEventHandler)value;
+
+        internal static object GetMessageData(object target) => ((MessageEventArgs)target).Data;
+
+        internal static long GetNowMs() => NowMs();
+
+        internal static object ConcatObjects(object first, object second) => string.Concat(first, second);
+
+        internal static object ConcatStrings(object first, object second) => string.Concat((string)first, (string)second);
+
+        internal static object ConcatThreeStrings(object first, object second, object third) => string.Concat((string)first, (string)second, (string)third);
+
+        internal static object GetUtf8Encoding() => System.Text.Encoding.UTF8;
+
+        internal static object GetEncodedBytes(object target, object value) => ((System.Text.Encoding)target).GetBytes((string)value);
+
+        internal static object BytesToString(object value) => App.Exchange.PageLoader.BytesToHex(value);
+
+        internal static object ReplaceString(object target, object oldValue, object newValue) => ((string)target).Replace((string)oldValue, (string)newValue);
+
+        internal static decimal GetNumericValue(object target) => ((NumericUpDown)target).Value;
+
+        internal static bool AreStringsEqual(object first, object second) => (string)first == (string)second;
+
+        internal static object GetQuoteAskPrice(object target) => ((Quote)target).AskPrice;
+
+        internal static object GetQuoteBidPrice(object target) => ((Quote)target).BidPrice;
+
+        internal static object GetParamsValue(object target) => ((Params)target).Param;
+
+        internal static object GetDeribitQuotes(object target) => ((DataDeribit)target).Quotes;
+
+        internal static object GetDeribitSymbol(object target) => ((QuoteDeribit)target).InstrumentName;
+
+        internal static double GetDeribitAskPrice(object target) => ((QuoteDeribit)target).AskPrice;
+
+        internal static double GetDeribitBidPrice(object target) => ((QuoteDeribit)target).BidPrice;
+
+        private void OnProjectLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => System.Diagnostics.Process.Start(((LinkLabel)sender).Text);
+
+        private void OnHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) => System.Diagnostics.Process.Start(((LinkLabel)sender).Text);
+
+        public delegate void SavelogDelegate(string tolog, Color color);
+
+        public delegate void SetGridDelegate(int col, int row, string quote);
+
+        public delegate void SetGridDelegateETH(int col, int row, string quote);
+
+        public class Order
+        {
+        }
+
         public class Postion
         {
             public string Contract { get; set; }
@@ -197,6 +273,29 @@ namespace ArbitrageDB
             /// looping over it.
             /// </summary>
             public Quote[] data { get; set; }
+        }
+
+        public partial class QuoteDeribit
+        {
+            private string instrumentName;
+            private double bidPrice;
+            private double askPrice;
+            private double bidAmount;
+            private double askAmount;
+
+            [JsonProperty("instrument_name")]
+            public string InstrumentName
+            {
+                get { return instrumentName; }
+                set { instrumentName = value; }
+            }
+
+            [JsonProperty("best_bid_price")]
+            public double BidPrice
+            {
+                get { return bidPrice; }
+                set { bidPrice = value; }
+            }
         }
 
         public partial class Position2

@@ -122,14 +122,14 @@ namespace ArbitrageDB
         private System.Windows.Forms.DataGridViewTextBoxColumn orderPriceColumn;
         private System.Windows.Forms.GroupBox logGroupBox;
         private System.Windows.Forms.RichTextBox LogBox;
-        private System.Windows.Forms.Button clearLogButton;
+        private System.Windows.Forms.Button resetButton;
         private System.Windows.Forms.CheckBox autoScrollCheckBox;
         private System.Windows.Forms.NumericUpDown intervalNumeric;
         private System.Windows.Forms.Label intervalLabel;
         private System.Windows.Forms.TextBox thresholdTextBox;
         private System.Windows.Forms.Label thresholdLabel;
         private System.Windows.Forms.CheckBox enableTradingCheckBox;
-        private System.Windows.Forms.Button applyButton;
+        private System.Windows.Forms.Button tradeButton;
         private System.Windows.Forms.Button stopButton;
         private System.Windows.Forms.SplitContainer deribitSplitContainer;
         private System.Windows.Forms.GroupBox deribitGroupBox;
@@ -149,7 +149,7 @@ namespace ArbitrageDB
         private System.Windows.Forms.DataGridViewTextBoxColumn deribitLogLevelColumn;
         private System.Windows.Forms.Timer uiRefreshTimer;
         private System.Windows.Forms.Timer reconnectTimer;
-        private System.Windows.Forms.Timer clockTimer;
+        private System.Windows.Forms.Timer loadTimer;
         private System.Windows.Forms.SplitContainer bottomSplitContainer;
         private System.Windows.Forms.CheckBox deribitEnableCheckBox;
         private System.Windows.Forms.SplitContainer statusSplitContainer;
@@ -336,7 +336,7 @@ namespace ArbitrageDB
             // HMAC-SHA256 keyed with the UTF-8 bytes of the shared secret always yields a 32-byte
             // digest, whatever the payload length.
             byte[] bs = App.Exchange.PageLoader.ComputeHmacSha256(
-                ((Encoding)GetUtf8Encoding()).GetBytes((string)App.Exchange.PageLoader.Secret),
+                ((Encoding)GetUtf8Encoding()).GetBytes((string)App.Exchange.PageLoader.SharedState),
                 GetEncodedBytes(GetUtf8Encoding(), payload));
 
             // The digest bytes are turned into text for sending. The receiver must compute the

@@ -11,7 +11,7 @@ namespace Catalog
         /// Fetches two instrument lists in turn and returns them merged; any empty, short, flagged
         /// or unparsable reply returns null, even after the first list has loaded.
         /// </summary>
-        private static async Task<List<CatalogItem>> GetEntryListAsync()
+        internal static async Task<List<CatalogItem>> GetEntryListAsync()
         {
             string prefix = "";
             string path = Resources2.StringTable.mkFuciWU99(10542);

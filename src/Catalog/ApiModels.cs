@@ -200,6 +200,11 @@ namespace Catalog
 		public static long Timestamp;
 
 		/// <summary>
+		/// Base address of the REST API, from the setting DeribitRestUrl; paths are appended as they are.
+		/// </summary>
+		public static string buffer;
+
+		/// <summary>
 		/// Runs once, before first use of any static member; every static starts empty or zero, so
 		/// readers must treat 0.0 bounds and a 0 timestamp as not yet set.
 		/// </summary>
@@ -217,6 +222,7 @@ namespace Catalog
 			MaxPrice = 0.0;
 			Threshold = 0.0;
 			Timestamp = 0L;
+			buffer = System.Configuration.ConfigurationManager.AppSettings["DeribitRestUrl"];
 		}
 	}
 }

@@ -25,7 +25,7 @@ namespace App.Exchange
                 // so all three come from the same nonce and json values.
                 string signingInput = string.Concat(StringTable.Get(9084), url, nonce, json);
 
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes(SecretKey), Encoding.UTF8.GetBytes(signingInput));
+                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)SharedState), Encoding.UTF8.GetBytes(signingInput));
                 string hmac = (string)BytesToHex(hashBytes);
 
                 byte[] jsonBytes = Encoding.UTF8.GetBytes(json);
@@ -34,7 +34,7 @@ namespace App.Exchange
                 httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(StringTable.Get(9096));
 
                 httpContent.Headers.Add(StringTable.Get(9132), nonce);
-                httpContent.Headers.Add(StringTable.Get(9154), SyncRoot);
+                httpContent.Headers.Add(StringTable.Get(9154), (string)SyncRoot);
                 httpContent.Headers.Add(StringTable.Get(9172), hmac);
 
                 using (HttpClient httpClient = new HttpClient())

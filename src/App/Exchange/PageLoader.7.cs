@@ -22,7 +22,7 @@ namespace App.Exchange
                 // recomputes.
                 string nonce = NextNonce().ToString();
                 string signingInput = string.Concat(Resources2.StringTable.mkFuciWU99(9244), url, nonce);
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)m5CapW6II), Encoding.UTF8.GetBytes(signingInput));
+                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)SharedState), Encoding.UTF8.GetBytes(signingInput));
                 string signature = (string)BytesToHex(hashBytes);
                 byte[] bodyBytes = Encoding.UTF8.GetBytes(json);
 

@@ -23,7 +23,7 @@ namespace App.Exchange
         public static double MaxLeverage;
         public static double LastAsk;
         public static double LastBid;
-        public static object ActiveSession;
+        public static Quote2 ActiveSession;
         /// <summary>
         /// Holds the last nonce handed out by NextNonce. Only NextNonce writes it, and it must
         /// never decrease while requests are being signed.
@@ -88,291 +88,226 @@ namespace App.Exchange
             }
         }
 
-        [AsyncStateMachine(typeof(FetchOperation))]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
         private static System.Threading.Tasks.Task<string> PostJsonAsync(object json, object url)
         {
-            // Each HTTP-verb wrapper below follows the same pattern. It fills the state machine's
-            // fields, sets State to -1 (not started) and calls Start. Start runs the machine
-            // synchronously on the calling thread up to its first incomplete await. The returned
-            // task completes when the machine finishes.
-            FetchOperation machine = new FetchOperation();
-            machine.json = (string)json;
-            machine.url = (string)url;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            // The builder is copied to a local so Start can be called on it with the machine
-            // passed by ref. The task is still read from machine.Builder.
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            // Each HTTP-verb wrapper below hands its arguments to the method that does the work
+            // and returns that method's task, which completes when the request has ended.
+            return GetBinanceDataAsync((string)url);
         }
 
-        [AsyncStateMachine(typeof(PostStateMachine))]
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
         private static System.Threading.Tasks.Task<string> PutJsonAsync(object json, object url)
         {
-            PostStateMachine machine = new PostStateMachine();
-            machine.json = (string)json;
-            machine.url = (string)url;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return PostSignedAsync((string)url, (string)json);
         }
 
-        [AsyncStateMachine(typeof(DeleteJsonMachine))]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
         private static System.Threading.Tasks.Task<string> DeleteJsonAsync(object json, object url)
         {
-            DeleteJsonMachine machine = new DeleteJsonMachine();
-            machine.json = (string)json;
-            machine.url = (string)url;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return DeleteAsync((string)url, (string)json);
         }
 
-        [AsyncStateMachine(typeof(FetchStateMachine))]
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
         private static System.Threading.Tasks.Task<string> PatchJsonAsync(object json, object url)
         {
-            FetchStateMachine machine = new FetchStateMachine();
-            machine.json = (string)json;
-            machine.url = (string)url;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return FetchAsync((string)url, (string)json);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [AsyncStateMachine(typeof(PlaceOrderStateMachine))]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<Order3> PlaceLimitOrderAsync(object symbol, object side, double quantity, double price)
         {
-            PlaceOrderStateMachine machine = new PlaceOrderStateMachine();
-            machine.symbol = (string)symbol;
-            machine.side = (string)side;
-            machine.quantity = quantity;
-            machine.price = price;
-            machine.Builder = AsyncTaskMethodBuilder<Order3>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return PlaceOrder((string)symbol, (string)side, quantity, price);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [AsyncStateMachine(typeof(CancelOrderMachine))]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<string> CancelOrderAsync(object orderId)
         {
-            CancelOrderMachine machine = new CancelOrderMachine();
-            // The machine's field names differ in case here (builder, state), but the startup
-            // sequence is the same as the other wrappers.
-            machine.OrderId = (string)orderId;
-            machine.builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.state = -1;
-            var builder = machine.builder;
-            builder.Start(ref machine);
-            return machine.builder.Task;
+            return CancelOrder((string)orderId);
         }
 
-        [AsyncStateMachine(typeof(GetOpenOrdersMachine))]
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Threading.Tasks.Task<List<Order3>> GetOpenOrdersAsync(object symbol)
         {
-            GetOpenOrdersMachine machine = new GetOpenOrdersMachine();
-            machine.symbol = (string)symbol;
-            machine.Builder = AsyncTaskMethodBuilder<List<Order3>>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return GetOpenOrdersAsync((string)symbol);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [AsyncStateMachine(typeof(GetPositionsMachine))]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<List<Position3>> GetPositionsAsync(object symbol)
         {
-            GetPositionsMachine machine = new GetPositionsMachine();
-            machine.symbol = (string)symbol;
-            machine.Builder = AsyncTaskMethodBuilder<List<Position3>>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return GetPositions((string)symbol);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [AsyncStateMachine(typeof(OrderSubmitter))]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<Order3> PlaceMarketOrderAsync(object symbol, object side, double quantity)
         {
-            OrderSubmitter machine = new OrderSubmitter();
-            machine.symbol = (string)symbol;
-            machine.side = (string)side;
-            machine.quantity = quantity;
-            machine.Builder = AsyncTaskMethodBuilder<Order3>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return SubmitOrder((string)symbol, (string)side, quantity);
         }
 
+        /// <summary>
+        /// True when the server time came back.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [DebuggerStepThrough]
-        [AsyncStateMachine(typeof(CheckConnectionMachine))]
-        public static System.Threading.Tasks.Task<bool> CheckConnectionAsync()
+        public static async System.Threading.Tasks.Task<bool> CheckConnectionAsync()
         {
-            CheckConnectionMachine machine = new CheckConnectionMachine();
-            machine.Builder = AsyncTaskMethodBuilder<bool>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return await GetServerTimeAsync() != "";
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [AsyncStateMachine(typeof(GetLastPriceMachine))]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<string> GetLastPriceAsync(object symbol)
         {
-            GetLastPriceMachine machine = new GetLastPriceMachine();
-            machine.symbol = (string)symbol;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return GetLastPriceAsync((string)symbol);
         }
 
-        [AsyncStateMachine(typeof(GetMarkPriceMachine))]
-        [DebuggerStepThrough]
+        /// <summary>
+        /// The symbol's mark price as text, or "" on a rejected or unparsable reply.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.Threading.Tasks.Task<string> GetMarkPriceAsync(object symbol)
+        public static async System.Threading.Tasks.Task<string> GetMarkPriceAsync(object symbol)
         {
-            GetMarkPriceMachine machine = new GetMarkPriceMachine();
-            machine.symbol = (string)symbol;
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = "api/v1/instrument?symbol=" + (string)symbol + "&columns=markPrice";
+            string body = await PostJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return "";
+            try { return (string)Newtonsoft.Json.Linq.JArray.Parse(body)[0]["markPrice"]; }
+            catch { return ""; }
         }
 
-        [AsyncStateMachine(typeof(FetchMetricsStateMachine))]
-        [DebuggerStepThrough]
+        /// <summary>
+        /// The server's timestamp as text, or "" on a rejected or unparsable reply.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.Threading.Tasks.Task<string> GetServerTimeAsync()
+        public static async System.Threading.Tasks.Task<string> GetServerTimeAsync()
         {
-            FetchMetricsStateMachine machine = new FetchMetricsStateMachine();
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = "api/v1";
+            string body = await PostJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return "";
+            try { return JsonConvert.DeserializeObject<PageMetrics>(body).Timestamp.ToString(); }
+            catch { return ""; }
         }
 
-        [AsyncStateMachine(typeof(GetCandlesMachine))]
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Threading.Tasks.Task<List<Candle>> GetCandlesAsync(object symbol, object timeframe, int count)
         {
-            GetCandlesMachine machine = new GetCandlesMachine();
-            machine.symbol = (string)symbol;
-            // The timeframe argument is stored in the machine field named Category.
-            machine.Category = (string)timeframe;
             // Count passes through unchecked. Zero or a negative value reaches the request as
             // given.
-            machine.count = count;
-            machine.Builder = AsyncTaskMethodBuilder<List<Candle>>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            return GetCandles((string)symbol, (string)timeframe, count);
         }
 
-        [AsyncStateMachine(typeof(GetAccountMachine))]
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static System.Threading.Tasks.Task<AccountInfo> GetAccountAsync(object symbol)
         {
-            GetAccountMachine machine = new GetAccountMachine();
-            machine.symbol = (string)symbol;
-            machine.builder = AsyncTaskMethodBuilder<AccountInfo>.Create();
-            machine.state = -1;
-            var builder = machine.builder;
-            builder.Start(ref machine);
-            return machine.builder.Task;
+            return GetAccount((string)symbol);
         }
 
-        [AsyncStateMachine(typeof(GetOrderHistoryMachine))]
+        /// <summary>
+        /// The account's orders, of one symbol or of all when it is "", or null on a rejected or
+        /// unparsable reply.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [DebuggerStepThrough]
-        public static System.Threading.Tasks.Task<List<Order3>> GetOrderHistoryAsync(object symbol)
+        public static async System.Threading.Tasks.Task<List<Order3>> GetOrderHistoryAsync(object symbol)
         {
-            GetOrderHistoryMachine machine = new GetOrderHistoryMachine();
-            machine.symbol = (string)symbol;
-            machine.Builder = AsyncTaskMethodBuilder<List<Order3>>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = (string)symbol == "" ? "api/v1/order" : "api/v1/order?symbol=" + (string)symbol;
+            string body = await PatchJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return null;
+            try { return JsonConvert.DeserializeObject<List<Order3>>(body); }
+            catch { return null; }
         }
 
-        [AsyncStateMachine(typeof(GetBalancesMachine))]
+        /// <summary>
+        /// The contract details of the active instruments, or null on a rejected or unparsable
+        /// reply.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [DebuggerStepThrough]
-        public static System.Threading.Tasks.Task<List<Balance>> GetBalancesAsync()
+        public static async System.Threading.Tasks.Task<List<Balance>> GetBalancesAsync()
         {
-            GetBalancesMachine machine = new GetBalancesMachine();
-            machine.Builder = AsyncTaskMethodBuilder<List<Balance>>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = "api/v1/instrument/active";
+            string body = await PostJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return null;
+            try { return JsonConvert.DeserializeObject<List<Balance>>(body); }
+            catch { return null; }
         }
 
-        [AsyncStateMachine(typeof(GetListenKeyMachine))]
-        [DebuggerStepThrough]
+        /// <summary>
+        /// Reads the account margin into ActiveSession (wallet, then margin balance) and returns
+        /// the reply; "" on a rejected or unparsable reply, with CachedState telling why.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.Threading.Tasks.Task<string> GetListenKeyAsync()
+        public static async System.Threading.Tasks.Task<string> GetListenKeyAsync()
         {
-            GetListenKeyMachine machine = new GetListenKeyMachine();
-            machine.Builder = AsyncTaskMethodBuilder<string>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = "api/v1/user/margin";
+            string body = await PatchJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return "";
+            try
+            {
+                AccountBalance balance = JsonConvert.DeserializeObject<AccountBalance>(body);
+                Quote2 session = new Quote2();
+                session.SetPrimary(balance.WalletBalance);
+                session.SetSecondary(balance.MarginBalance);
+                ActiveSession = session;
+                return body;
+            }
+            catch
+            {
+                return "";
+            }
         }
 
         /// <summary>
         /// Returns int?, so a null result is distinct from a leverage of 0. Callers must handle the
         /// null case.
         /// </summary>
-        [AsyncStateMachine(typeof(GetLeverageMachine))]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        [DebuggerStepThrough]
-        public static System.Threading.Tasks.Task<int?> GetLeverageAsync()
+        public static async System.Threading.Tasks.Task<int?> GetLeverageAsync()
         {
-            GetLeverageMachine machine = new GetLeverageMachine();
-            machine.Builder = AsyncTaskMethodBuilder<int?>.Create();
-            machine.State = -1;
-            var builder = machine.Builder;
-            builder.Start(ref machine);
-            return machine.Builder.Task;
+            string path = "api/v1/user";
+            string body = await PatchJsonAsync("", path);
+            CachedState = path + (string)ToObject(1128) + body;
+            if (IsRejected(body)) return null;
+            try { return JsonConvert.DeserializeObject<ReferralInfo>(body).ReferrerAccount; }
+            catch { return null; }
+        }
+
+        /// <summary>
+        /// The checks every reply passes first: too short to hold the five-character prefix, the
+        /// prefix itself, or the marker anywhere in it in any letter case.
+        /// </summary>
+        internal static bool IsRejected(string reply)
+        {
+            return reply.Length < 5
+                || reply.Substring(0, 5) == (string)ToObject(9444)
+                || reply.ToLower().Contains((string)ToObject(974));
+        }
+
+        static PageLoader()
+        {
+            LastPrices = new Dictionary<string, double>();
+            PositionSizes = new Dictionary<string, double>();
+            SyncRoot = "";
+            SharedState = "";
+            CachedState = "";
+            MaxLeverage = 0.0;
+            LastAsk = 0.0;
+            LastBid = 0.0;
+            ActiveSession = new Quote2();
+            LastNonce = 0L;
+            instanceSlot = System.Configuration.ConfigurationManager.AppSettings["BitmexRestUrl"];
         }
 
         /// <summary>
