@@ -78,14 +78,16 @@ namespace ArbitrageDB
             if (decimal.TryParse(Saved(3372), out decimal interval)) intervalNumeric.Value = interval;
             thresholdTextBox.Text = Saved(3388);
             string[] separator = { (string)DecodeValue(3404) };
-            foreach (string item in Saved(1166).Split(separator, StringSplitOptions.RemoveEmptyEntries))
+            void CheckSaved(CheckedListBox list, int key)
             {
-                if (deribitSymbolList.Items.Contains(item)) deribitSymbolList.SetItemChecked(deribitSymbolList.Items.IndexOf(item), true);
+                foreach (string item in Saved(key).Split(separator, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    int index = list.Items.IndexOf(item);
+                    if (index >= 0) list.SetItemChecked(index, true);
+                }
             }
-            foreach (string item in Saved(1058).Split(separator, StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (bitmexSymbolList.Items.Contains(item)) bitmexSymbolList.SetItemChecked(bitmexSymbolList.Items.IndexOf(item), true);
-            }
+            CheckSaved(deribitSymbolList, 1166);
+            CheckSaved(bitmexSymbolList, 1058);
             if (File.Exists(PendingText))
             {
                 string[] rows = File.ReadAllText(PendingText, Encoding.UTF8).Split(new[] { (string)DecodeValue(4666) }, StringSplitOptions.RemoveEmptyEntries);
