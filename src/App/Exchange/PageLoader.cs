@@ -288,7 +288,7 @@ namespace App.Exchange
         /// The checks every reply passes first: too short to hold the five-character prefix, the
         /// prefix itself, or the marker anywhere in it in any letter case.
         /// </summary>
-        internal static bool IsRejected(string reply)
+        private static bool IsRejected(string reply)
         {
             return reply.Length < 5
                 || reply.Substring(0, 5) == (string)ToObject(9444)
