@@ -1,3 +1,7 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using App.Exchange;
 using Catalog;
@@ -54,6 +58,18 @@ namespace ArbitrageDB.Tests
 
             Assert.Null(await PageLoader.PlaceMarketOrderAsync("R", "Sell", 1.99));
             Assert.StartsWith(S(9254) + "R" + S(9280) + "Sell" + S(9308) + "1.5" + S(9804), (string)PageLoader.CachedState);
+        }
+
+        [Fact]
+        public void NoncesSignedFromTwoThreadsAtOnceNeverRepeat()
+        {
+            Func<long> next = (Func<long>)typeof(PageLoader).GetMethod("NextNonce", BindingFlags.Static | BindingFlags.NonPublic).CreateDelegate(typeof(Func<long>));
+            long[][] nonces = new long[2][];
+            Thread[] threads = Enumerable.Range(0, 2).Select(t => new Thread(() => nonces[t] = Enumerable.Range(0, 200000).Select(i => next()).ToArray())).ToArray();
+            foreach (Thread thread in threads) thread.Start();
+            foreach (Thread thread in threads) thread.Join();
+
+            Assert.Equal(400000, nonces[0].Concat(nonces[1]).Distinct().Count());
         }
     }
 

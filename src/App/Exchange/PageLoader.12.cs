@@ -25,7 +25,7 @@ namespace App.Exchange
             string path = Strings.ResourceLookup.mkFuciWU99(10068) + tf + Strings.ResourceLookup.mkFuciWU99(10134) + symbol + Strings.ResourceLookup.mkFuciWU99(10154) + count.ToString() + Strings.ResourceLookup.mkFuciWU99(10172);
             string responseText = await PostJsonAsync(baseUrl, path);
             // CachedState is overwritten on every call, so it only reflects the latest request.
-            CachedState = instanceSlot + path;
+            CachedState = path + Strings.ResourceLookup.mkFuciWU99(1128) + responseText;
             // Replies shorter than five characters are rejected here, which also keeps the
             // Substring(0, 5) below from throwing.
             if (responseText.Length < 5) return null;

@@ -42,8 +42,7 @@ namespace App.Exchange
                     using (HttpResponseMessage response = await httpClient.PostAsync(new Uri(instanceSlot + url), httpContent))
                     {
                         byte[] buf = await response.Content.ReadAsByteArrayAsync();
-                        // ASCII decoding turns any non-ASCII reply bytes into '?'.
-                        resp = Encoding.ASCII.GetString(buf, 0, buf.Length);
+                        resp = Encoding.UTF8.GetString(buf, 0, buf.Length);
                     }
                 }
             }

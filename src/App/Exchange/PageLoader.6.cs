@@ -45,7 +45,7 @@ namespace App.Exchange
           using (HttpResponseMessage response = await client.DeleteAsync(new Uri(instanceSlot + url)))
           {
             byte[] responseBytes = await response.Content.ReadAsByteArrayAsync();
-            responseText = Encoding.ASCII.GetString(responseBytes, 0, responseBytes.Length);
+            responseText = Encoding.UTF8.GetString(responseBytes, 0, responseBytes.Length);
           }
         }
       }

@@ -42,9 +42,7 @@ namespace App.Exchange
                     using (HttpResponseMessage response = await client.GetAsync(new Uri(instanceSlot + url)))
                     {
                         byte[] responseBytes = await response.Content.ReadAsByteArrayAsync();
-                        // The reply is decoded as ASCII, so any non-ASCII byte becomes '?' in the
-                        // returned text.
-                        result = Encoding.ASCII.GetString(responseBytes, 0, responseBytes.Length);
+                        result = Encoding.UTF8.GetString(responseBytes, 0, responseBytes.Length);
                     }
                 }
             }

@@ -25,8 +25,8 @@ namespace App.Exchange
         public static double LastBid;
         public static Quote2 ActiveSession;
         /// <summary>
-        /// Holds the last nonce handed out by NextNonce. Only NextNonce writes it, and it must
-        /// never decrease while requests are being signed.
+        /// Holds the last nonce handed out by NextNonce. Only NextNonce writes it, one caller at a
+        /// time, and it must never decrease while requests are being signed.
         /// </summary>
         public static long LastNonce;
 
@@ -51,7 +51,7 @@ namespace App.Exchange
             return builder.ToString();
         }
 
-        [MethodImpl(MethodImplOptions.NoInlining)]
+        [MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.Synchronized)]
         private static long NextNonce()
         {
             // Nonces count from this fixed start date, so every request signed afterwards gets a
