@@ -45,9 +45,7 @@ namespace Catalog
                     using (HttpResponseMessage response = await client.GetAsync(new Uri(buffer + url)))
                     {
                         byte[] bytes = await response.Content.ReadAsByteArrayAsync();
-                        // ASCII decoding turns every byte above 127 into '?', so non-ASCII
-                        // characters in the reply are lost.
-                        content = Encoding.ASCII.GetString(bytes, 0, bytes.Length);
+                        content = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                     }
                 }
                 body = null;
