@@ -64,14 +64,14 @@ namespace ArbitrageDB
                         PrivateSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(onDeribitMessage);
                         PrivateSocket.ConnectAsync();
 
-                        // Polls up to five times, 3 seconds apart, giving at most about 15 seconds
-                        // of blocking on the UI thread. Setting the counter to 5 ends the loop as
-                        // soon as the socket is alive.
+                        // Polls up to five times, 3 seconds apart, for at most about 15 seconds,
+                        // awaiting each wait so the UI thread is not blocked. Setting the counter
+                        // to 5 ends the loop as soon as the socket is alive.
                         for (int attemptCount = 0; attemptCount < 5; attemptCount++)
                         {
                             if (!PrivateSocket.IsAlive)
                             {
-                                Thread.Sleep(3000);
+                                await System.Threading.Tasks.Task.Delay(3000);
                                 Savelog(StringTable.mkFuciWU99(12912), Color.DarkRed);
                             }
                             else
@@ -102,11 +102,12 @@ namespace ArbitrageDB
                 {
                     // Any ping failure, including an unreachable host, shows the fallback text in
                     // row 3 instead of a time.
-                    Ping pingSender = new Ping();
-                    PingReply pingReply = pingSender.Send(StringTable.mkFuciWU99(13144));
-                    SpreadGrid.Rows[3].Cells[1].Value = pingReply.RoundtripTime.ToString();
-                    pingSender = null;
-                    pingReply = null;
+                    using (Ping pingSender = new Ping())
+                    {
+                        PingReply pingReply = pingSender.Send(StringTable.mkFuciWU99(13144));
+                        SpreadGrid.Rows[3].Cells[1].Value = pingReply.Status == IPStatus.Success ? pingReply.RoundtripTime.ToString() : StringTable.mkFuciWU99(2894);
+                        pingReply = null;
+                    }
                 }
                 catch
                 {

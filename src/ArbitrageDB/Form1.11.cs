@@ -44,8 +44,7 @@ namespace ArbitrageDB
                     if (!positions[i].Symbol.Contains(StringTable.Get(1048)))
                         continue;
 
-                    // A zero quantity falls into the else branch and still sends an order, of size
-                    // zero.
+                    // A zero quantity sends no order.
                     if (positions[i].CurrentQty > 0)
                     {
                         // The cast truncates any fractional quantity before Math.Abs, so 2.7
@@ -56,7 +55,7 @@ namespace ArbitrageDB
                         else
                             Savelog(StringTable.Get(17642) + order.OrderId + StringTable.Get(15234), Color.Green);
                     }
-                    else
+                    else if (positions[i].CurrentQty < 0)
                     {
                         PageLoader.Order3 order = await PageLoader.PlaceMarketOrderAsync(positions[i].Symbol, StringTable.Get(15062), Math.Abs((int)positions[i].CurrentQty));
                         if (order == null)

@@ -362,7 +362,7 @@ namespace ArbitrageDB
                         LastError = LogDirectory + (string)DecodeValue(4826) + SymbolList[i];
                         symbolCount++;
                     }
-                    if (symbolCount > 0)
+                    else
                     {
                         LastError = LastError + (string)DecodeValue(4842) + SymbolList[i];
                         symbolCount++;

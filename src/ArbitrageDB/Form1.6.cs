@@ -141,18 +141,17 @@ namespace ArbitrageDB
 				try
 				{
 					string QtyStr = "";
-					// A row with an empty amount or client id cell returns from the whole method:
-					// nothing is written for this grid, and the EthGrid part is skipped too.
+					// A row with an empty amount or client id cell is left out of the line.
 					for (int i = 0; i < this.BtcGrid.RowCount; i++)
 					{
 						bool isValidDataGridViewRow = this.BtcGrid.Rows[i].Cells[1].Value != null && this.BtcGrid.Rows[i].Cells[2].Value != null;
 						if (!isValidDataGridViewRow)
 						{
-							return;
+							continue;
 						}
 						// Decimal points become commas, so "1.5" is written as "1,5". Each entry
-						// ends with a comma, so one line holds every row followed by a trailing
-						// comma.
+						// ends with a comma, so one line holds every complete row followed by a
+						// trailing comma.
 						QtyStr = QtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.BtcGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.BtcGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
 					// The file path comes from StatusText; one line is appended per call, and an
@@ -182,7 +181,7 @@ namespace ArbitrageDB
 						bool isValidDataGridViewRow = this.EthGrid.Rows[i].Cells[1].Value != null && this.EthGrid.Rows[i].Cells[2].Value != null;
 						if (!isValidDataGridViewRow)
 						{
-							return;
+							continue;
 						}
 						BNBtoBalQtyStr = BNBtoBalQtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}

@@ -63,14 +63,14 @@ namespace ArbitrageDB
                         this.PublicSocket.OnClose += new EventHandler<CloseEventArgs>(this.onBitmexClose);
                         this.PublicSocket.OnMessage += new EventHandler<MessageEventArgs>(this.onBitmexMessage);
                         this.PublicSocket.ConnectAsync();
-                        // Polls at most five times, 3000 ms apart, on the calling thread, so the
-                        // UI blocks up to about 15 s. Setting retryCount to 5 ends the loop once
-                        // the socket is alive.
+                        // Polls at most five times, 3000 ms apart, awaiting each wait so the UI
+                        // stays responsive. Setting retryCount to 5 ends the loop once the socket
+                        // is alive.
                         for (int retryCount = 0; retryCount < 5; retryCount++)
                         {
                             if (!this.PublicSocket.IsAlive)
                             {
-                                Thread.Sleep(3000);
+                                await System.Threading.Tasks.Task.Delay(3000);
                                 this.Savelog(Resources2.StringTable.mkFuciWU99(12388), Color.DarkRed);
                             }
                             else
@@ -88,11 +88,13 @@ namespace ArbitrageDB
 
                 try
                 {
-                    Ping ping = new Ping();
-                    // Ping.Send is synchronous; any failure falls to the catch and writes a fixed
-                    // text to row 2.
-                    PingReply reply = ping.Send(Resources2.StringTable.mkFuciWU99(12614));
-                    this.SpreadGrid.Rows[2].Cells[1].Value = reply.RoundtripTime.ToString();
+                    using (Ping ping = new Ping())
+                    {
+                        // Ping.Send is synchronous; a failed reply or any exception writes a fixed
+                        // text to row 2.
+                        PingReply reply = ping.Send(Resources2.StringTable.mkFuciWU99(12614));
+                        this.SpreadGrid.Rows[2].Cells[1].Value = reply.Status == IPStatus.Success ? reply.RoundtripTime.ToString() : Resources2.StringTable.mkFuciWU99(2894);
+                    }
                 }
                 catch
                 {

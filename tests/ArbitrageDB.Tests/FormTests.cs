@@ -18,6 +18,7 @@ namespace ArbitrageDB.Tests
 
         // Run cuts three characters off a list item, so its symbol keeps two of the suffix.
         private static readonly string RunXbt = Xbt + S(2774).Substring(0, 2), RunBtc = BtcPerpetual + S(2784).Substring(0, 2);
+        private static readonly string RunEth = Eth + S(2774).Substring(0, 2);
 
         private static void ServeInstruments()
         {
@@ -41,11 +42,12 @@ namespace ArbitrageDB.Tests
         }
 
         /// <summary>
-        /// Ticks the first group and its two instruments, fills the parameter grid (row 0: BitMEX
-        /// quantity 100, Deribit amount 10, open at 20, close at 5, at most 3 entries) and runs; the
-        /// timers are stopped again so that no tick runs beside the test.
+        /// Ticks the first group and its two instruments (with bothGroups the second group and its
+        /// two too), fills the parameter grid (row 0: BitMEX quantity 100, Deribit amount 10, open
+        /// at 20, close at 5, at most 3 entries) and runs; the timers are stopped again so that no
+        /// tick runs beside the test.
         /// </summary>
-        private static Window Running(string badCell = null)
+        private static Window Running(string badCell = null, bool bothGroups = false)
         {
             Window window = LoggedIn();
             Ui.Do(() =>
@@ -53,6 +55,9 @@ namespace ArbitrageDB.Tests
                 window.Get<CheckBox>("deribitSubscribeCheckBox").Checked = true;
                 CheckedListBox list = window.Get<CheckedListBox>("deribitSymbolList");
                 for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, true);
+                window.Get<CheckBox>("bitmexSubscribeCheckBox").Checked = bothGroups;
+                list = window.Get<CheckedListBox>("bitmexSymbolList");
+                for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, bothGroups);
                 string[] cells = { "100", "10", "20", "5", "3", "0", "1", "1", "2", "1", "3", badCell ?? "0" };
                 for (int i = 0; i < cells.Length; i++) window.Get<DataGridView>("ExchangeCGrid")[i % 6, i / 6].Value = cells[i];
                 window.Get<Button>("stopButton").PerformClick();
@@ -133,7 +138,7 @@ namespace ArbitrageDB.Tests
         {
             using (Window window = Running())
             {
-                Assert.Contains("ws://127.0.0.1:18090/realtime?" + S(4826) + RunXbt + S(4842) + RunXbt, Server.StreamUrls);
+                Assert.Contains("ws://127.0.0.1:18090/realtime?" + S(4826) + RunXbt, Server.StreamUrls);
                 Assert.Contains("ws://127.0.0.1:18090/ws/api/v2?" + S(570) + RunBtc, Server.StreamUrls);
                 Assert.True(window.Get<WebSocket>("PublicSocket").IsAlive && window.Get<WebSocket>("PrivateSocket").IsAlive);
                 Assert.False(Ui.Do(() => window.Get<Button>("stopButton").Enabled || window.Get<Button>("startButton").Enabled || window.Get<DataGridView>("ExchangeCGrid").Enabled));
@@ -190,6 +195,18 @@ namespace ArbitrageDB.Tests
                 string line = File.ReadAllLines(window.Get<string>("StatusText")).Single();
                 Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"50010,5\",\"clientId\":\"50020\"},"
                     + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"49950\",\"clientId\":\"49960\"},", line);
+            }
+
+            // A row with no quote yet is left out, and the second group is still written.
+            using (Window window = Running(bothGroups: true))
+            {
+                window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
+                window.Form.onReceiveBitmex(BitmexQuote(RunEth, "3002", "3003"));
+                File.Delete(window.Get<string>("StatusText"));
+                window.Call("ExportGridToFile", null, System.EventArgs.Empty);
+
+                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"50010\",\"clientId\":\"50020\"},", File.ReadAllLines(window.Get<string>("StatusText")).Single());
+                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"3002\",\"clientId\":\"3003\"},", File.ReadAllLines(window.Get<string>("SymbolName")).Single());
             }
         }
 
