@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Net.NetworkInformation;
-using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Catalog;
 using Resources2;
@@ -71,7 +71,7 @@ namespace ArbitrageDB
                         {
                             if (!PrivateSocket.IsAlive)
                             {
-                                await System.Threading.Tasks.Task.Delay(3000);
+                                await Task.Delay(3000);
                                 Savelog(StringTable.mkFuciWU99(12912), Color.DarkRed);
                             }
                             else

@@ -3,7 +3,7 @@ namespace ArbitrageDB
     using System;
     using System.Drawing;
     using System.Net.NetworkInformation;
-    using System.Threading;
+    using System.Threading.Tasks;
     using System.Windows.Forms;
     using WebSocketSharp;
 
@@ -70,7 +70,7 @@ namespace ArbitrageDB
                         {
                             if (!this.PublicSocket.IsAlive)
                             {
-                                await System.Threading.Tasks.Task.Delay(3000);
+                                await Task.Delay(3000);
                                 this.Savelog(Resources2.StringTable.mkFuciWU99(12388), Color.DarkRed);
                             }
                             else
