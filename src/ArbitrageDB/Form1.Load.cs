@@ -51,18 +51,18 @@ namespace ArbitrageDB
             // overwrites what the previous one left.
             StringBuilder buffer = new StringBuilder(255);
             // When the section or key is absent, the "" default is copied in, so the field gets
-            // whatever Encrypt returns for an empty string.
+            // whatever Decrypt returns for an empty string.
             Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(1926), "", buffer, 255, BufferText);
-            // All four fields go through Encrypt with the same four extra arguments, 2 and 256
+            // All four fields go through Decrypt with the same four extra arguments, 2 and 256
             // among them. Changing any of them for one field alone would make that field disagree
             // with the others.
-            ExchangeTextBox.Text = Encrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, Resources2.StringTable.GetString(1986), 256);
+            ExchangeTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, Resources2.StringTable.GetString(1986), 256);
             Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(2022), "", buffer, 255, BufferText);
-            PassphraseTextBox.Text = Encrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            PassphraseTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
             Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2050), "", buffer, 255, BufferText);
-            SecretKeyTextBox.Text = Encrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            SecretKeyTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
             Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2080), "", buffer, 255, BufferText);
-            AccountKeyTextBox.Text = Encrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            AccountKeyTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
 
             // Row indices matter here because the price cells are later set by row number. The
             // labels are added in a fixed order, and ExchangeBGrid gets the same sequence, so row

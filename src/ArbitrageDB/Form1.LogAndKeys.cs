@@ -162,30 +162,30 @@ namespace ArbitrageDB
 
         [MethodImpl(MethodImplOptions.NoInlining)] 
 
-        public static string Decrypt(string ishText, string sol = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
+        public static string Encrypt(string plainText, string salt = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
         
         {
-            string plainText;
+            string cipherText;
 
             try
             {
                 string password = (string)DecodeValue(1746);
 
-                if (string.IsNullOrEmpty(ishText) == true)
+                if (string.IsNullOrEmpty(plainText) == true)
                 {
-                    plainText = "";
+                    cipherText = "";
                 }
                 else
                 {
-                    byte[] iviRD = Encoding.ASCII.GetBytes(initVec);
-                    byte[] saltBytes = Encoding.ASCII.GetBytes(sol);
-                    byte[] textBytes = Encoding.UTF8.GetBytes(ishText);
+                    byte[] ivBytes = Encoding.ASCII.GetBytes(initVec);
+                    byte[] saltBytes = Encoding.ASCII.GetBytes(salt);
+                    byte[] textBytes = Encoding.UTF8.GetBytes(plainText);
                     PasswordDeriveBytes p = new PasswordDeriveBytes(password, saltBytes, cryptographicAlgorithm, passIter);
-                    byte[] kviFirst = p.GetBytes(keySize / 8);
+                    byte[] keyBytes = p.GetBytes(keySize / 8);
                     RijndaelManaged rijndaelManaged = new RijndaelManaged();
                     rijndaelManaged.Mode = CipherMode.CBC;
                     byte[] resultBytes = null;
-                    ICryptoTransform transform = rijndaelManaged.CreateEncryptor(kviFirst, iviRD);
+                    ICryptoTransform transform = rijndaelManaged.CreateEncryptor(keyBytes, ivBytes);
 
                     try
                     {
@@ -207,48 +207,48 @@ namespace ArbitrageDB
                     }
 
                     rijndaelManaged.Clear();
-                    plainText = Convert.ToBase64String(resultBytes);
+                    cipherText = Convert.ToBase64String(resultBytes);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Source + DecodeValue(1128) + ex.Message, (string)DecodeValue(1770));
-                plainText = "";
+                cipherText = "";
             }
 
-            return plainText;
+            return cipherText;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)] 
 
-        public static string Encrypt(string ciphText, string sol = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
+        public static string Decrypt(string cipherText, string salt = "SALT_PLACEHOLDER", string cryptographicAlgorithm = "SHA1", int passIter = 2, string initVec = "IV_PLACEHOLDER00", int keySize = 256)
         {
-            string cipherText;
+            string plainText;
 
             try
             {
                 string password = (string)DecodeValue(1746);
 
-                if (string.IsNullOrEmpty(ciphText) == true)
+                if (string.IsNullOrEmpty(cipherText) == true)
                 {
-                    cipherText = "";
+                    plainText = "";
                 }
                 else
                 {
-                    byte[] iviRD = Encoding.ASCII.GetBytes(initVec);
-                    byte[] saltBytes = Encoding.ASCII.GetBytes(sol);
-                    byte[] cipherTextBytes = Convert.FromBase64String(ciphText);
+                    byte[] ivBytes = Encoding.ASCII.GetBytes(initVec);
+                    byte[] saltBytes = Encoding.ASCII.GetBytes(salt);
+                    byte[] cipherTextBytes = Convert.FromBase64String(cipherText);
 
                     PasswordDeriveBytes p = new PasswordDeriveBytes(password, saltBytes, cryptographicAlgorithm, passIter);
-                    byte[] kviFirst = p.GetBytes(keySize / 8);
+                    byte[] keyBytes = p.GetBytes(keySize / 8);
                     RijndaelManaged symmetricKey = new RijndaelManaged();
                     symmetricKey.Mode = CipherMode.CBC;
 
                     byte[] plainTextBytes = new byte[cipherTextBytes.Length];
 
-                    int preval = 0;
+                    int byteCount = 0;
 
-                    ICryptoTransform transform = symmetricKey.CreateDecryptor(kviFirst, iviRD);
+                    ICryptoTransform transform = symmetricKey.CreateDecryptor(keyBytes, ivBytes);
 
                     try
                     {
@@ -256,7 +256,7 @@ namespace ArbitrageDB
                         {
                             using (CryptoStream cryptoStream = new CryptoStream(memoryStream, transform, CryptoStreamMode.Read))
                             {
-                                preval = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
+                                byteCount = cryptoStream.Read(plainTextBytes, 0, plainTextBytes.Length);
                                 memoryStream.Close();
                                 cryptoStream.Close();
                             }
@@ -269,16 +269,16 @@ namespace ArbitrageDB
 
                     symmetricKey.Clear();
 
-                    cipherText = Encoding.UTF8.GetString(plainTextBytes, 0, preval);
+                    plainText = Encoding.UTF8.GetString(plainTextBytes, 0, byteCount);
                 }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Source + DecodeValue(1128) + ex.Message, (string)DecodeValue(1770));
-                cipherText = "";
+                plainText = "";
             }
 
-            return cipherText;
+            return plainText;
         }
     }
 }

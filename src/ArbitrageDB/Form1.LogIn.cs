@@ -20,10 +20,9 @@ namespace ArbitrageDB
         /// </summary>
         internal async Task LogInAsync()
         {
-            // Decrypt encrypts (the names are swapped), with the four extra arguments the reader
-            // passes to Encrypt.
+            // Encrypted with the four extra arguments the reader passes to Decrypt.
             string section = (string)DecodeValue(1906);
-            string Sealed(TextBox box) => Decrypt(box.Text, (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            string Sealed(TextBox box) => Encrypt(box.Text, (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1926), Sealed(ExchangeTextBox), BufferText);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2022), Sealed(PassphraseTextBox), BufferText);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(SecretKeyTextBox), BufferText);
