@@ -20,55 +20,55 @@ namespace ArbitrageDB
             {
                 // With no symbols loaded, the heartbeat string is reset and row 0 shows that reset
                 // text, so later checks start from it.
-                if (this.SymbolList == null || this.SymbolList.Count <= 0)
+                if (this.BitmexSymbols == null || this.BitmexSymbols.Count <= 0)
                 {
-                    this.QuoteCurrency = Resources2.StringTable.mkFuciWU99(12228);
+                    this.BitmexStreamMarks = Resources2.StringTable.mkFuciWU99(12228);
                     this.SpreadGrid.Rows[0].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12228);
                     return;
                 }
 
-                // Each call appends one marker depending on socket liveness, so QuoteCurrency
+                // Each call appends one marker depending on socket liveness, so BitmexStreamMarks
                 // grows by one marker per call.
-                if (!this.PublicSocket.IsAlive)
+                if (!this.BitmexSocket.IsAlive)
                 {
-                    this.QuoteCurrency = this.QuoteCurrency + Resources2.StringTable.mkFuciWU99(2894);
+                    this.BitmexStreamMarks = this.BitmexStreamMarks + Resources2.StringTable.mkFuciWU99(2894);
                 }
                 else
                 {
-                    this.QuoteCurrency = this.QuoteCurrency + Resources2.StringTable.mkFuciWU99(12250);
+                    this.BitmexStreamMarks = this.BitmexStreamMarks + Resources2.StringTable.mkFuciWU99(12250);
                 }
 
                 // Past 20 characters only the newest marker is kept, bounding the string's length.
-                if (this.QuoteCurrency.Length > 20)
+                if (this.BitmexStreamMarks.Length > 20)
                 {
-                    this.QuoteCurrency = this.QuoteCurrency.Substring(this.QuoteCurrency.Length - 1, 1);
+                    this.BitmexStreamMarks = this.BitmexStreamMarks.Substring(this.BitmexStreamMarks.Length - 1, 1);
                 }
-                this.SpreadGrid.Rows[0].Cells[1].Value = this.QuoteCurrency;
+                this.SpreadGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
 
                 // The last five characters are compared with a fixed pattern of markers; a match
                 // triggers a reconnect.
-                if (this.QuoteCurrency.Length > 5 && this.QuoteCurrency.Substring(this.QuoteCurrency.Length - 5, 5) == Resources2.StringTable.mkFuciWU99(12256))
+                if (this.BitmexStreamMarks.Length > 5 && this.BitmexStreamMarks.Substring(this.BitmexStreamMarks.Length - 5, 5) == Resources2.StringTable.mkFuciWU99(12256))
                 {
                     this.Savelog(Resources2.StringTable.mkFuciWU99(12270), Color.Red);
                     // The final marker is swapped so the same tail does not trigger a reconnect on
                     // the next call.
-                    this.QuoteCurrency = this.QuoteCurrency.Substring(0, this.QuoteCurrency.Length - 1) + Resources2.StringTable.mkFuciWU99(1254);
-                    this.SpreadGrid.Rows[0].Cells[1].Value = this.QuoteCurrency;
+                    this.BitmexStreamMarks = this.BitmexStreamMarks.Substring(0, this.BitmexStreamMarks.Length - 1) + Resources2.StringTable.mkFuciWU99(1254);
+                    this.SpreadGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
                     try
                     {
                         this.stop();
-                        this.PublicSocket = new WebSocket(this.LastError, new string[0]);
-                        this.PublicSocket.OnError += new EventHandler<ErrorEventArgs>(this.onBitmexError);
-                        this.PublicSocket.OnOpen += new EventHandler(this.onBitmexOpen);
-                        this.PublicSocket.OnClose += new EventHandler<CloseEventArgs>(this.onBitmexClose);
-                        this.PublicSocket.OnMessage += new EventHandler<MessageEventArgs>(this.onBitmexMessage);
-                        this.PublicSocket.ConnectAsync();
+                        this.BitmexSocket = new WebSocket(this.BitmexStreamUrl, new string[0]);
+                        this.BitmexSocket.OnError += new EventHandler<ErrorEventArgs>(this.onBitmexError);
+                        this.BitmexSocket.OnOpen += new EventHandler(this.onBitmexOpen);
+                        this.BitmexSocket.OnClose += new EventHandler<CloseEventArgs>(this.onBitmexClose);
+                        this.BitmexSocket.OnMessage += new EventHandler<MessageEventArgs>(this.onBitmexMessage);
+                        this.BitmexSocket.ConnectAsync();
                         // Polls at most five times, 3000 ms apart, awaiting each wait so the UI
                         // stays responsive. Setting retryCount to 5 ends the loop once the socket
                         // is alive.
                         for (int retryCount = 0; retryCount < 5; retryCount++)
                         {
-                            if (!this.PublicSocket.IsAlive)
+                            if (!this.BitmexSocket.IsAlive)
                             {
                                 await Task.Delay(3000);
                                 this.Savelog(Resources2.StringTable.mkFuciWU99(12388), Color.DarkRed);

@@ -37,7 +37,7 @@ namespace ArbitrageDB
             {
                 for (int i = 0; i < positions.Count; i++)
                 {
-                    if (!SymbolList.Contains(positions[i].Symbol))
+                    if (!BitmexSymbols.Contains(positions[i].Symbol))
                         continue;
                     // Both filters must pass: the symbol must be watched and must also contain
                     // this marker text.

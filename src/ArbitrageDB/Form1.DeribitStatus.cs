@@ -21,35 +21,35 @@ namespace ArbitrageDB
             {
                 if (DeribitSymbols == null || DeribitSymbols.Count <= 0)
                 {
-                    Exchange2 = StringTable.mkFuciWU99(12228);
+                    DeribitStreamMarks = StringTable.mkFuciWU99(12228);
                     SpreadGrid.Rows[1].Cells[1].Value = StringTable.mkFuciWU99(12228);
                     return;
                 }
 
-                if (!PrivateSocket.IsAlive)
+                if (!DeribitSocket.IsAlive)
                 {
-                    Exchange2 = Exchange2 + StringTable.mkFuciWU99(2894);
+                    DeribitStreamMarks = DeribitStreamMarks + StringTable.mkFuciWU99(2894);
                 }
                 else
                 {
-                    Exchange2 = Exchange2 + StringTable.mkFuciWU99(12250);
+                    DeribitStreamMarks = DeribitStreamMarks + StringTable.mkFuciWU99(12250);
                 }
                 // Caps the growing status text: once longer than 20 characters it is cut to its
                 // last character, so the indicator restarts from one mark.
-                if (Exchange2.Length > 20)
+                if (DeribitStreamMarks.Length > 20)
                 {
-                    Exchange2 = Exchange2.Substring(Exchange2.Length - 1, 1);
+                    DeribitStreamMarks = DeribitStreamMarks.Substring(DeribitStreamMarks.Length - 1, 1);
                 }
-                SpreadGrid.Rows[1].Cells[1].Value = Exchange2;
+                SpreadGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
 
                 // When the last five characters match the looked-up marker, the stream counts as
                 // stalled and a reconnect follows; the last mark is swapped for a different one
                 // first so the grid shows the change.
-                if (Exchange2.Length > 5 && Exchange2.Substring(Exchange2.Length - 5, 5) == StringTable.mkFuciWU99(12256))
+                if (DeribitStreamMarks.Length > 5 && DeribitStreamMarks.Substring(DeribitStreamMarks.Length - 5, 5) == StringTable.mkFuciWU99(12256))
                 {
                     Savelog(StringTable.mkFuciWU99(12792), Color.Red);
-                    Exchange2 = Exchange2.Substring(0, Exchange2.Length - 1) + StringTable.mkFuciWU99(1254);
-                    SpreadGrid.Rows[1].Cells[1].Value = Exchange2;
+                    DeribitStreamMarks = DeribitStreamMarks.Substring(0, DeribitStreamMarks.Length - 1) + StringTable.mkFuciWU99(1254);
+                    SpreadGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
 
                     try
                     {
@@ -57,19 +57,19 @@ namespace ArbitrageDB
                         // the same handlers before connecting, so messages keep reaching the same
                         // parser.
                         stopDeribit();
-                        PrivateSocket = new WebSocketSharp.WebSocket(ConfigPath, new string[0]);
-                        PrivateSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onDeribitError);
-                        PrivateSocket.OnOpen += new EventHandler(onDeribitOpen);
-                        PrivateSocket.OnClose += new EventHandler<WebSocketSharp.CloseEventArgs>(onDeribitClose);
-                        PrivateSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(onDeribitMessage);
-                        PrivateSocket.ConnectAsync();
+                        DeribitSocket = new WebSocketSharp.WebSocket(DeribitStreamBase, new string[0]);
+                        DeribitSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onDeribitError);
+                        DeribitSocket.OnOpen += new EventHandler(onDeribitOpen);
+                        DeribitSocket.OnClose += new EventHandler<WebSocketSharp.CloseEventArgs>(onDeribitClose);
+                        DeribitSocket.OnMessage += new EventHandler<WebSocketSharp.MessageEventArgs>(onDeribitMessage);
+                        DeribitSocket.ConnectAsync();
 
                         // Polls up to five times, 3 seconds apart, for at most about 15 seconds,
                         // awaiting each wait so the UI thread is not blocked. Setting the counter
                         // to 5 ends the loop as soon as the socket is alive.
                         for (int attemptCount = 0; attemptCount < 5; attemptCount++)
                         {
-                            if (!PrivateSocket.IsAlive)
+                            if (!DeribitSocket.IsAlive)
                             {
                                 await Task.Delay(3000);
                                 Savelog(StringTable.mkFuciWU99(12912), Color.DarkRed);
@@ -86,9 +86,9 @@ namespace ArbitrageDB
                         // fresh book data arrives.
                         for (int index = 0; index < DeribitSymbols.Count; index++)
                         {
-                            string hostName = ConnectionMode.Replace(StringTable.mkFuciWU99(5142), DeribitSymbols[index]);
-                            BidPrices[DeribitSymbols[index]] = 0d;
+                            string hostName = DeribitSubscription.Replace(StringTable.mkFuciWU99(5142), DeribitSymbols[index]);
                             AskPrices[DeribitSymbols[index]] = 0d;
+                            BidPrices[DeribitSymbols[index]] = 0d;
                             sendDeribit(hostName);
                         }
                     }

@@ -26,10 +26,10 @@ namespace ArbitrageDB
 		private void ToggleTrading(object sender, EventArgs e)
 		{
 			// Does nothing while IsRunning is set; otherwise either starts a worker or stops
-			// arbitrage, depending on IsArbitrageOn.
+			// arbitrage, depending on IsStopWanted.
 			if (!IsRunning)
 			{
-				bool startTrading = !IsArbitrageOn;
+				bool startTrading = !IsStopWanted;
 				if (startTrading)
 				{
 					// Trading runs on a new foreground thread, so it can keep the process alive
@@ -64,15 +64,15 @@ namespace ArbitrageDB
 			this.stop();
 			this.stopDeribit();
 			Thread.Sleep(1000);
-			bool hasSymbols = SymbolList != null && SymbolList.Count > 0;
+			bool hasSymbols = BitmexSymbols != null && BitmexSymbols.Count > 0;
 			if (hasSymbols)
 			{
 				// Prices are set to 0.0 rather than removed, so the keys stay in the dictionaries
 				// for later lookups.
-				for (int i = 0; i < SymbolList.Count; i++)
+				for (int i = 0; i < BitmexSymbols.Count; i++)
 				{
-					BidPrices[SymbolList[i]] = 0.0;
-					AskPrices[SymbolList[i]] = 0.0;
+					AskPrices[BitmexSymbols[i]] = 0.0;
+					BidPrices[BitmexSymbols[i]] = 0.0;
 				}
 			}
 			bool hasDeribitSymbols = DeribitSymbols != null && DeribitSymbols.Count > 0;
@@ -80,15 +80,15 @@ namespace ArbitrageDB
 			{
 				for (int i = 0; i < DeribitSymbols.Count; i++)
 				{
-					BidPrices[DeribitSymbols[i]] = 0.0;
 					AskPrices[DeribitSymbols[i]] = 0.0;
+					BidPrices[DeribitSymbols[i]] = 0.0;
 				}
 			}
 			BtcGrid.Rows.Clear();
 			EthGrid.Rows.Clear();
-			QuoteCurrency = "";
-			Exchange2 = "";
-			IsDirty = false;
+			BitmexStreamMarks = "";
+			DeribitStreamMarks = "";
+			IsStreaming = false;
 			// Re-enables the settings and connect controls but disables resetButton, so
 			// arbitrage cannot resume until a new connect.
 			stopButton.Enabled = true;
@@ -135,7 +135,7 @@ namespace ArbitrageDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ExportGridToFile(object sender, EventArgs e)
 		{
-			bool isTrading = IsTrading;
+			bool isTrading = IsBtcGroupOn;
 			if (isTrading)
 			{
 				try
@@ -154,15 +154,15 @@ namespace ArbitrageDB
 						// trailing comma.
 						QtyStr = QtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.BtcGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.BtcGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
-					// The file path comes from StatusText; one line is appended per call, and an
+					// The file path comes from BtcQuotesFile; one line is appended per call, and an
 					// empty grid still appends a bare newline.
-					File.AppendAllText(StatusText, QtyStr + Environment.NewLine, Encoding.UTF8);
+					File.AppendAllText(BtcQuotesFile, QtyStr + Environment.NewLine, Encoding.UTF8);
 					// Rows[0] throws if ExchangeAGrid has no rows; the catch below logs it.
 					bool isValidDataGridViewRow2 = this.ExchangeAGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
 					{
 						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeAGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"}";
-						File.AppendAllText(LastMessage, priceStr + Environment.NewLine, Encoding.UTF8);
+						File.AppendAllText(BtcSpreadFile, priceStr + Environment.NewLine, Encoding.UTF8);
 					}
 				}
 				catch (Exception ex)
@@ -170,7 +170,7 @@ namespace ArbitrageDB
 					this.Savelog("BNB转出交易: " + ex.Message + Environment.NewLine, Color.Red);
 				}
 			}
-			bool isLoggedIn = IsLoggedIn;
+			bool isLoggedIn = IsEthGroupOn;
 			if (isLoggedIn)
 			{
 				try
@@ -185,13 +185,13 @@ namespace ArbitrageDB
 						}
 						BNBtoBalQtyStr = BNBtoBalQtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
-					File.AppendAllText(SymbolName, BNBtoBalQtyStr + Environment.NewLine, Encoding.UTF8);
+					File.AppendAllText(EthQuotesFile, BNBtoBalQtyStr + Environment.NewLine, Encoding.UTF8);
 					bool isValidDataGridViewRow2 = this.ExchangeBGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
 					{
 						// Unlike the ExchangeA price line, this one ends with a trailing comma.
 						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeBGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"},";
-						File.AppendAllText(AccountId, priceStr + Environment.NewLine, Encoding.UTF8);
+						File.AppendAllText(EthSpreadFile, priceStr + Environment.NewLine, Encoding.UTF8);
 					}
 				}
 				catch (Exception ex)

@@ -17,9 +17,9 @@ namespace ArbitrageDB
         {
             CheckForIllegalCrossThreadCalls = false;
 
-            BufferText = Application.StartupPath + DecodeValue(1808);
+            IniFilePath = Application.StartupPath + DecodeValue(1808);
             DataFilePath = Application.StartupPath + DecodeValue(1838);
-            PendingText = Application.StartupPath + DecodeValue(1860);
+            GridFilePath = Application.StartupPath + DecodeValue(1860);
             // Day, month and year come from DateTime.Today, so each calendar day gets its own log
             // file name. Single-digit parts are not zero-padded, so 5 March gives "5" and "3".
             LogFilePath = string.Concat(new string[]
@@ -52,16 +52,16 @@ namespace ArbitrageDB
             StringBuilder buffer = new StringBuilder(255);
             // When the section or key is absent, the "" default is copied in, so the field gets
             // whatever Decrypt returns for an empty string.
-            Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(1926), "", buffer, 255, BufferText);
+            Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(1926), "", buffer, 255, IniFilePath);
             // All four fields go through Decrypt with the same four extra arguments, 2 and 256
             // among them. Changing any of them for one field alone would make that field disagree
             // with the others.
             ExchangeTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, Resources2.StringTable.GetString(1986), 256);
-            Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(2022), "", buffer, 255, BufferText);
+            Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(2022), "", buffer, 255, IniFilePath);
             PassphraseTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
-            Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2050), "", buffer, 255, BufferText);
+            Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2050), "", buffer, 255, IniFilePath);
             SecretKeyTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
-            Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2080), "", buffer, 255, BufferText);
+            Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2080), "", buffer, 255, IniFilePath);
             AccountKeyTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
 
             // Row indices matter here because the price cells are later set by row number. The

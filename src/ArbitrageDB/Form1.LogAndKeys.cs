@@ -21,56 +21,56 @@ namespace ArbitrageDB
         public Form1()
         {
             LogFilePath = "";
-            BufferText = "";
-            PendingText = "";
-            StatusText = "";
-            LastMessage = "";
-            SymbolName = "";
-            AccountId = "";
+            IniFilePath = "";
+            GridFilePath = "";
+            BtcQuotesFile = "";
+            BtcSpreadFile = "";
+            EthQuotesFile = "";
+            EthSpreadFile = "";
             AccountName = "";
             IsRunning = false;
-            RetryCount = 0;
+            LogPartCount = 0;
             DecimalSeparator = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator[0];
             SeedValue = 758909;
             ServerUrl = (string)DecodeValue(1382);
-            IsTrading = false;
-            IsLoggedIn = false;
+            IsBtcGroupOn = false;
+            IsEthGroupOn = false;
             IsSubscribed = false;
-            OrderCount = 0;
-            TradeCount = 0;
-            ProfitTarget = 0;
-            StopLoss = 0;
-            MaxPositions = 0;
-            Balance = 0;
-            Quantity1 = 0;
-            Quantity2 = 0;
-            EntryPrice = 0;
-            ExitPrice = 0;
-            Iterations = 0;
-            Spread = 0;
+            BtcBitmexQuantity = 0;
+            BtcDeribitAmount = 0;
+            BtcOpenAt = 0;
+            BtcCloseAt = 0;
+            BtcMostEntries = 0;
+            BtcSixthValue = 0;
+            EthBitmexQuantity = 0;
+            EthDeribitAmount = 0;
+            EthOpenAt = 0;
+            EthCloseAt = 0;
+            EthMostEntries = 0;
+            EthSixthValue = 0;
             AutoRebalance = false;
-            IsPaused = false;
+            IsExportOn = false;
             UseTestnet = false;
-            IsArbitrageOn = false;
-            Timeout = 0;
-            BaseCurrency = "";
-            QuoteCurrency = "";
-            Exchange2 = "";
-            IsDirty = false;
-            BidPrices = new Dictionary<string, double>();
+            IsStopWanted = false;
+            ExportInterval = 0;
+            ExportName = "";
+            BitmexStreamMarks = "";
+            DeribitStreamMarks = "";
+            IsStreaming = false;
             AskPrices = new Dictionary<string, double>();
-            BidSizes = new Dictionary<string, int>();
-            AskSizes = new Dictionary<string, int>();
-            SymbolMap = new Dictionary<string, string>();
-            SymbolVolumes = new Dictionary<string, int>();
-            SymbolList = new List<string>();
-            SubscribedChannels = new List<string>();
-            PendingOrders = new List<string>();
-            ExecutedOrders = new List<string>();
+            BidPrices = new Dictionary<string, double>();
+            BtcGridRows = new Dictionary<string, int>();
+            EthGridRows = new Dictionary<string, int>();
+            SymbolVenues = new Dictionary<string, string>();
+            EntryCounts = new Dictionary<string, int>();
+            BitmexSymbols = new List<string>();
+            BtcGridSymbols = new List<string>();
+            BtcBitmexSymbols = new List<string>();
+            EthBitmexSymbols = new List<string>();
             DeribitSymbols = new List<string>();
-            Watchlist = new List<string>();
-            Instruments = new List<string>();
-            Markets = new List<string>();
+            EthGridSymbols = new List<string>();
+            BtcDeribitSymbols = new List<string>();
+            EthDeribitSymbols = new List<string>();
             ApiSecret = "";
             PassPhrase = "";
             WsUrl = "";
@@ -79,16 +79,16 @@ namespace ArbitrageDB
             AuthToken = "";
             RequestPath = "";
             RequestBody = "";
-            PublicSocket = null;
-            PollTimer = new Timers.Timer(2000);
-            LogDirectory = System.Configuration.ConfigurationManager.AppSettings["BitmexSocketUrl"] ?? (string)DecodeValue(1404);
-            LastError = "";
+            BitmexSocket = null;
+            BitmexHeartbeatTimer = new Timers.Timer(2000);
+            BitmexStreamBase = System.Configuration.ConfigurationManager.AppSettings["BitmexSocketUrl"] ?? (string)DecodeValue(1404);
+            BitmexStreamUrl = "";
             Quotes2 = new List<App.Exchange.PageLoader.Position3>();
             Orders = new List<Order>();
-            PrivateSocket = null;
-            HeartbeatTimer = new Timers.Timer(2000);
-            ConfigPath = System.Configuration.ConfigurationManager.AppSettings["DeribitSocketUrl"] ?? (string)DecodeValue(1488);
-            ConnectionMode = StringTable.mkFuciWU99(1556);
+            DeribitSocket = null;
+            DeribitHeartbeatTimer = new Timers.Timer(2000);
+            DeribitStreamBase = System.Configuration.ConfigurationManager.AppSettings["DeribitSocketUrl"] ?? (string)DecodeValue(1488);
+            DeribitSubscription = StringTable.mkFuciWU99(1556);
             components = null;
 
             InitializeComponent();
@@ -113,12 +113,12 @@ namespace ArbitrageDB
 
                     if (logsize > 5000000)
                     {
-                        RetryCount++;
+                        LogPartCount++;
 
                         LogFilePath = Application.StartupPath
                         + DecodeValue(1238) + DateTime.Today.Day.ToString() + StringTable.mkFuciWU99(1254)
                         + DateTime.Today.Month.ToString() + DecodeValue(1254)
-                        + DateTime.Today.Year.ToString() + StringTable.mkFuciWU99(1260) + RetryCount.ToString()
+                        + DateTime.Today.Year.ToString() + StringTable.mkFuciWU99(1260) + LogPartCount.ToString()
                         + DecodeValue(1266);
 
 

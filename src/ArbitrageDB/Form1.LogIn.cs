@@ -23,10 +23,10 @@ namespace ArbitrageDB
             // Encrypted with the four extra arguments the reader passes to Decrypt.
             string section = (string)DecodeValue(1906);
             string Sealed(TextBox box) => Encrypt(box.Text, (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1926), Sealed(ExchangeTextBox), BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2022), Sealed(PassphraseTextBox), BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(SecretKeyTextBox), BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2080), Sealed(AccountKeyTextBox), BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1926), Sealed(ExchangeTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2022), Sealed(PassphraseTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(SecretKeyTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2080), Sealed(AccountKeyTextBox), IniFilePath);
 
             PageLoader.SyncRoot = ExchangeTextBox.Text;
             PageLoader.SharedState = PassphraseTextBox.Text;
@@ -64,7 +64,7 @@ namespace ArbitrageDB
             StringBuilder buffer = new StringBuilder(4096);
             string Saved(int key)
             {
-                Form1.Win32.GetPrivateProfileString(section, (string)DecodeValue(key), "", buffer, 4096, BufferText);
+                Form1.Win32.GetPrivateProfileString(section, (string)DecodeValue(key), "", buffer, 4096, IniFilePath);
                 return buffer.ToString();
             }
             string onText = (string)DecodeValue(3262);
@@ -87,9 +87,9 @@ namespace ArbitrageDB
             }
             CheckSaved(deribitSymbolList, 1166);
             CheckSaved(bitmexSymbolList, 1058);
-            if (File.Exists(PendingText))
+            if (File.Exists(GridFilePath))
             {
-                string[] rows = File.ReadAllText(PendingText, Encoding.UTF8).Split(new[] { (string)DecodeValue(4666) }, StringSplitOptions.RemoveEmptyEntries);
+                string[] rows = File.ReadAllText(GridFilePath, Encoding.UTF8).Split(new[] { (string)DecodeValue(4666) }, StringSplitOptions.RemoveEmptyEntries);
                 for (int row = 0; row < rows.Length && row < ExchangeCGrid.RowCount; row++)
                 {
                     string[] cells = rows[row].Split(separator, StringSplitOptions.None);

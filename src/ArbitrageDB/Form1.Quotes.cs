@@ -15,9 +15,9 @@ namespace ArbitrageDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void onReceiveBitmex(string msg)
         {
-            // Messages are dropped whenever IsDirty is false, so no prices or grid cells change
+            // Messages are dropped whenever IsStreaming is false, so no prices or grid cells change
             // then.
-            if (!IsDirty) return;
+            if (!IsStreaming) return;
 
             try
             {
@@ -30,50 +30,50 @@ namespace ArbitrageDB
                 {
                     // Any message that fails to parse, or whose parsed shape is unexpected, throws
                     // into the catch below, which clears every tracked price on this exchange.
-                    var Qs = JsonConvert.DeserializeObject<List<QuoteFull>>("[" + msg + "]");
+                    var quotes = JsonConvert.DeserializeObject<List<QuoteFull>>("[" + msg + "]");
 
-                    if (SymbolList != null)
+                    if (BitmexSymbols != null)
                     {
-                        for (int i = 0; i < SymbolList.Count; i++)
+                        for (int i = 0; i < BitmexSymbols.Count; i++)
                         {
                             // An empty list or an empty data array throws here and is handled like
                             // a parse failure. The value is the same on every pass of the loop, so
                             // only the symbol that matches it is updated.
-                            var last = Qs[Qs.Count - 1].data[Qs[Qs.Count - 1].data.Length - 1];
+                            var last = quotes[quotes.Count - 1].data[quotes[quotes.Count - 1].data.Length - 1];
 
-                            if (AreStringsEqual(last.Symbol, SymbolList[i]))
+                            if (AreStringsEqual(last.Symbol, BitmexSymbols[i]))
                             {
-                                if (SymbolList[i].Contains((string)DecodeValue(1048)))
+                                if (BitmexSymbols[i].Contains((string)DecodeValue(1048)))
                                 {
-                                    var Q1 = (string)GetQuoteAskPrice(last);
+                                    var ask = (string)GetQuoteAskPrice(last);
 
-                                    var Q2 = (string)GetQuoteBidPrice(last);
+                                    var bid = (string)GetQuoteBidPrice(last);
 
                                     // The price becomes culture-neutral before parsing: "." is
                                     // turned into ",", then every "," into the current
                                     // DecimalSeparator. With separator "." the text "6500.5" goes
                                     // to "6500,5" and then back to "6500.5", which parses as
                                     // 6500.5. With separator "," it stays "6500,5".
-                                    BidPrices[SymbolList[i]] = double.Parse(Q1.Replace('.', ',').Replace(',', DecimalSeparator));
-                                    AskPrices[SymbolList[i]] = double.Parse(Q2.Replace('.', ',').Replace(',', DecimalSeparator));
+                                    AskPrices[BitmexSymbols[i]] = double.Parse(ask.Replace('.', ',').Replace(',', DecimalSeparator));
+                                    BidPrices[BitmexSymbols[i]] = double.Parse(bid.Replace('.', ',').Replace(',', DecimalSeparator));
 
-                                    // Column 1 shows Q2 and column 2 shows Q1. BTC rows are keyed
-                                    // by BidSizes and ETH rows by AskSizes.
-                                    SetGridBTC(1, BidSizes[SymbolList[i]], Q2);
-                                    SetGridBTC(2, BidSizes[SymbolList[i]], Q1);
+                                    // Column 1 shows bid and column 2 shows ask. BTC rows are keyed
+                                    // by BtcGridRows and ETH rows by EthGridRows.
+                                    SetGridBTC(1, BtcGridRows[BitmexSymbols[i]], bid);
+                                    SetGridBTC(2, BtcGridRows[BitmexSymbols[i]], ask);
                                 }
 
-                                if (SymbolList[i].Contains((string)DecodeValue(1058)))
+                                if (BitmexSymbols[i].Contains((string)DecodeValue(1058)))
                                 {
-                                    var Q1 = (string)GetQuoteAskPrice(last);
+                                    var ask = (string)GetQuoteAskPrice(last);
 
-                                    var Q2 = (string)GetQuoteBidPrice(last);
+                                    var bid = (string)GetQuoteBidPrice(last);
 
-                                    BidPrices[SymbolList[i]] = double.Parse(Q1.Replace('.', ',').Replace(',', DecimalSeparator));
-                                    AskPrices[SymbolList[i]] = double.Parse(Q2.Replace('.', ',').Replace(',', DecimalSeparator));
+                                    AskPrices[BitmexSymbols[i]] = double.Parse(ask.Replace('.', ',').Replace(',', DecimalSeparator));
+                                    BidPrices[BitmexSymbols[i]] = double.Parse(bid.Replace('.', ',').Replace(',', DecimalSeparator));
 
-                                    SetGridETH(1, AskSizes[SymbolList[i]], Q2);
-                                    SetGridETH(2, AskSizes[SymbolList[i]], Q1);
+                                    SetGridETH(1, EthGridRows[BitmexSymbols[i]], bid);
+                                    SetGridETH(2, EthGridRows[BitmexSymbols[i]], ask);
                                 }
                             }
                         }
@@ -82,32 +82,32 @@ namespace ArbitrageDB
             }
             catch(Exception e1)
             {
-                // IsDirty is checked again because it may have changed while the message was
+                // IsStreaming is checked again because it may have changed while the message was
                 // handled. The raw message is logged in red with the error text.
-                if (IsDirty)Savelog("bitmex error : \n" + msg + "\n--error--\n" + e1.Message + "\n--error--\n", GetRed());
+                if (IsStreaming)Savelog("bitmex error : \n" + msg + "\n--error--\n" + e1.Message + "\n--error--\n", GetRed());
 
                 // On any failure every tracked symbol of this exchange is reset to 0 with blank
                 // cells, not just the symbol in the message, so no earlier quote stays on screen.
-                if (SymbolList != null)
+                if (BitmexSymbols != null)
                 {
-                    for (int i = 0; i < SymbolList.Count; i++)
+                    for (int i = 0; i < BitmexSymbols.Count; i++)
                     {
-                        if (SymbolList[i].Contains((string)DecodeValue(1048)))
+                        if (BitmexSymbols[i].Contains((string)DecodeValue(1048)))
                         {
-                            BidPrices[SymbolList[i]] = 0;
-                            AskPrices[SymbolList[i]] = 0;
+                            AskPrices[BitmexSymbols[i]] = 0;
+                            BidPrices[BitmexSymbols[i]] = 0;
 
-                            SetGridBTC(1, BidSizes[SymbolList[i]], "");
-                            SetGridBTC(2, BidSizes[SymbolList[i]], "");
+                            SetGridBTC(1, BtcGridRows[BitmexSymbols[i]], "");
+                            SetGridBTC(2, BtcGridRows[BitmexSymbols[i]], "");
                         }
 
-                        if (SymbolList[i].Contains((string)DecodeValue(1058)))
+                        if (BitmexSymbols[i].Contains((string)DecodeValue(1058)))
                         {
-                            BidPrices[SymbolList[i]] = 0;
-                            AskPrices[SymbolList[i]] = 0;
+                            AskPrices[BitmexSymbols[i]] = 0;
+                            BidPrices[BitmexSymbols[i]] = 0;
 
-                            SetGridETH(1, AskSizes[SymbolList[i]], "");
-                            SetGridETH(2, AskSizes[SymbolList[i]], "");
+                            SetGridETH(1, EthGridRows[BitmexSymbols[i]], "");
+                            SetGridETH(2, EthGridRows[BitmexSymbols[i]], "");
                         }
                     }
                 }
@@ -118,7 +118,7 @@ namespace ArbitrageDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void onReceiveDeribit(string msg)
         {
-            if (!IsDirty) return;
+            if (!IsStreaming) return;
 
             try
             {
@@ -143,18 +143,18 @@ namespace ArbitrageDB
                                     // Deribit prices are stored as numbers straight from the quote
                                     // with no text conversion. The grid text comes from ToString,
                                     // so it follows the current culture.
-                                    BidPrices[DeribitSymbols[i]] = GetDeribitAskPrice(quote);
-                                    AskPrices[DeribitSymbols[i]] = GetDeribitBidPrice(quote);
-                                    SetGridBTC(1, BidSizes[DeribitSymbols[i]], GetDeribitBidPrice(quote).ToString());
-                                    SetGridBTC(2, BidSizes[DeribitSymbols[i]], GetDeribitAskPrice(quote).ToString());
+                                    AskPrices[DeribitSymbols[i]] = GetDeribitAskPrice(quote);
+                                    BidPrices[DeribitSymbols[i]] = GetDeribitBidPrice(quote);
+                                    SetGridBTC(1, BtcGridRows[DeribitSymbols[i]], GetDeribitBidPrice(quote).ToString());
+                                    SetGridBTC(2, BtcGridRows[DeribitSymbols[i]], GetDeribitAskPrice(quote).ToString());
                                 }
 
                                 if (DeribitSymbols[i].Contains((string)DecodeValue(1058)))
                                 {
-                                    BidPrices[DeribitSymbols[i]] = GetDeribitAskPrice(quote);
-                                    AskPrices[DeribitSymbols[i]] = GetDeribitBidPrice(quote);
-                                    SetGridETH(1, AskSizes[DeribitSymbols[i]], GetDeribitBidPrice(quote).ToString());
-                                    SetGridETH(2, AskSizes[DeribitSymbols[i]], GetDeribitAskPrice(quote).ToString());
+                                    AskPrices[DeribitSymbols[i]] = GetDeribitAskPrice(quote);
+                                    BidPrices[DeribitSymbols[i]] = GetDeribitBidPrice(quote);
+                                    SetGridETH(1, EthGridRows[DeribitSymbols[i]], GetDeribitBidPrice(quote).ToString());
+                                    SetGridETH(2, EthGridRows[DeribitSymbols[i]], GetDeribitAskPrice(quote).ToString());
                                 }
                             }
                         }
@@ -165,7 +165,7 @@ namespace ArbitrageDB
             {
                 // This mirrors the Bitmex handler: log the raw message, then blank every Deribit
                 // symbol's prices and rows.
-                if (IsDirty)Savelog("deribit error : \n" + msg + "\n--error--\n" + e1.Message + "\n--error--\n" , GetRed());
+                if (IsStreaming)Savelog("deribit error : \n" + msg + "\n--error--\n" + e1.Message + "\n--error--\n" , GetRed());
 
                 if (DeribitSymbols != null)
                 {
@@ -173,20 +173,20 @@ namespace ArbitrageDB
                     {
                         if (DeribitSymbols[i].Contains((string)DecodeValue(1166)))
                         {
-                            BidPrices[DeribitSymbols[i]] = 0;
                             AskPrices[DeribitSymbols[i]] = 0;
+                            BidPrices[DeribitSymbols[i]] = 0;
 
-                            SetGridBTC(1, BidSizes[DeribitSymbols[i]], "");
-                            SetGridBTC(2, BidSizes[DeribitSymbols[i]], "");
+                            SetGridBTC(1, BtcGridRows[DeribitSymbols[i]], "");
+                            SetGridBTC(2, BtcGridRows[DeribitSymbols[i]], "");
                         }
 
                         if (DeribitSymbols[i].Contains((string)DecodeValue(1058)))
                         {
-                            BidPrices[DeribitSymbols[i]] = 0;
                             AskPrices[DeribitSymbols[i]] = 0;
+                            BidPrices[DeribitSymbols[i]] = 0;
 
-                            SetGridETH(1, AskSizes[DeribitSymbols[i]], "");
-                            SetGridETH(2, AskSizes[DeribitSymbols[i]], "");
+                            SetGridETH(1, EthGridRows[DeribitSymbols[i]], "");
+                            SetGridETH(2, EthGridRows[DeribitSymbols[i]], "");
                         }
                     }
                 }

@@ -26,11 +26,11 @@ namespace ArbitrageDB
             // top of those from the first run.
             BtcGrid.Rows.Clear();
             EthGrid.Rows.Clear();
-            if (PendingOrders != null) { PendingOrders.Clear(); }
-            if (ExecutedOrders != null) { ExecutedOrders.Clear(); }
-            if (SymbolList != null) { SymbolList.Clear(); }
-            if (Instruments != null) { Instruments.Clear(); }
-            if (Markets != null) { Markets.Clear(); }
+            if (BtcBitmexSymbols != null) { BtcBitmexSymbols.Clear(); }
+            if (EthBitmexSymbols != null) { EthBitmexSymbols.Clear(); }
+            if (BitmexSymbols != null) { BitmexSymbols.Clear(); }
+            if (BtcDeribitSymbols != null) { BtcDeribitSymbols.Clear(); }
+            if (EthDeribitSymbols != null) { EthDeribitSymbols.Clear(); }
             if (DeribitSymbols != null) { DeribitSymbols.Clear(); }
 
             if (!deribitSubscribeCheckBox.Checked)
@@ -51,14 +51,14 @@ namespace ArbitrageDB
                             // characters long. An item that matches both markers is added under
                             // both branches.
                             string symbol = item.Substring(0, item.Length - 3);
-                            SymbolList.Add(symbol);
-                            PendingOrders.Add(symbol);
+                            BitmexSymbols.Add(symbol);
+                            BtcBitmexSymbols.Add(symbol);
                         }
                         if (item.Contains((string)DecodeValue(2784)))
                         {
                             string symbol = item.Substring(0, item.Length - 3);
                             DeribitSymbols.Add(symbol);
-                            Instruments.Add(symbol);
+                            BtcDeribitSymbols.Add(symbol);
                         }
                     }
                 }
@@ -78,122 +78,122 @@ namespace ArbitrageDB
                         if (item.Contains((string)DecodeValue(2774)))
                         {
                             string symbol = item.Substring(0, item.Length - 3);
-                            SymbolList.Add(symbol);
-                            ExecutedOrders.Add(symbol);
+                            BitmexSymbols.Add(symbol);
+                            EthBitmexSymbols.Add(symbol);
                         }
                         if (item.Contains((string)DecodeValue(2784)))
                         {
                             string symbol = item.Substring(0, item.Length - 3);
                             DeribitSymbols.Add(symbol);
-                            Markets.Add(symbol);
+                            EthDeribitSymbols.Add(symbol);
                         }
                     }
                 }
             }
 
             // One row counter runs across both BtcGrid loops, so the second group continues below
-            // the first. BidSizes then maps each symbol to its row, for example two symbols from
+            // the first. BtcGridRows then maps each symbol to its row, for example two symbols from
             // each group give rows 0 to 3.
             int row = 0;
-            if (BidSizes != null) { BidSizes.Clear(); }
-            if (AskSizes != null) { AskSizes.Clear(); }
-            if (SubscribedChannels != null) { SubscribedChannels.Clear(); }
-            if (Watchlist != null) { Watchlist.Clear(); }
-            if (SymbolMap != null) { SymbolMap.Clear(); }
+            if (BtcGridRows != null) { BtcGridRows.Clear(); }
+            if (EthGridRows != null) { EthGridRows.Clear(); }
+            if (BtcGridSymbols != null) { BtcGridSymbols.Clear(); }
+            if (EthGridSymbols != null) { EthGridSymbols.Clear(); }
+            if (SymbolVenues != null) { SymbolVenues.Clear(); }
 
-            // SymbolMap is filled from all four lists. A symbol that appears in more than one of
+            // SymbolVenues is filled from all four lists. A symbol that appears in more than one of
             // them produces a repeated key.
-            if (PendingOrders != null && PendingOrders.Count > 0)
+            if (BtcBitmexSymbols != null && BtcBitmexSymbols.Count > 0)
             {
-                for (int i = 0; i < PendingOrders.Count; i++)
+                for (int i = 0; i < BtcBitmexSymbols.Count; i++)
                 {
-                    BidSizes.Add(PendingOrders[i], row);
-                    SymbolMap.Add(PendingOrders[i], (string)DecodeValue(2846));
-                    SubscribedChannels.Add(PendingOrders[i]);
+                    BtcGridRows.Add(BtcBitmexSymbols[i], row);
+                    SymbolVenues.Add(BtcBitmexSymbols[i], (string)DecodeValue(2846));
+                    BtcGridSymbols.Add(BtcBitmexSymbols[i]);
                     BtcGrid.Rows.Add();
-                    BtcGrid[0, row].Value = PendingOrders[i];
+                    BtcGrid[0, row].Value = BtcBitmexSymbols[i];
                     row++;
                 }
             }
-            if (Instruments != null && Instruments.Count > 0)
+            if (BtcDeribitSymbols != null && BtcDeribitSymbols.Count > 0)
             {
-                for (int i = 0; i < Instruments.Count; i++)
+                for (int i = 0; i < BtcDeribitSymbols.Count; i++)
                 {
-                    BidSizes.Add(Instruments[i], row);
-                    SymbolMap.Add(Instruments[i], (string)DecodeValue(2862));
-                    SubscribedChannels.Add(Instruments[i]);
+                    BtcGridRows.Add(BtcDeribitSymbols[i], row);
+                    SymbolVenues.Add(BtcDeribitSymbols[i], (string)DecodeValue(2862));
+                    BtcGridSymbols.Add(BtcDeribitSymbols[i]);
                     BtcGrid.Rows.Add();
-                    BtcGrid[0, row].Value = Instruments[i];
+                    BtcGrid[0, row].Value = BtcDeribitSymbols[i];
                     row++;
                 }
             }
 
-            // EthGrid numbering starts again at zero because AskSizes indexes a different grid.
+            // EthGrid numbering starts again at zero because EthGridRows indexes a different grid.
             row = 0;
-            if (ExecutedOrders != null && ExecutedOrders.Count > 0)
+            if (EthBitmexSymbols != null && EthBitmexSymbols.Count > 0)
             {
-                for (int i = 0; i < ExecutedOrders.Count; i++)
+                for (int i = 0; i < EthBitmexSymbols.Count; i++)
                 {
-                    AskSizes.Add(ExecutedOrders[i], row);
-                    SymbolMap.Add(ExecutedOrders[i], (string)DecodeValue(2846));
-                    Watchlist.Add(ExecutedOrders[i]);
+                    EthGridRows.Add(EthBitmexSymbols[i], row);
+                    SymbolVenues.Add(EthBitmexSymbols[i], (string)DecodeValue(2846));
+                    EthGridSymbols.Add(EthBitmexSymbols[i]);
                     EthGrid.Rows.Add();
-                    EthGrid[0, row].Value = ExecutedOrders[i];
+                    EthGrid[0, row].Value = EthBitmexSymbols[i];
                     row++;
                 }
             }
-            if (Markets != null && Markets.Count > 0)
+            if (EthDeribitSymbols != null && EthDeribitSymbols.Count > 0)
             {
-                for (int i = 0; i < Markets.Count; i++)
+                for (int i = 0; i < EthDeribitSymbols.Count; i++)
                 {
-                    AskSizes.Add(Markets[i], row);
-                    SymbolMap.Add(Markets[i], (string)DecodeValue(2862));
-                    Watchlist.Add(Markets[i]);
+                    EthGridRows.Add(EthDeribitSymbols[i], row);
+                    SymbolVenues.Add(EthDeribitSymbols[i], (string)DecodeValue(2862));
+                    EthGridSymbols.Add(EthDeribitSymbols[i]);
                     EthGrid.Rows.Add();
-                    EthGrid[0, row].Value = Markets[i];
+                    EthGrid[0, row].Value = EthDeribitSymbols[i];
                     row++;
                 }
             }
 
-            IsTrading = deribitSubscribeCheckBox.Checked;
-            IsLoggedIn = bitmexSubscribeCheckBox.Checked;
+            IsBtcGroupOn = deribitSubscribeCheckBox.Checked;
+            IsEthGroupOn = bitmexSubscribeCheckBox.Checked;
             UseTestnet = showStatusCheckBox.Checked;
             IsSubscribed = deribitEnableCheckBox.Checked;
             AutoRebalance = autoScrollCheckBox.Checked;
-            IsPaused = enableTradingCheckBox.Checked;
+            IsExportOn = enableTradingCheckBox.Checked;
             // decimal.ToInt32 truncates toward zero, so 2.9 in the numeric box gives 2.
-            Timeout = decimal.ToInt32(GetNumericValue(intervalNumeric));
-            BaseCurrency = thresholdTextBox.Text;
+            ExportInterval = decimal.ToInt32(GetNumericValue(intervalNumeric));
+            ExportName = thresholdTextBox.Text;
 
             // The four file paths share the same startup folder, base currency, date and time and
             // differ only in one middle part. The fields are not zero padded, so 5 May and 12 May
             // give names of different lengths. Second resolution keeps separate runs apart unless
             // two start within the same second.
-            StatusText = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2880)
+            BtcQuotesFile = Application.StartupPath + (string)DecodeValue(1884) + ExportName + (string)DecodeValue(2880)
                 + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
                 + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
                 + (string)DecodeValue(2900);
-            LastMessage = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2912)
+            BtcSpreadFile = Application.StartupPath + (string)DecodeValue(1884) + ExportName + (string)DecodeValue(2912)
                 + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
                 + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
                 + (string)DecodeValue(2900);
-            SymbolName = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2940)
+            EthQuotesFile = Application.StartupPath + (string)DecodeValue(1884) + ExportName + (string)DecodeValue(2940)
                 + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
                 + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
                 + (string)DecodeValue(2900);
-            AccountId = Application.StartupPath + (string)DecodeValue(1884) + BaseCurrency + (string)DecodeValue(2954)
+            EthSpreadFile = Application.StartupPath + (string)DecodeValue(1884) + ExportName + (string)DecodeValue(2954)
                 + DateTime.Today.Day + (string)DecodeValue(1254) + DateTime.Today.Month + (string)DecodeValue(1254) + DateTime.Today.Year
                 + (string)DecodeValue(2894) + DateTime.Now.Hour + (string)DecodeValue(1254) + DateTime.Now.Minute + (string)DecodeValue(1254) + DateTime.Now.Second
                 + (string)DecodeValue(2900);
 
-            // Timeout is in seconds and the timer takes milliseconds, so 5 gives 5000. A value of
+            // ExportInterval is in seconds and the timer takes milliseconds, so 5 gives 5000. A value of
             // 0 would set Interval to 0, which a Windows Forms timer refuses.
-            statusPollTimer.Interval = Timeout * 1000;
+            statusPollTimer.Interval = ExportInterval * 1000;
 
-            if (IsPaused)
+            if (IsExportOn)
             {
-                Savelog((string)DecodeValue(2982) + StatusText + (string)DecodeValue(1128), Color.Green);
-                Savelog((string)DecodeValue(3050) + SymbolName + (string)DecodeValue(1128), Color.Green);
+                Savelog((string)DecodeValue(2982) + BtcQuotesFile + (string)DecodeValue(1128), Color.Green);
+                Savelog((string)DecodeValue(3050) + EthQuotesFile + (string)DecodeValue(1128), Color.Green);
                 try
                 {
                     string btcText = "";
@@ -210,8 +210,8 @@ namespace ArbitrageDB
                         object value = EthGrid.Rows[i].Cells[0].Value;
                         ethText = ethText + (string)DecodeValue(3118) + value + (string)DecodeValue(3124) + value + (string)DecodeValue(3142);
                     }
-                    File.WriteAllText(StatusText, btcText + (string)DecodeValue(1128), Encoding.UTF8);
-                    File.WriteAllText(SymbolName, ethText + (string)DecodeValue(1128), Encoding.UTF8);
+                    File.WriteAllText(BtcQuotesFile, btcText + (string)DecodeValue(1128), Encoding.UTF8);
+                    File.WriteAllText(EthQuotesFile, ethText + (string)DecodeValue(1128), Encoding.UTF8);
                 }
                 catch
                 {
@@ -225,14 +225,14 @@ namespace ArbitrageDB
             string onText = (string)DecodeValue(3262);
             // The checkbox states are stored as one of two fixed texts in the same ini section.
             // The loading code has to compare against exactly these texts.
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3234), deribitSubscribeCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3268), bitmexSubscribeCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3290), showStatusCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3308), enableTradingCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3326), autoScrollCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3350), deribitEnableCheckBox.Checked ? onText : offText, BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3372), GetNumericValue(intervalNumeric).ToString(), BufferText);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3388), thresholdTextBox.Text, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3234), deribitSubscribeCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3268), bitmexSubscribeCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3290), showStatusCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3308), enableTradingCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3326), autoScrollCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3350), deribitEnableCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3372), GetNumericValue(intervalNumeric).ToString(), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3388), thresholdTextBox.Text, IniFilePath);
 
             // Each checked item is stored whole, suffix included, and followed by a separator. The
             // saved list therefore ends with a trailing separator, or is empty when nothing is
@@ -245,7 +245,7 @@ namespace ArbitrageDB
                     checkedItems = checkedItems + deribitSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
                 }
             }
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1166), checkedItems, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1166), checkedItems, IniFilePath);
 
             checkedItems = "";
             for (int i = 0; i < bitmexSymbolList.Items.Count; i++)
@@ -255,7 +255,7 @@ namespace ArbitrageDB
                     checkedItems = checkedItems + bitmexSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
                 }
             }
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1058), checkedItems, BufferText);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1058), checkedItems, IniFilePath);
 
             bool hasError = false;
             try
@@ -263,62 +263,62 @@ namespace ArbitrageDB
                 // Both '.' and ',' are first turned into ',' and then into the current
                 // DecimalSeparator, so "1.5" and "1,5" parse the same way under either culture.
                 // For the int fields, any fractional text such as "10.0" still fails to parse.
-                if (!int.TryParse(ExchangeCGrid[0, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out OrderCount))
+                if (!int.TryParse(ExchangeCGrid[0, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcBitmexQuantity))
                 {
                     Savelog((string)DecodeValue(3410), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[1, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out TradeCount))
+                if (!int.TryParse(ExchangeCGrid[1, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcDeribitAmount))
                 {
                     Savelog((string)DecodeValue(3498), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[2, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out ProfitTarget))
+                if (!double.TryParse(ExchangeCGrid[2, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcOpenAt))
                 {
                     Savelog((string)DecodeValue(3610), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[3, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out StopLoss))
+                if (!double.TryParse(ExchangeCGrid[3, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcCloseAt))
                 {
                     Savelog((string)DecodeValue(3708), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[4, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out MaxPositions))
+                if (!int.TryParse(ExchangeCGrid[4, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcMostEntries))
                 {
                     Savelog((string)DecodeValue(3798), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[5, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Balance))
+                if (!double.TryParse(ExchangeCGrid[5, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcSixthValue))
                 {
                     Savelog((string)DecodeValue(3910), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Quantity1))
+                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthBitmexQuantity))
                 {
                     Savelog((string)DecodeValue(4038), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[1, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Quantity2))
+                if (!int.TryParse(ExchangeCGrid[1, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthDeribitAmount))
                 {
                     Savelog((string)DecodeValue(4126), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EntryPrice))
+                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthOpenAt))
                 {
                     Savelog((string)DecodeValue(4238), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[3, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out ExitPrice))
+                if (!double.TryParse(ExchangeCGrid[3, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthCloseAt))
                 {
                     Savelog((string)DecodeValue(4336), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[4, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Iterations))
+                if (!int.TryParse(ExchangeCGrid[4, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthMostEntries))
                 {
                     Savelog((string)DecodeValue(4426), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[5, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out Spread))
+                if (!double.TryParse(ExchangeCGrid[5, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthSixthValue))
                 {
                     Savelog((string)DecodeValue(4538), Color.Red);
                     hasError = true;
@@ -336,7 +336,7 @@ namespace ArbitrageDB
                         gridText = gridText + (gridColumn < 5 ? (string)DecodeValue(3404) : (string)DecodeValue(4666));
                     }
                 }
-                File.WriteAllText(PendingText, gridText, Encoding.UTF8);
+                File.WriteAllText(GridFilePath, gridText, Encoding.UTF8);
             }
             catch (Exception ex)
             {
@@ -348,29 +348,29 @@ namespace ArbitrageDB
                 return;
             }
 
-            if (SymbolList == null || SymbolList.Count <= 0)
+            if (BitmexSymbols == null || BitmexSymbols.Count <= 0)
             {
                 Savelog((string)DecodeValue(4750), Color.Red);
             }
             else
             {
                 int symbolCount = 0;
-                for (int i = 0; i < SymbolList.Count; i++)
+                for (int i = 0; i < BitmexSymbols.Count; i++)
                 {
                     if (symbolCount == 0)
                     {
-                        LastError = LogDirectory + (string)DecodeValue(4826) + SymbolList[i];
+                        BitmexStreamUrl = BitmexStreamBase + (string)DecodeValue(4826) + BitmexSymbols[i];
                         symbolCount++;
                     }
                     else
                     {
-                        LastError = LastError + (string)DecodeValue(4842) + SymbolList[i];
+                        BitmexStreamUrl = BitmexStreamUrl + (string)DecodeValue(4842) + BitmexSymbols[i];
                         symbolCount++;
                     }
                     // Prices are reset to zero before the feed starts so that quotes from the
                     // previous run are not compared against new ones.
-                    BidPrices[SymbolList[i]] = 0d;
-                    AskPrices[SymbolList[i]] = 0d;
+                    AskPrices[BitmexSymbols[i]] = 0d;
+                    BidPrices[BitmexSymbols[i]] = 0d;
                 }
                 // If start() throws, the handler returns before the Deribit feed is started and
                 // before the controls are locked.
@@ -401,9 +401,9 @@ namespace ArbitrageDB
                     startDeribit();
                     for (int i = 0; i < DeribitSymbols.Count; i++)
                     {
-                        string request = (string)ReplaceString(ConnectionMode, DecodeValue(5142), DeribitSymbols[i]);
-                        BidPrices[DeribitSymbols[i]] = 0d;
+                        string request = (string)ReplaceString(DeribitSubscription, DecodeValue(5142), DeribitSymbols[i]);
                         AskPrices[DeribitSymbols[i]] = 0d;
+                        BidPrices[DeribitSymbols[i]] = 0d;
                         sendDeribit(request);
                     }
                 }
@@ -416,7 +416,7 @@ namespace ArbitrageDB
 
             // Settings are locked only after both feeds have started without throwing, so the
             // values in use cannot change while the run is active.
-            IsDirty = true;
+            IsStreaming = true;
             stopButton.Enabled = false;
             resetButton.Enabled = true;
             startButton.Enabled = false;
@@ -435,7 +435,7 @@ namespace ArbitrageDB
             intervalNumeric.Enabled = false;
             thresholdTextBox.Enabled = false;
             ExchangeCGrid.Enabled = false;
-            IsArbitrageOn = false;
+            IsStopWanted = false;
             IsRunning = false;
             // The timers start last, after the lists, dictionaries and grids they read have been
             // filled.

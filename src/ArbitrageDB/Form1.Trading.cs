@@ -19,13 +19,13 @@ namespace ArbitrageDB
             IsRunning = true;
             try
             {
-                if (IsTrading)
+                if (IsBtcGroupOn)
                 {
-                    await TradeGroupAsync(PendingOrders, Instruments, ExchangeAGrid, OrderCount, TradeCount, ProfitTarget, StopLoss, MaxPositions);
+                    await TradeGroupAsync(BtcBitmexSymbols, BtcDeribitSymbols, ExchangeAGrid, BtcBitmexQuantity, BtcDeribitAmount, BtcOpenAt, BtcCloseAt, BtcMostEntries);
                 }
-                if (IsLoggedIn)
+                if (IsEthGroupOn)
                 {
-                    await TradeGroupAsync(ExecutedOrders, Markets, ExchangeBGrid, Quantity1, Quantity2, EntryPrice, ExitPrice, Iterations);
+                    await TradeGroupAsync(EthBitmexSymbols, EthDeribitSymbols, ExchangeBGrid, EthBitmexQuantity, EthDeribitAmount, EthOpenAt, EthCloseAt, EthMostEntries);
                 }
             }
             catch (Exception ex)
@@ -50,14 +50,13 @@ namespace ArbitrageDB
             if (bitmexSymbols.Count == 0 || deribitSymbols.Count == 0) return;
             string bitmex = bitmexSymbols[0];
             string deribit = deribitSymbols[0];
-            // The feeds store a symbol's ask in BidPrices and its bid in AskPrices.
-            double bitmexBid = AskPrices[bitmex], bitmexAsk = BidPrices[bitmex];
-            double deribitBid = AskPrices[deribit], deribitAsk = BidPrices[deribit];
+            double bitmexBid = BidPrices[bitmex], bitmexAsk = AskPrices[bitmex];
+            double deribitBid = BidPrices[deribit], deribitAsk = AskPrices[deribit];
             if (bitmexBid == 0 || bitmexAsk == 0 || deribitBid == 0 || deribitAsk == 0) return;
 
             double openSpread = bitmexBid - deribitAsk;
             double closeSpread = bitmexAsk - deribitBid;
-            SymbolVolumes.TryGetValue(bitmex, out int entries);
+            EntryCounts.TryGetValue(bitmex, out int entries);
             SetPanelCell(panel, 0, openSpread.ToString());
             SetPanelCell(panel, 1, closeSpread.ToString());
             if (openSpread >= openAt && entries < mostEntries)
@@ -68,13 +67,13 @@ namespace ArbitrageDB
             {
                 if (await TradePairAsync(bitmex, (string)DecodeValue(15062), bitmexQuantity, deribit, false, deribitAmount)) entries--;
             }
-            SymbolVolumes[bitmex] = entries;
+            EntryCounts[bitmex] = entries;
             SetPanelCell(panel, 2, entries.ToString());
         }
 
         /// <summary>
         /// A market order on BitMEX, then the opposite one on Deribit. Each is logged; a failed one
-        /// is logged with the client's last reply and sets IsArbitrageOn, so that the next tick
+        /// is logged with the client's last reply and sets IsStopWanted, so that the next tick
         /// stops everything.
         /// </summary>
         private async Task<bool> TradePairAsync(string bitmex, string side, int quantity, string deribit, bool deribitBuys, int amount)
@@ -83,7 +82,7 @@ namespace ArbitrageDB
             if (order == null)
             {
                 Savelog("BitMEX " + side + " " + quantity + " " + bitmex + " failed: " + PageLoader.CachedState + "\n", Color.Red);
-                IsArbitrageOn = true;
+                IsStopWanted = true;
                 return false;
             }
             Savelog("BitMEX " + side + " " + quantity + " " + bitmex + ": " + order.OrderId + "\n", Color.Green);
@@ -92,7 +91,7 @@ namespace ArbitrageDB
             if (orderId == "")
             {
                 Savelog("Deribit " + deribitSide + " " + amount + " " + deribit + " failed: " + ApiModels.Description + "\n", Color.Red);
-                IsArbitrageOn = true;
+                IsStopWanted = true;
                 return false;
             }
             Savelog("Deribit " + deribitSide + " " + amount + " " + deribit + ": " + orderId + "\n", Color.Green);

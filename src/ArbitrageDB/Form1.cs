@@ -11,56 +11,56 @@ namespace ArbitrageDB
     public partial class Form1 : Form
     {
         private string LogFilePath;
-        private string BufferText;
-        private string PendingText;
-        private string StatusText;
-        private string LastMessage;
-        private string SymbolName;
-        private string AccountId;
+        private string IniFilePath;
+        private string GridFilePath;
+        private string BtcQuotesFile;
+        private string BtcSpreadFile;
+        private string EthQuotesFile;
+        private string EthSpreadFile;
         private string AccountName;
         private bool IsRunning;
-        private int RetryCount;
+        private int LogPartCount;
         private char DecimalSeparator;
         private int SeedValue;
         private string ServerUrl;
-        private bool IsTrading;
-        private bool IsLoggedIn;
+        private bool IsBtcGroupOn;
+        private bool IsEthGroupOn;
         private bool IsSubscribed;
-        private int OrderCount;
-        private int TradeCount;
-        private double ProfitTarget;
-        private double StopLoss;
-        private int MaxPositions;
-        private double Balance;
-        private int Quantity1;
-        private int Quantity2;
-        private double EntryPrice;
-        private double ExitPrice;
-        private int Iterations;
-        private double Spread;
+        private int BtcBitmexQuantity;
+        private int BtcDeribitAmount;
+        private double BtcOpenAt;
+        private double BtcCloseAt;
+        private int BtcMostEntries;
+        private double BtcSixthValue;
+        private int EthBitmexQuantity;
+        private int EthDeribitAmount;
+        private double EthOpenAt;
+        private double EthCloseAt;
+        private int EthMostEntries;
+        private double EthSixthValue;
         private bool AutoRebalance;
-        private bool IsPaused;
+        private bool IsExportOn;
         private bool UseTestnet;
-        private bool IsArbitrageOn;
-        private int Timeout;
-        private string BaseCurrency;
-        private string QuoteCurrency;
-        private string Exchange2;
-        private bool IsDirty;
-        private Dictionary<string, double> BidPrices;
+        private bool IsStopWanted;
+        private int ExportInterval;
+        private string ExportName;
+        private string BitmexStreamMarks;
+        private string DeribitStreamMarks;
+        private bool IsStreaming;
         private Dictionary<string, double> AskPrices;
-        private Dictionary<string, int> BidSizes;
-        private Dictionary<string, int> AskSizes;
-        private Dictionary<string, string> SymbolMap;
-        private Dictionary<string, int> SymbolVolumes;
-        private List<string> SymbolList;
-        private List<string> SubscribedChannels;
-        private List<string> PendingOrders;
-        private List<string> ExecutedOrders;
+        private Dictionary<string, double> BidPrices;
+        private Dictionary<string, int> BtcGridRows;
+        private Dictionary<string, int> EthGridRows;
+        private Dictionary<string, string> SymbolVenues;
+        private Dictionary<string, int> EntryCounts;
+        private List<string> BitmexSymbols;
+        private List<string> BtcGridSymbols;
+        private List<string> BtcBitmexSymbols;
+        private List<string> EthBitmexSymbols;
         private List<string> DeribitSymbols;
-        private List<string> Watchlist;
-        private List<string> Instruments;
-        private List<string> Markets;
+        private List<string> EthGridSymbols;
+        private List<string> BtcDeribitSymbols;
+        private List<string> EthDeribitSymbols;
         private string ApiSecret;
         private string PassPhrase;
         private string WsUrl;
@@ -73,11 +73,11 @@ namespace ArbitrageDB
         /// <summary>
         /// Bitmex WebSocket
         /// </summary>
-        private WebSocket PublicSocket;
+        private WebSocket BitmexSocket;
 
-        private System.Timers.Timer PollTimer;
-        private string LogDirectory;
-        private string LastError;
+        private System.Timers.Timer BitmexHeartbeatTimer;
+        private string BitmexStreamBase;
+        private string BitmexStreamUrl;
 
         /// <summary>
         /// The Unix epoch is marked Utc so that subtracting it from UTC times gives true elapsed
@@ -87,10 +87,10 @@ namespace ArbitrageDB
 
         private List<App.Exchange.PageLoader.Position3> Quotes2;
         private List<Form1.Order> Orders;
-        private WebSocket PrivateSocket;
-        private System.Timers.Timer HeartbeatTimer;
-        private string ConfigPath;
-        private string ConnectionMode;
+        private WebSocket DeribitSocket;
+        private System.Timers.Timer DeribitHeartbeatTimer;
+        private string DeribitStreamBase;
+        private string DeribitSubscription;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.SplitContainer mainSplitContainer;
         private System.Windows.Forms.SplitContainer leftSplitContainer;
@@ -176,20 +176,20 @@ namespace ArbitrageDB
         {
             // Handlers are attached before connecting so the open event and any early message or
             // error are not missed.
-            this.PublicSocket = new WebSocket(LastError, new string[0]);
-            PublicSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onBitmexError);
-            AddOpenHandler(PublicSocket, new EventHandler(onBitmexOpen));
-            PublicSocket.OnClose += new EventHandler<CloseEventArgs>(onBitmexClose);
-            PublicSocket.OnMessage += new EventHandler<MessageEventArgs>(onBitmexMessage);
+            this.BitmexSocket = new WebSocket(BitmexStreamUrl, new string[0]);
+            BitmexSocket.OnError += new EventHandler<WebSocketSharp.ErrorEventArgs>(onBitmexError);
+            AddOpenHandler(BitmexSocket, new EventHandler(onBitmexOpen));
+            BitmexSocket.OnClose += new EventHandler<CloseEventArgs>(onBitmexClose);
+            BitmexSocket.OnMessage += new EventHandler<MessageEventArgs>(onBitmexMessage);
 
-            ConnectWebSocket(PublicSocket);
+            ConnectWebSocket(BitmexSocket);
 
             int num = 0;
             // The wait is a poll: each pass logs, waits 5000 ms and counts. The count must exceed
             // 10 before giving up, so up to 11 waits (about 55 seconds) pass before the socket is
             // closed and start returns without starting the timer. The calling thread is held for
             // that whole time.
-            while (!IsSocketAlive(PublicSocket))
+            while (!IsSocketAlive(BitmexSocket))
             {
                 Savelog((string)DecodeValue(128), GetDarkGreen());
                 SleepFor(5000);
@@ -198,7 +198,7 @@ namespace ArbitrageDB
                 if (flag)
                 {
                     Savelog(Resources2.StringTable.GetString(234), GetRed());
-                    CloseWebSocket(PublicSocket);
+                    CloseWebSocket(BitmexSocket);
                     return;
                 }
             }
@@ -206,8 +206,8 @@ namespace ArbitrageDB
             // The heartbeat handler is attached only after the socket is alive. Each call to start
             // adds one more Elapsed handler, so starting twice on the same timer makes the handler
             // run twice per tick.
-            PollTimer.Elapsed += new ElapsedEventHandler(onBitmexHeartbeat);
-            StartTimer(PollTimer);
+            BitmexHeartbeatTimer.Elapsed += new ElapsedEventHandler(onBitmexHeartbeat);
+            StartTimer(BitmexHeartbeatTimer);
             Savelog((string)DecodeValue(332), GetBrown());
         }
 
@@ -259,9 +259,9 @@ namespace ArbitrageDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void send(string channle)
         {
-            // Sends on PublicSocket as it currently stands. It must have been created by start
+            // Sends on BitmexSocket as it currently stands. It must have been created by start
             // before this is called.
-            SendSocketMessage(PublicSocket, channle);
+            SendSocketMessage(BitmexSocket, channle);
         }
 
         /// <summary>
@@ -272,12 +272,12 @@ namespace ArbitrageDB
         {
             // When start was never called there is no socket, and stopping does nothing and logs
             // nothing.
-            bool flag = PublicSocket != null;
+            bool flag = BitmexSocket != null;
             if (flag)
             {
                 // The field keeps its reference after closing, so a later stop closes and logs
                 // again.
-                CloseWebSocket(PublicSocket);
+                CloseWebSocket(BitmexSocket);
                 Savelog(Resources2.StringTable.GetString(476), GetDarkRed());
             }
         }
@@ -352,22 +352,22 @@ namespace ArbitrageDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void startDeribit()
         {
-            // The URL is ConfigPath, then a fixed piece, then the first Deribit symbol. An empty
+            // The URL is DeribitStreamBase, then a fixed piece, then the first Deribit symbol. An empty
             // DeribitSymbols list throws ArgumentOutOfRangeException here, before any handler is
             // attached.
-            PrivateSocket = new WebSocket((string)ConcatThreeStrings(ConfigPath, DecodeValue(570), DeribitSymbols[0]), new string[0]);
-            PrivateSocket.OnError += onDeribitError;
-            PrivateSocket.OnOpen += onDeribitOpen;
-            PrivateSocket.OnClose += onDeribitClose;
-            PrivateSocket.OnMessage += onDeribitMessage;
+            DeribitSocket = new WebSocket((string)ConcatThreeStrings(DeribitStreamBase, DecodeValue(570), DeribitSymbols[0]), new string[0]);
+            DeribitSocket.OnError += onDeribitError;
+            DeribitSocket.OnOpen += onDeribitOpen;
+            DeribitSocket.OnClose += onDeribitClose;
+            DeribitSocket.OnMessage += onDeribitMessage;
 
             // ConnectAsync returns at once, so the loop below is what waits for the connection.
-            PrivateSocket.ConnectAsync();
+            DeribitSocket.ConnectAsync();
 
             int num = 0;
             // Same retry rule as start: more than 10 failed checks, about 55 seconds in all,
             // closes the socket and returns before the heartbeat timer is started.
-            while (!IsSocketAlive(PrivateSocket))
+            while (!IsSocketAlive(DeribitSocket))
             {
                 Savelog((string)DecodeValue(588), GetDarkGreen());
                 SleepFor(5000);
@@ -376,15 +376,15 @@ namespace ArbitrageDB
                 if (flag)
                 {
                     Savelog(Resources2.StringTable.GetString(696), GetRed());
-                    CloseWebSocket(PrivateSocket);
+                    CloseWebSocket(DeribitSocket);
                     return;
                 }
             }
 
-            // Each call adds another handler to HeartbeatTimer, so repeated starts multiply
+            // Each call adds another handler to DeribitHeartbeatTimer, so repeated starts multiply
             // heartbeat calls.
-            AddElapsedHandler(HeartbeatTimer, new ElapsedEventHandler(onDeribitHeartbeat));
-            HeartbeatTimer.Start();
+            AddElapsedHandler(DeribitHeartbeatTimer, new ElapsedEventHandler(onDeribitHeartbeat));
+            DeribitHeartbeatTimer.Start();
             Savelog((string)DecodeValue(796), GetBrown());
         }
 
@@ -427,9 +427,9 @@ namespace ArbitrageDB
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void sendDeribit(string channle)
         {
-            // Sends on PrivateSocket as it currently stands. It must have been created by
+            // Sends on DeribitSocket as it currently stands. It must have been created by
             // startDeribit before this is called.
-            SendSocketMessage(PrivateSocket, channle);
+            SendSocketMessage(DeribitSocket, channle);
             return;
         }
 
@@ -437,12 +437,12 @@ namespace ArbitrageDB
         public void stopDeribit()
         {
             // Without a prior startDeribit there is nothing to close and no log entry is written.
-            bool flag = (PrivateSocket != null);
+            bool flag = (DeribitSocket != null);
             if (flag)
             {
                 // Close blocks until the close handshake ends, which differs from the helper used
                 // for the other socket.
-                PrivateSocket.Close();
+                DeribitSocket.Close();
                 Savelog((string)DecodeValue(906), GetDarkRed());
             }
         }

@@ -35,8 +35,8 @@ namespace ArbitrageDB.Tests
         {
             ServeInstruments();
             Window window = new Window();
-            File.Delete(window.Get<string>("BufferText"));
-            File.Delete(window.Get<string>("PendingText"));
+            File.Delete(window.Get<string>("IniFilePath"));
+            File.Delete(window.Get<string>("GridFilePath"));
             Ui.Await(() => window.Form.LogInAsync());
             return window;
         }
@@ -129,7 +129,7 @@ namespace ArbitrageDB.Tests
             {
                 Assert.Contains(S(4538), window.Log);
                 Assert.True(Ui.Do(() => window.Get<Button>("stopButton").Enabled && window.Get<DataGridView>("ExchangeCGrid").Enabled));
-                Assert.Null(window.Get<WebSocket>("PublicSocket"));
+                Assert.Null(window.Get<WebSocket>("BitmexSocket"));
             }
         }
 
@@ -140,7 +140,7 @@ namespace ArbitrageDB.Tests
             {
                 Assert.Contains("ws://127.0.0.1:18090/realtime?" + S(4826) + RunXbt, Server.StreamUrls);
                 Assert.Contains("ws://127.0.0.1:18090/ws/api/v2?" + S(570) + RunBtc, Server.StreamUrls);
-                Assert.True(window.Get<WebSocket>("PublicSocket").IsAlive && window.Get<WebSocket>("PrivateSocket").IsAlive);
+                Assert.True(window.Get<WebSocket>("BitmexSocket").IsAlive && window.Get<WebSocket>("DeribitSocket").IsAlive);
                 Assert.False(Ui.Do(() => window.Get<Button>("stopButton").Enabled || window.Get<Button>("startButton").Enabled || window.Get<DataGridView>("ExchangeCGrid").Enabled));
                 Assert.True(Ui.Do(() => window.Get<Button>("resetButton").Enabled));
             }
@@ -156,12 +156,12 @@ namespace ArbitrageDB.Tests
 
                 Assert.Equal(new object[] { RunXbt, "50010.5", "50020" }, new[] { 0, 1, 2 }.Select(column => window.Cell("BtcGrid", column, 0)));
                 Assert.Equal(new object[] { RunBtc, "49950", "49960.5" }, new[] { 0, 1, 2 }.Select(column => window.Cell("BtcGrid", column, 1)));
-                Assert.Equal(50020, window.Get<Dictionary<string, double>>("BidPrices")[RunXbt]);
+                Assert.Equal(50020, window.Get<Dictionary<string, double>>("AskPrices")[RunXbt]);
 
                 window.Form.onReceiveBitmex(S(1006) + S(1020) + " is no quote");
 
                 Assert.Equal("", window.Cell("BtcGrid", 1, 0));
-                Assert.Equal(0, window.Get<Dictionary<string, double>>("BidPrices")[RunXbt]);
+                Assert.Equal(0, window.Get<Dictionary<string, double>>("AskPrices")[RunXbt]);
                 Assert.Equal("49950", window.Cell("BtcGrid", 1, 1));
                 Assert.Contains("bitmex error", window.Log);
             }
@@ -175,8 +175,8 @@ namespace ArbitrageDB.Tests
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
                 Ui.Do(() => window.Get<Button>("resetButton").PerformClick());
 
-                Ui.Until(() => !window.Get<WebSocket>("PublicSocket").IsAlive && !window.Get<WebSocket>("PrivateSocket").IsAlive);
-                Assert.Equal(0, window.Get<Dictionary<string, double>>("BidPrices")[RunXbt]);
+                Ui.Until(() => !window.Get<WebSocket>("BitmexSocket").IsAlive && !window.Get<WebSocket>("DeribitSocket").IsAlive);
+                Assert.Equal(0, window.Get<Dictionary<string, double>>("AskPrices")[RunXbt]);
                 Assert.Equal(0, window.Get<DataGridView>("BtcGrid").RowCount);
                 Assert.True(Ui.Do(() => window.Get<Button>("stopButton").Enabled && window.Get<Button>("startButton").Enabled && window.Get<DataGridView>("ExchangeCGrid").Enabled));
                 Assert.False(Ui.Do(() => window.Get<Button>("resetButton").Enabled));
@@ -192,7 +192,7 @@ namespace ArbitrageDB.Tests
                 window.Form.onReceiveDeribit(DeribitQuote(RunBtc, 49950, 49960));
                 window.Call("ExportGridToFile", null, System.EventArgs.Empty);
 
-                string line = File.ReadAllLines(window.Get<string>("StatusText")).Single();
+                string line = File.ReadAllLines(window.Get<string>("BtcQuotesFile")).Single();
                 Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"50010,5\",\"clientId\":\"50020\"},"
                     + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"49950\",\"clientId\":\"49960\"},", line);
             }
@@ -202,11 +202,11 @@ namespace ArbitrageDB.Tests
             {
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
                 window.Form.onReceiveBitmex(BitmexQuote(RunEth, "3002", "3003"));
-                File.Delete(window.Get<string>("StatusText"));
+                File.Delete(window.Get<string>("BtcQuotesFile"));
                 window.Call("ExportGridToFile", null, System.EventArgs.Empty);
 
-                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"50010\",\"clientId\":\"50020\"},", File.ReadAllLines(window.Get<string>("StatusText")).Single());
-                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"3002\",\"clientId\":\"3003\"},", File.ReadAllLines(window.Get<string>("SymbolName")).Single());
+                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"50010\",\"clientId\":\"50020\"},", File.ReadAllLines(window.Get<string>("BtcQuotesFile")).Single());
+                Assert.Equal("{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"3002\",\"clientId\":\"3003\"},", File.ReadAllLines(window.Get<string>("EthQuotesFile")).Single());
             }
         }
 
@@ -220,7 +220,7 @@ namespace ArbitrageDB.Tests
                     "api/v2/private/get_account_summary", "{\"result\":{\"balance\":1.25}}");
                 ApiModels.Label = "";
                 Ui.Do(() => { window.Form.stop(); window.Form.stopDeribit(); });
-                Ui.Until(() => !window.Get<WebSocket>("PublicSocket").IsAlive);
+                Ui.Until(() => !window.Get<WebSocket>("BitmexSocket").IsAlive);
 
                 string[] marks = new string[5];
                 for (int tick = 0; tick < 5; tick++)
@@ -252,7 +252,7 @@ namespace ArbitrageDB.Tests
 
                 Assert.Equal(new object[] { "30", "70", "0" }, new[] { 0, 1, 2 }.Select(row => window.Cell("ExchangeAGrid", 1, row)));
                 Assert.Contains("BitMEX " + S(15258) + " 100 " + RunXbt + " failed: " + S(9254) + RunXbt, window.Log);
-                Assert.True(window.Get<bool>("IsArbitrageOn"));
+                Assert.True(window.Get<bool>("IsStopWanted"));
                 Assert.False(window.Get<bool>("IsRunning"));
             }
         }
@@ -271,16 +271,16 @@ namespace ArbitrageDB.Tests
                 Ui.Await(() => window.Form.TradingPassAsync());
                 Assert.Equal("15", window.Cell("ExchangeAGrid", 1, 0));
                 Assert.DoesNotContain("BitMEX ", window.Log);
-                Assert.False(window.Get<bool>("IsArbitrageOn"));
+                Assert.False(window.Get<bool>("IsStopWanted"));
 
-                window.Get<Dictionary<string, int>>("SymbolVolumes")[RunXbt] = 1;
+                window.Get<Dictionary<string, int>>("EntryCounts")[RunXbt] = 1;
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "49990", "50000"));
                 window.Form.onReceiveDeribit(DeribitQuote(RunBtc, 49998, 50010));
                 Ui.Await(() => window.Form.TradingPassAsync());
 
                 Assert.Equal(new object[] { "-20", "2", "1" }, new[] { 0, 1, 2 }.Select(row => window.Cell("ExchangeAGrid", 1, row)));
                 Assert.Contains("BitMEX " + S(15062) + " 100 " + RunXbt + " failed: ", window.Log);
-                Assert.True(window.Get<bool>("IsArbitrageOn"));
+                Assert.True(window.Get<bool>("IsStopWanted"));
             }
         }
 
