@@ -14,7 +14,7 @@ namespace ArbitrageDB
         /// key check in row 4. Any exception is logged, never rethrown, which matters because an
         /// async void method cannot be awaited.
         /// </summary>
-        private async void UpdateStatus()
+        private async void UpdateBitmexStatus()
         {
             try
             {
@@ -23,7 +23,7 @@ namespace ArbitrageDB
                 if (this.BitmexSymbols == null || this.BitmexSymbols.Count <= 0)
                 {
                     this.BitmexStreamMarks = Resources2.StringTable.mkFuciWU99(12228);
-                    this.SpreadGrid.Rows[0].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12228);
+                    this.StatusGrid.Rows[0].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12228);
                     return;
                 }
 
@@ -43,7 +43,7 @@ namespace ArbitrageDB
                 {
                     this.BitmexStreamMarks = this.BitmexStreamMarks.Substring(this.BitmexStreamMarks.Length - 1, 1);
                 }
-                this.SpreadGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
+                this.StatusGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
 
                 // The last five characters are compared with a fixed pattern of markers; a match
                 // triggers a reconnect.
@@ -53,7 +53,7 @@ namespace ArbitrageDB
                     // The final marker is swapped so the same tail does not trigger a reconnect on
                     // the next call.
                     this.BitmexStreamMarks = this.BitmexStreamMarks.Substring(0, this.BitmexStreamMarks.Length - 1) + Resources2.StringTable.mkFuciWU99(1254);
-                    this.SpreadGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
+                    this.StatusGrid.Rows[0].Cells[1].Value = this.BitmexStreamMarks;
                     try
                     {
                         this.stop();
@@ -93,24 +93,24 @@ namespace ArbitrageDB
                         // Ping.Send is synchronous; a failed reply or any exception writes a fixed
                         // text to row 2.
                         PingReply reply = ping.Send(Resources2.StringTable.mkFuciWU99(12614));
-                        this.SpreadGrid.Rows[2].Cells[1].Value = reply.Status == IPStatus.Success ? reply.RoundtripTime.ToString() : Resources2.StringTable.mkFuciWU99(2894);
+                        this.StatusGrid.Rows[2].Cells[1].Value = reply.Status == IPStatus.Success ? reply.RoundtripTime.ToString() : Resources2.StringTable.mkFuciWU99(2894);
                     }
                 }
                 catch
                 {
-                    this.SpreadGrid.Rows[2].Cells[1].Value = Resources2.StringTable.mkFuciWU99(2894);
+                    this.StatusGrid.Rows[2].Cells[1].Value = Resources2.StringTable.mkFuciWU99(2894);
                 }
 
                 string listenKey = await App.Exchange.PageLoader.GetListenKeyAsync();
                 // An empty key counts as a failed key check and logs CachedState.
                 if (listenKey == "")
                 {
-                    this.SpreadGrid.Rows[4].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12638);
+                    this.StatusGrid.Rows[4].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12638);
                     this.Savelog(Resources2.StringTable.mkFuciWU99(12656) + App.Exchange.PageLoader.CachedState + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
                 }
                 else
                 {
-                    this.SpreadGrid.Rows[4].Cells[1].Value = App.Exchange.PageLoader.ActiveSession.GetPrimary();
+                    this.StatusGrid.Rows[4].Cells[1].Value = App.Exchange.PageLoader.ActiveSession.GetPrimary();
                 }
             }
             catch (Exception ex)

@@ -10,7 +10,7 @@ namespace ArbitrageDB
 {
     public partial class Form1 : Form
     {
-        private void OnClickAsync(object sender, EventArgs e)
+        private void OnCloseAllClick(object sender, EventArgs e)
         {
             CloseAllPositions();
         }

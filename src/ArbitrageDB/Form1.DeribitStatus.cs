@@ -15,14 +15,14 @@ namespace ArbitrageDB
         /// reconnect if stalled, latency, then two account lookups. Any exception outside the inner
         /// catches is logged and ends the routine, so later rows keep their old values.
         /// </summary>
-        private async void button1_ClickAsync(object sender, EventArgs e)
+        private async void UpdateDeribitStatus(object sender, EventArgs e)
         {
             try
             {
                 if (DeribitSymbols == null || DeribitSymbols.Count <= 0)
                 {
                     DeribitStreamMarks = StringTable.mkFuciWU99(12228);
-                    SpreadGrid.Rows[1].Cells[1].Value = StringTable.mkFuciWU99(12228);
+                    StatusGrid.Rows[1].Cells[1].Value = StringTable.mkFuciWU99(12228);
                     return;
                 }
 
@@ -40,7 +40,7 @@ namespace ArbitrageDB
                 {
                     DeribitStreamMarks = DeribitStreamMarks.Substring(DeribitStreamMarks.Length - 1, 1);
                 }
-                SpreadGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
+                StatusGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
 
                 // When the last five characters match the looked-up marker, the stream counts as
                 // stalled and a reconnect follows; the last mark is swapped for a different one
@@ -49,7 +49,7 @@ namespace ArbitrageDB
                 {
                     Savelog(StringTable.mkFuciWU99(12792), Color.Red);
                     DeribitStreamMarks = DeribitStreamMarks.Substring(0, DeribitStreamMarks.Length - 1) + StringTable.mkFuciWU99(1254);
-                    SpreadGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
+                    StatusGrid.Rows[1].Cells[1].Value = DeribitStreamMarks;
 
                     try
                     {
@@ -105,19 +105,19 @@ namespace ArbitrageDB
                     using (Ping pingSender = new Ping())
                     {
                         PingReply pingReply = pingSender.Send(StringTable.mkFuciWU99(13144));
-                        SpreadGrid.Rows[3].Cells[1].Value = pingReply.Status == IPStatus.Success ? pingReply.RoundtripTime.ToString() : StringTable.mkFuciWU99(2894);
+                        StatusGrid.Rows[3].Cells[1].Value = pingReply.Status == IPStatus.Success ? pingReply.RoundtripTime.ToString() : StringTable.mkFuciWU99(2894);
                         pingReply = null;
                     }
                 }
                 catch
                 {
-                    SpreadGrid.Rows[3].Cells[1].Value = StringTable.mkFuciWU99(2894);
+                    StatusGrid.Rows[3].Cells[1].Value = StringTable.mkFuciWU99(2894);
                 }
 
                 ApiModels.AccountInfo activeQuote = await ApiModels.GetAccountAsync();
                 if (activeQuote == null)
                 {
-                    SpreadGrid.Rows[5].Cells[1].Value = StringTable.mkFuciWU99(12638);
+                    StatusGrid.Rows[5].Cells[1].Value = StringTable.mkFuciWU99(12638);
                     // A null result whose description equals the looked-up value is not logged;
                     // any other description is.
                     if (ApiModels.Description != StringTable.mkFuciWU99(13170))
@@ -127,13 +127,13 @@ namespace ArbitrageDB
                 }
                 else
                 {
-                    SpreadGrid.Rows[5].Cells[1].Value = activeQuote.Balance;
+                    StatusGrid.Rows[5].Cells[1].Value = activeQuote.Balance;
                 }
 
                 ApiModels.AccountInfo hostB = await ApiModels.GetAccountSummaryAsync();
                 if (hostB == null)
                 {
-                    SpreadGrid.Rows[6].Cells[1].Value = StringTable.mkFuciWU99(12638);
+                    StatusGrid.Rows[6].Cells[1].Value = StringTable.mkFuciWU99(12638);
                     if (ApiModels.Description != StringTable.mkFuciWU99(13170))
                     {
                         Savelog(StringTable.mkFuciWU99(13280) + ApiModels.Description + StringTable.mkFuciWU99(1128), Color.Red);
@@ -141,7 +141,7 @@ namespace ArbitrageDB
                 }
                 else
                 {
-                    SpreadGrid.Rows[6].Cells[1].Value = hostB.Balance;
+                    StatusGrid.Rows[6].Cells[1].Value = hostB.Balance;
                 }
             }
             catch (Exception caughtError2)

@@ -18,75 +18,75 @@ namespace ArbitrageDB
             this.accountGroupBox = new System.Windows.Forms.GroupBox();
             this.bitmexLink = new System.Windows.Forms.LinkLabel();
             this.deribitLink = new System.Windows.Forms.LinkLabel();
-            this.startButton = new System.Windows.Forms.Button();
-            this.apiKeyLabel = new System.Windows.Forms.Label();
-            this.AccountKeyTextBox = new System.Windows.Forms.TextBox();
-            this.apiSecretLabel = new System.Windows.Forms.Label();
-            this.SecretKeyTextBox = new System.Windows.Forms.TextBox();
-            this.PassphraseTextBox = new System.Windows.Forms.TextBox();
-            this.accountIdLabel = new System.Windows.Forms.Label();
-            this.ExchangeTextBox = new System.Windows.Forms.TextBox();
-            this.symbolLabel = new System.Windows.Forms.Label();
+            this.logInButton = new System.Windows.Forms.Button();
+            this.deribitSecretLabel = new System.Windows.Forms.Label();
+            this.DeribitSecretTextBox = new System.Windows.Forms.TextBox();
+            this.deribitClientIdLabel = new System.Windows.Forms.Label();
+            this.DeribitClientIdTextBox = new System.Windows.Forms.TextBox();
+            this.BitmexSecretTextBox = new System.Windows.Forms.TextBox();
+            this.bitmexSecretLabel = new System.Windows.Forms.Label();
+            this.BitmexKeyTextBox = new System.Windows.Forms.TextBox();
+            this.bitmexKeyLabel = new System.Windows.Forms.Label();
             this.rightSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.bottomSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.bitmexGroupBox = new System.Windows.Forms.GroupBox();
+            this.settingsSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.settingsGroupBox = new System.Windows.Forms.GroupBox();
             this.showStatusCheckBox = new System.Windows.Forms.CheckBox();
             this.deribitEnableCheckBox = new System.Windows.Forms.CheckBox();
-            this.resetButton = new System.Windows.Forms.Button();
+            this.stopButton = new System.Windows.Forms.Button();
             this.autoScrollCheckBox = new System.Windows.Forms.CheckBox();
             this.intervalNumeric = new System.Windows.Forms.NumericUpDown();
             this.intervalLabel = new System.Windows.Forms.Label();
-            this.thresholdTextBox = new System.Windows.Forms.TextBox();
-            this.thresholdLabel = new System.Windows.Forms.Label();
-            this.enableTradingCheckBox = new System.Windows.Forms.CheckBox();
-            this.tradeButton = new System.Windows.Forms.Button();
-            this.stopButton = new System.Windows.Forms.Button();
-            this.bitmexSymbolList = new System.Windows.Forms.CheckedListBox();
-            this.bitmexSubscribeCheckBox = new System.Windows.Forms.CheckBox();
-            this.deribitSymbolList = new System.Windows.Forms.CheckedListBox();
-            this.deribitSubscribeCheckBox = new System.Windows.Forms.CheckBox();
+            this.exportNameTextBox = new System.Windows.Forms.TextBox();
+            this.exportNameLabel = new System.Windows.Forms.Label();
+            this.exportCheckBox = new System.Windows.Forms.CheckBox();
+            this.closeAllButton = new System.Windows.Forms.Button();
+            this.runButton = new System.Windows.Forms.Button();
+            this.ethSymbolList = new System.Windows.Forms.CheckedListBox();
+            this.ethGroupCheckBox = new System.Windows.Forms.CheckBox();
+            this.btcSymbolList = new System.Windows.Forms.CheckedListBox();
+            this.btcGroupCheckBox = new System.Windows.Forms.CheckBox();
+            this.parameterSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.ethRowLabel = new System.Windows.Forms.Label();
+            this.btcRowLabel = new System.Windows.Forms.Label();
+            this.ParameterGrid = new System.Windows.Forms.DataGridView();
+            this.bitmexQuantityColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.deribitAmountColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.openAtColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.closeAtColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.mostEntriesColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.sixthValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.quotesSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.btcQuotesGroupBox = new System.Windows.Forms.GroupBox();
+            this.BtcGrid = new System.Windows.Forms.DataGridView();
+            this.btcSymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btcBidColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btcAskColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ethQuotesGroupBox = new System.Windows.Forms.GroupBox();
+            this.EthGrid = new System.Windows.Forms.DataGridView();
+            this.ethSymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ethBidColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ethAskColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.statusSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.bitmexStatusLabel = new System.Windows.Forms.Label();
-            this.deribitStatusLabel = new System.Windows.Forms.Label();
-            this.ExchangeCGrid = new System.Windows.Forms.DataGridView();
+            this.statusGroupBox = new System.Windows.Forms.GroupBox();
+            this.StatusGrid = new System.Windows.Forms.DataGridView();
             this.statusNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.statusValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.statusTimeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.statusCodeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.statusDetailColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.statusErrorColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitLogSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.positionsGroupBox = new System.Windows.Forms.GroupBox();
-            this.BtcGrid = new System.Windows.Forms.DataGridView();
-            this.positionSymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.positionSizeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.positionPnlColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitLogGroupBox = new System.Windows.Forms.GroupBox();
-            this.EthGrid = new System.Windows.Forms.DataGridView();
-            this.deribitLogTimeColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitLogMessageColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitLogLevelColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.ordersSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.ordersGroupBox = new System.Windows.Forms.GroupBox();
-            this.SpreadGrid = new System.Windows.Forms.DataGridView();
-            this.orderIdColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.orderPriceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.deribitGroupBox = new System.Windows.Forms.GroupBox();
-            this.ExchangeAGrid = new System.Windows.Forms.DataGridView();
-            this.deribitSymbolColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitPnlColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitOrdersSplitContainer = new System.Windows.Forms.SplitContainer();
-            this.deribitOrdersGroupBox = new System.Windows.Forms.GroupBox();
-            this.ExchangeBGrid = new System.Windows.Forms.DataGridView();
-            this.deribitOrderIdColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.deribitOrderPriceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btcPanelSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.btcPanelGroupBox = new System.Windows.Forms.GroupBox();
+            this.BtcPanelGrid = new System.Windows.Forms.DataGridView();
+            this.btcPanelNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.btcPanelValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ethPanelSplitContainer = new System.Windows.Forms.SplitContainer();
+            this.ethPanelGroupBox = new System.Windows.Forms.GroupBox();
+            this.EthPanelGrid = new System.Windows.Forms.DataGridView();
+            this.ethPanelNameColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.ethPanelValueColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.logGroupBox = new System.Windows.Forms.GroupBox();
             this.LogBox = new System.Windows.Forms.RichTextBox();
-            this.uiRefreshTimer = new System.Windows.Forms.Timer(this.components);
-            this.reconnectTimer = new System.Windows.Forms.Timer(this.components);
-            this.loadTimer = new System.Windows.Forms.Timer(this.components);
-            this.statusPollTimer = new System.Windows.Forms.Timer(this.components);
+            this.tradingTimer = new System.Windows.Forms.Timer(this.components);
+            this.bitmexStatusTimer = new System.Windows.Forms.Timer(this.components);
+            this.deribitStatusTimer = new System.Windows.Forms.Timer(this.components);
+            this.exportTimer = new System.Windows.Forms.Timer(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.mainSplitContainer)).BeginInit();
             this.mainSplitContainer.Panel1.SuspendLayout();
             this.mainSplitContainer.Panel2.SuspendLayout();
@@ -100,43 +100,43 @@ namespace ArbitrageDB
             this.rightSplitContainer.Panel1.SuspendLayout();
             this.rightSplitContainer.Panel2.SuspendLayout();
             this.rightSplitContainer.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.bottomSplitContainer)).BeginInit();
-            this.bottomSplitContainer.Panel1.SuspendLayout();
-            this.bottomSplitContainer.Panel2.SuspendLayout();
-            this.bottomSplitContainer.SuspendLayout();
-            this.bitmexGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.settingsSplitContainer)).BeginInit();
+            this.settingsSplitContainer.Panel1.SuspendLayout();
+            this.settingsSplitContainer.Panel2.SuspendLayout();
+            this.settingsSplitContainer.SuspendLayout();
+            this.settingsGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.intervalNumeric)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.parameterSplitContainer)).BeginInit();
+            this.parameterSplitContainer.Panel1.SuspendLayout();
+            this.parameterSplitContainer.Panel2.SuspendLayout();
+            this.parameterSplitContainer.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.ParameterGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.quotesSplitContainer)).BeginInit();
+            this.quotesSplitContainer.Panel1.SuspendLayout();
+            this.quotesSplitContainer.Panel2.SuspendLayout();
+            this.quotesSplitContainer.SuspendLayout();
+            this.btcQuotesGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.BtcGrid)).BeginInit();
+            this.ethQuotesGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.EthGrid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.statusSplitContainer)).BeginInit();
             this.statusSplitContainer.Panel1.SuspendLayout();
             this.statusSplitContainer.Panel2.SuspendLayout();
             this.statusSplitContainer.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeCGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.deribitLogSplitContainer)).BeginInit();
-            this.deribitLogSplitContainer.Panel1.SuspendLayout();
-            this.deribitLogSplitContainer.Panel2.SuspendLayout();
-            this.deribitLogSplitContainer.SuspendLayout();
-            this.positionsGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.BtcGrid)).BeginInit();
-            this.deribitLogGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.EthGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.ordersSplitContainer)).BeginInit();
-            this.ordersSplitContainer.Panel1.SuspendLayout();
-            this.ordersSplitContainer.Panel2.SuspendLayout();
-            this.ordersSplitContainer.SuspendLayout();
-            this.ordersGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.SpreadGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.deribitSplitContainer)).BeginInit();
-            this.deribitSplitContainer.Panel1.SuspendLayout();
-            this.deribitSplitContainer.Panel2.SuspendLayout();
-            this.deribitSplitContainer.SuspendLayout();
-            this.deribitGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeAGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.deribitOrdersSplitContainer)).BeginInit();
-            this.deribitOrdersSplitContainer.Panel1.SuspendLayout();
-            this.deribitOrdersSplitContainer.Panel2.SuspendLayout();
-            this.deribitOrdersSplitContainer.SuspendLayout();
-            this.deribitOrdersGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeBGrid)).BeginInit();
+            this.statusGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.StatusGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.btcPanelSplitContainer)).BeginInit();
+            this.btcPanelSplitContainer.Panel1.SuspendLayout();
+            this.btcPanelSplitContainer.Panel2.SuspendLayout();
+            this.btcPanelSplitContainer.SuspendLayout();
+            this.btcPanelGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.BtcPanelGrid)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ethPanelSplitContainer)).BeginInit();
+            this.ethPanelSplitContainer.Panel1.SuspendLayout();
+            this.ethPanelSplitContainer.Panel2.SuspendLayout();
+            this.ethPanelSplitContainer.SuspendLayout();
+            this.ethPanelGroupBox.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.EthPanelGrid)).BeginInit();
             this.logGroupBox.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -153,7 +153,7 @@ namespace ArbitrageDB
             // 
             // mainSplitContainer.Panel2
             // 
-            this.mainSplitContainer.Panel2.Controls.Add(this.ordersSplitContainer);
+            this.mainSplitContainer.Panel2.Controls.Add(this.statusSplitContainer);
             this.mainSplitContainer.Size = new System.Drawing.Size(1337, 557);
             this.mainSplitContainer.SplitterDistance = 255;
             this.mainSplitContainer.TabIndex = 0;
@@ -179,15 +179,15 @@ namespace ArbitrageDB
             // 
             this.accountGroupBox.Controls.Add(this.bitmexLink);
             this.accountGroupBox.Controls.Add(this.deribitLink);
-            this.accountGroupBox.Controls.Add(this.startButton);
-            this.accountGroupBox.Controls.Add(this.apiKeyLabel);
-            this.accountGroupBox.Controls.Add(this.AccountKeyTextBox);
-            this.accountGroupBox.Controls.Add(this.apiSecretLabel);
-            this.accountGroupBox.Controls.Add(this.SecretKeyTextBox);
-            this.accountGroupBox.Controls.Add(this.PassphraseTextBox);
-            this.accountGroupBox.Controls.Add(this.accountIdLabel);
-            this.accountGroupBox.Controls.Add(this.ExchangeTextBox);
-            this.accountGroupBox.Controls.Add(this.symbolLabel);
+            this.accountGroupBox.Controls.Add(this.logInButton);
+            this.accountGroupBox.Controls.Add(this.deribitSecretLabel);
+            this.accountGroupBox.Controls.Add(this.DeribitSecretTextBox);
+            this.accountGroupBox.Controls.Add(this.deribitClientIdLabel);
+            this.accountGroupBox.Controls.Add(this.DeribitClientIdTextBox);
+            this.accountGroupBox.Controls.Add(this.BitmexSecretTextBox);
+            this.accountGroupBox.Controls.Add(this.bitmexSecretLabel);
+            this.accountGroupBox.Controls.Add(this.BitmexKeyTextBox);
+            this.accountGroupBox.Controls.Add(this.bitmexKeyLabel);
             this.accountGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
             this.accountGroupBox.Location = new System.Drawing.Point(0, 0);
             this.accountGroupBox.Name = (string)DecodeValue(5688);
@@ -218,81 +218,81 @@ namespace ArbitrageDB
             this.deribitLink.Text = (string)DecodeValue(5890);
             this.deribitLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.OnHelpLinkClicked);
             // 
-            // startButton
+            // logInButton
             // 
-            this.startButton.Location = new System.Drawing.Point(16, 140);
-            this.startButton.Name = (string)DecodeValue(5976);
-            this.startButton.Size = new System.Drawing.Size(250, 39);
-            this.startButton.TabIndex = 20;
-            this.startButton.Text = (string)DecodeValue(5994);
-            this.startButton.UseVisualStyleBackColor = true;
-            this.startButton.Click += new System.EventHandler(this.OnStartTradingAsync);
+            this.logInButton.Location = new System.Drawing.Point(16, 140);
+            this.logInButton.Name = (string)DecodeValue(5976);
+            this.logInButton.Size = new System.Drawing.Size(250, 39);
+            this.logInButton.TabIndex = 20;
+            this.logInButton.Text = (string)DecodeValue(5994);
+            this.logInButton.UseVisualStyleBackColor = true;
+            this.logInButton.Click += new System.EventHandler(this.OnLogInClick);
             // 
-            // apiKeyLabel
+            // deribitSecretLabel
             // 
-            this.apiKeyLabel.AutoSize = true;
-            this.apiKeyLabel.Location = new System.Drawing.Point(12, 108);
-            this.apiKeyLabel.Name = (string)DecodeValue(6022);
-            this.apiKeyLabel.Size = new System.Drawing.Size(74, 13);
-            this.apiKeyLabel.TabIndex = 19;
-            this.apiKeyLabel.Text = Resources2.StringTable.GetString(6038);
+            this.deribitSecretLabel.AutoSize = true;
+            this.deribitSecretLabel.Location = new System.Drawing.Point(12, 108);
+            this.deribitSecretLabel.Name = (string)DecodeValue(6022);
+            this.deribitSecretLabel.Size = new System.Drawing.Size(74, 13);
+            this.deribitSecretLabel.TabIndex = 19;
+            this.deribitSecretLabel.Text = Resources2.StringTable.GetString(6038);
             // 
-            // AccountKeyTextBox
+            // DeribitSecretTextBox
             // 
-            this.AccountKeyTextBox.Location = new System.Drawing.Point(109, 105);
-            this.AccountKeyTextBox.Name = (string)DecodeValue(6072);
-            this.AccountKeyTextBox.PasswordChar = '*';
-            this.AccountKeyTextBox.Size = new System.Drawing.Size(156, 20);
-            this.AccountKeyTextBox.TabIndex = 18;
+            this.DeribitSecretTextBox.Location = new System.Drawing.Point(109, 105);
+            this.DeribitSecretTextBox.Name = (string)DecodeValue(6072);
+            this.DeribitSecretTextBox.PasswordChar = '*';
+            this.DeribitSecretTextBox.Size = new System.Drawing.Size(156, 20);
+            this.DeribitSecretTextBox.TabIndex = 18;
             // 
-            // apiSecretLabel
+            // deribitClientIdLabel
             // 
-            this.apiSecretLabel.AutoSize = true;
-            this.apiSecretLabel.Location = new System.Drawing.Point(12, 82);
-            this.apiSecretLabel.Name = Resources2.StringTable.GetString(6092);
-            this.apiSecretLabel.Size = new System.Drawing.Size(60, 13);
-            this.apiSecretLabel.TabIndex = 17;
-            this.apiSecretLabel.Text = Resources2.StringTable.GetString(6108);
+            this.deribitClientIdLabel.AutoSize = true;
+            this.deribitClientIdLabel.Location = new System.Drawing.Point(12, 82);
+            this.deribitClientIdLabel.Name = Resources2.StringTable.GetString(6092);
+            this.deribitClientIdLabel.Size = new System.Drawing.Size(60, 13);
+            this.deribitClientIdLabel.TabIndex = 17;
+            this.deribitClientIdLabel.Text = Resources2.StringTable.GetString(6108);
             // 
-            // SecretKeyTextBox
+            // DeribitClientIdTextBox
             // 
-            this.SecretKeyTextBox.Location = new System.Drawing.Point(109, 79);
-            this.SecretKeyTextBox.Name = Resources2.StringTable.GetString(6136);
-            this.SecretKeyTextBox.Size = new System.Drawing.Size(156, 20);
-            this.SecretKeyTextBox.TabIndex = 16;
+            this.DeribitClientIdTextBox.Location = new System.Drawing.Point(109, 79);
+            this.DeribitClientIdTextBox.Name = Resources2.StringTable.GetString(6136);
+            this.DeribitClientIdTextBox.Size = new System.Drawing.Size(156, 20);
+            this.DeribitClientIdTextBox.TabIndex = 16;
             // 
-            // PassphraseTextBox
+            // BitmexSecretTextBox
             // 
-            this.PassphraseTextBox.Location = new System.Drawing.Point(109, 53);
-            this.PassphraseTextBox.Name = Resources2.StringTable.GetString(6156);
-            this.PassphraseTextBox.PasswordChar = '*';
-            this.PassphraseTextBox.Size = new System.Drawing.Size(156, 20);
-            this.PassphraseTextBox.TabIndex = 15;
+            this.BitmexSecretTextBox.Location = new System.Drawing.Point(109, 53);
+            this.BitmexSecretTextBox.Name = Resources2.StringTable.GetString(6156);
+            this.BitmexSecretTextBox.PasswordChar = '*';
+            this.BitmexSecretTextBox.Size = new System.Drawing.Size(156, 20);
+            this.BitmexSecretTextBox.TabIndex = 15;
             // 
-            // accountIdLabel
+            // bitmexSecretLabel
             // 
-            this.accountIdLabel.AutoSize = true;
-            this.accountIdLabel.Location = new System.Drawing.Point(12, 56);
-            this.accountIdLabel.Name = Resources2.StringTable.GetString(6176);
-            this.accountIdLabel.Size = new System.Drawing.Size(75, 13);
-            this.accountIdLabel.TabIndex = 14;
-            this.accountIdLabel.Text = (string)DecodeValue(6192);
+            this.bitmexSecretLabel.AutoSize = true;
+            this.bitmexSecretLabel.Location = new System.Drawing.Point(12, 56);
+            this.bitmexSecretLabel.Name = Resources2.StringTable.GetString(6176);
+            this.bitmexSecretLabel.Size = new System.Drawing.Size(75, 13);
+            this.bitmexSecretLabel.TabIndex = 14;
+            this.bitmexSecretLabel.Text = (string)DecodeValue(6192);
             // 
-            // ExchangeTextBox
+            // BitmexKeyTextBox
             // 
-            this.ExchangeTextBox.Location = new System.Drawing.Point(109, 27);
-            this.ExchangeTextBox.Name = (string)DecodeValue(6224);
-            this.ExchangeTextBox.Size = new System.Drawing.Size(156, 20);
-            this.ExchangeTextBox.TabIndex = 13;
+            this.BitmexKeyTextBox.Location = new System.Drawing.Point(109, 27);
+            this.BitmexKeyTextBox.Name = (string)DecodeValue(6224);
+            this.BitmexKeyTextBox.Size = new System.Drawing.Size(156, 20);
+            this.BitmexKeyTextBox.TabIndex = 13;
             // 
-            // symbolLabel
+            // bitmexKeyLabel
             // 
-            this.symbolLabel.AutoSize = true;
-            this.symbolLabel.Location = new System.Drawing.Point(12, 30);
-            this.symbolLabel.Name = (string)DecodeValue(6244);
-            this.symbolLabel.Size = new System.Drawing.Size(61, 13);
-            this.symbolLabel.TabIndex = 12;
-            this.symbolLabel.Text = (string)DecodeValue(6260);
+            this.bitmexKeyLabel.AutoSize = true;
+            this.bitmexKeyLabel.Location = new System.Drawing.Point(12, 30);
+            this.bitmexKeyLabel.Name = (string)DecodeValue(6244);
+            this.bitmexKeyLabel.Size = new System.Drawing.Size(61, 13);
+            this.bitmexKeyLabel.TabIndex = 12;
+            this.bitmexKeyLabel.Text = (string)DecodeValue(6260);
             // 
             // rightSplitContainer
             // 
@@ -302,58 +302,58 @@ namespace ArbitrageDB
             // 
             // rightSplitContainer.Panel1
             // 
-            this.rightSplitContainer.Panel1.Controls.Add(this.bottomSplitContainer);
+            this.rightSplitContainer.Panel1.Controls.Add(this.settingsSplitContainer);
             // 
             // rightSplitContainer.Panel2
             // 
-            this.rightSplitContainer.Panel2.Controls.Add(this.deribitLogSplitContainer);
+            this.rightSplitContainer.Panel2.Controls.Add(this.quotesSplitContainer);
             this.rightSplitContainer.Size = new System.Drawing.Size(1057, 255);
             this.rightSplitContainer.SplitterDistance = 665;
             this.rightSplitContainer.TabIndex = 0;
             // 
-            // bottomSplitContainer
+            // settingsSplitContainer
             // 
-            this.bottomSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bottomSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.bottomSplitContainer.Name = (string)DecodeValue(6320);
-            this.bottomSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.settingsSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.settingsSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.settingsSplitContainer.Name = (string)DecodeValue(6320);
+            this.settingsSplitContainer.Orientation = System.Windows.Forms.Orientation.Horizontal;
             // 
-            // bottomSplitContainer.Panel1
+            // settingsSplitContainer.Panel1
             // 
-            this.bottomSplitContainer.Panel1.Controls.Add(this.bitmexGroupBox);
+            this.settingsSplitContainer.Panel1.Controls.Add(this.settingsGroupBox);
             // 
-            // bottomSplitContainer.Panel2
+            // settingsSplitContainer.Panel2
             // 
-            this.bottomSplitContainer.Panel2.Controls.Add(this.statusSplitContainer);
-            this.bottomSplitContainer.Size = new System.Drawing.Size(665, 255);
-            this.bottomSplitContainer.SplitterDistance = 171;
-            this.bottomSplitContainer.TabIndex = 0;
+            this.settingsSplitContainer.Panel2.Controls.Add(this.parameterSplitContainer);
+            this.settingsSplitContainer.Size = new System.Drawing.Size(665, 255);
+            this.settingsSplitContainer.SplitterDistance = 171;
+            this.settingsSplitContainer.TabIndex = 0;
             // 
-            // bitmexGroupBox
+            // settingsGroupBox
             // 
-            this.bitmexGroupBox.Controls.Add(this.showStatusCheckBox);
-            this.bitmexGroupBox.Controls.Add(this.deribitEnableCheckBox);
-            this.bitmexGroupBox.Controls.Add(this.resetButton);
-            this.bitmexGroupBox.Controls.Add(this.autoScrollCheckBox);
-            this.bitmexGroupBox.Controls.Add(this.intervalNumeric);
-            this.bitmexGroupBox.Controls.Add(this.intervalLabel);
-            this.bitmexGroupBox.Controls.Add(this.thresholdTextBox);
-            this.bitmexGroupBox.Controls.Add(this.thresholdLabel);
-            this.bitmexGroupBox.Controls.Add(this.enableTradingCheckBox);
-            this.bitmexGroupBox.Controls.Add(this.tradeButton);
-            this.bitmexGroupBox.Controls.Add(this.stopButton);
-            this.bitmexGroupBox.Controls.Add(this.bitmexSymbolList);
-            this.bitmexGroupBox.Controls.Add(this.bitmexSubscribeCheckBox);
-            this.bitmexGroupBox.Controls.Add(this.deribitSymbolList);
-            this.bitmexGroupBox.Controls.Add(this.deribitSubscribeCheckBox);
-            this.bitmexGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.bitmexGroupBox.Enabled = false;
-            this.bitmexGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.bitmexGroupBox.Name = (string)DecodeValue(6354);
-            this.bitmexGroupBox.Size = new System.Drawing.Size(665, 171);
-            this.bitmexGroupBox.TabIndex = 0;
-            this.bitmexGroupBox.TabStop = false;
-            this.bitmexGroupBox.Text = Resources2.StringTable.GetString(6376);
+            this.settingsGroupBox.Controls.Add(this.showStatusCheckBox);
+            this.settingsGroupBox.Controls.Add(this.deribitEnableCheckBox);
+            this.settingsGroupBox.Controls.Add(this.stopButton);
+            this.settingsGroupBox.Controls.Add(this.autoScrollCheckBox);
+            this.settingsGroupBox.Controls.Add(this.intervalNumeric);
+            this.settingsGroupBox.Controls.Add(this.intervalLabel);
+            this.settingsGroupBox.Controls.Add(this.exportNameTextBox);
+            this.settingsGroupBox.Controls.Add(this.exportNameLabel);
+            this.settingsGroupBox.Controls.Add(this.exportCheckBox);
+            this.settingsGroupBox.Controls.Add(this.closeAllButton);
+            this.settingsGroupBox.Controls.Add(this.runButton);
+            this.settingsGroupBox.Controls.Add(this.ethSymbolList);
+            this.settingsGroupBox.Controls.Add(this.ethGroupCheckBox);
+            this.settingsGroupBox.Controls.Add(this.btcSymbolList);
+            this.settingsGroupBox.Controls.Add(this.btcGroupCheckBox);
+            this.settingsGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.settingsGroupBox.Enabled = false;
+            this.settingsGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.settingsGroupBox.Name = (string)DecodeValue(6354);
+            this.settingsGroupBox.Size = new System.Drawing.Size(665, 171);
+            this.settingsGroupBox.TabIndex = 0;
+            this.settingsGroupBox.TabStop = false;
+            this.settingsGroupBox.Text = Resources2.StringTable.GetString(6376);
             // 
             // showStatusCheckBox
             // 
@@ -375,16 +375,16 @@ namespace ArbitrageDB
             this.deribitEnableCheckBox.Text = Resources2.StringTable.GetString(6514);
             this.deribitEnableCheckBox.UseVisualStyleBackColor = true;
             // 
-            // resetButton
+            // stopButton
             // 
-            this.resetButton.Enabled = false;
-            this.resetButton.Location = new System.Drawing.Point(479, 69);
-            this.resetButton.Name = (string)DecodeValue(6574);
-            this.resetButton.Size = new System.Drawing.Size(184, 38);
-            this.resetButton.TabIndex = 39;
-            this.resetButton.Text = (string)DecodeValue(6592);
-            this.resetButton.UseVisualStyleBackColor = true;
-            this.resetButton.Click += new System.EventHandler(this.ResetTradingState);
+            this.stopButton.Enabled = false;
+            this.stopButton.Location = new System.Drawing.Point(479, 69);
+            this.stopButton.Name = (string)DecodeValue(6574);
+            this.stopButton.Size = new System.Drawing.Size(184, 38);
+            this.stopButton.TabIndex = 39;
+            this.stopButton.Text = (string)DecodeValue(6592);
+            this.stopButton.UseVisualStyleBackColor = true;
+            this.stopButton.Click += new System.EventHandler(this.ResetTradingState);
             // 
             // autoScrollCheckBox
             // 
@@ -427,216 +427,216 @@ namespace ArbitrageDB
             this.intervalLabel.TabIndex = 37;
             this.intervalLabel.Text = Resources2.StringTable.GetString(6736);
             // 
-            // thresholdTextBox
+            // exportNameTextBox
             // 
-            this.thresholdTextBox.Location = new System.Drawing.Point(369, 119);
-            this.thresholdTextBox.Name = (string)DecodeValue(6776);
-            this.thresholdTextBox.Size = new System.Drawing.Size(91, 20);
-            this.thresholdTextBox.TabIndex = 36;
+            this.exportNameTextBox.Location = new System.Drawing.Point(369, 119);
+            this.exportNameTextBox.Name = (string)DecodeValue(6776);
+            this.exportNameTextBox.Size = new System.Drawing.Size(91, 20);
+            this.exportNameTextBox.TabIndex = 36;
             // 
-            // thresholdLabel
+            // exportNameLabel
             // 
-            this.thresholdLabel.AutoSize = true;
-            this.thresholdLabel.Location = new System.Drawing.Point(272, 122);
-            this.thresholdLabel.Name = (string)DecodeValue(6796);
-            this.thresholdLabel.Size = new System.Drawing.Size(91, 13);
-            this.thresholdLabel.TabIndex = 35;
-            this.thresholdLabel.Text = (string)DecodeValue(6814);
+            this.exportNameLabel.AutoSize = true;
+            this.exportNameLabel.Location = new System.Drawing.Point(272, 122);
+            this.exportNameLabel.Name = (string)DecodeValue(6796);
+            this.exportNameLabel.Size = new System.Drawing.Size(91, 13);
+            this.exportNameLabel.TabIndex = 35;
+            this.exportNameLabel.Text = (string)DecodeValue(6814);
             // 
-            // enableTradingCheckBox
+            // exportCheckBox
             // 
-            this.enableTradingCheckBox.AutoSize = true;
-            this.enableTradingCheckBox.Location = new System.Drawing.Point(275, 72);
-            this.enableTradingCheckBox.Name = Resources2.StringTable.GetString(6846);
-            this.enableTradingCheckBox.Size = new System.Drawing.Size(144, 17);
-            this.enableTradingCheckBox.TabIndex = 34;
-            this.enableTradingCheckBox.Text = Resources2.StringTable.GetString(6870);
-            this.enableTradingCheckBox.UseVisualStyleBackColor = true;
+            this.exportCheckBox.AutoSize = true;
+            this.exportCheckBox.Location = new System.Drawing.Point(275, 72);
+            this.exportCheckBox.Name = Resources2.StringTable.GetString(6846);
+            this.exportCheckBox.Size = new System.Drawing.Size(144, 17);
+            this.exportCheckBox.TabIndex = 34;
+            this.exportCheckBox.Text = Resources2.StringTable.GetString(6870);
+            this.exportCheckBox.UseVisualStyleBackColor = true;
             // 
-            // tradeButton
+            // closeAllButton
             // 
-            this.tradeButton.Enabled = false;
-            this.tradeButton.Location = new System.Drawing.Point(479, 118);
-            this.tradeButton.Name = (string)DecodeValue(6914);
-            this.tradeButton.Size = new System.Drawing.Size(184, 37);
-            this.tradeButton.TabIndex = 33;
-            this.tradeButton.Text = (string)DecodeValue(6932);
-            this.tradeButton.UseVisualStyleBackColor = true;
-            this.tradeButton.Click += new System.EventHandler(this.OnClickAsync);
+            this.closeAllButton.Enabled = false;
+            this.closeAllButton.Location = new System.Drawing.Point(479, 118);
+            this.closeAllButton.Name = (string)DecodeValue(6914);
+            this.closeAllButton.Size = new System.Drawing.Size(184, 37);
+            this.closeAllButton.TabIndex = 33;
+            this.closeAllButton.Text = (string)DecodeValue(6932);
+            this.closeAllButton.UseVisualStyleBackColor = true;
+            this.closeAllButton.Click += new System.EventHandler(this.OnCloseAllClick);
             // 
-            // stopButton
+            // runButton
             // 
-            this.stopButton.Location = new System.Drawing.Point(479, 19);
-            this.stopButton.Name = (string)DecodeValue(6972);
-            this.stopButton.Size = new System.Drawing.Size(184, 37);
-            this.stopButton.TabIndex = 32;
-            this.stopButton.Text = (string)DecodeValue(6990);
-            this.stopButton.UseVisualStyleBackColor = true;
-            this.stopButton.Click += new System.EventHandler(this.OnRunClick);
+            this.runButton.Location = new System.Drawing.Point(479, 19);
+            this.runButton.Name = (string)DecodeValue(6972);
+            this.runButton.Size = new System.Drawing.Size(184, 37);
+            this.runButton.TabIndex = 32;
+            this.runButton.Text = (string)DecodeValue(6990);
+            this.runButton.UseVisualStyleBackColor = true;
+            this.runButton.Click += new System.EventHandler(this.OnRunClick);
             // 
-            // bitmexSymbolList
+            // ethSymbolList
             // 
-            this.bitmexSymbolList.FormattingEnabled = true;
-            this.bitmexSymbolList.Location = new System.Drawing.Point(142, 48);
-            this.bitmexSymbolList.Name = (string)DecodeValue(7004);
-            this.bitmexSymbolList.Size = new System.Drawing.Size(120, 109);
-            this.bitmexSymbolList.TabIndex = 3;
+            this.ethSymbolList.FormattingEnabled = true;
+            this.ethSymbolList.Location = new System.Drawing.Point(142, 48);
+            this.ethSymbolList.Name = (string)DecodeValue(7004);
+            this.ethSymbolList.Size = new System.Drawing.Size(120, 109);
+            this.ethSymbolList.TabIndex = 3;
             // 
-            // bitmexSubscribeCheckBox
+            // ethGroupCheckBox
             // 
-            this.bitmexSubscribeCheckBox.AutoSize = true;
-            this.bitmexSubscribeCheckBox.Location = new System.Drawing.Point(142, 25);
-            this.bitmexSubscribeCheckBox.Name = (string)DecodeValue(7038);
-            this.bitmexSubscribeCheckBox.Size = new System.Drawing.Size(127, 17);
-            this.bitmexSubscribeCheckBox.TabIndex = 2;
-            this.bitmexSubscribeCheckBox.Text = (string)DecodeValue(7060);
-            this.bitmexSubscribeCheckBox.UseVisualStyleBackColor = true;
+            this.ethGroupCheckBox.AutoSize = true;
+            this.ethGroupCheckBox.Location = new System.Drawing.Point(142, 25);
+            this.ethGroupCheckBox.Name = (string)DecodeValue(7038);
+            this.ethGroupCheckBox.Size = new System.Drawing.Size(127, 17);
+            this.ethGroupCheckBox.TabIndex = 2;
+            this.ethGroupCheckBox.Text = (string)DecodeValue(7060);
+            this.ethGroupCheckBox.UseVisualStyleBackColor = true;
             // 
-            // deribitSymbolList
+            // btcSymbolList
             // 
-            this.deribitSymbolList.FormattingEnabled = true;
-            this.deribitSymbolList.Location = new System.Drawing.Point(13, 48);
-            this.deribitSymbolList.Name = Resources2.StringTable.GetString(7100);
-            this.deribitSymbolList.Size = new System.Drawing.Size(114, 109);
-            this.deribitSymbolList.TabIndex = 1;
+            this.btcSymbolList.FormattingEnabled = true;
+            this.btcSymbolList.Location = new System.Drawing.Point(13, 48);
+            this.btcSymbolList.Name = Resources2.StringTable.GetString(7100);
+            this.btcSymbolList.Size = new System.Drawing.Size(114, 109);
+            this.btcSymbolList.TabIndex = 1;
             // 
-            // deribitSubscribeCheckBox
+            // btcGroupCheckBox
             // 
-            this.deribitSubscribeCheckBox.AutoSize = true;
-            this.deribitSubscribeCheckBox.Location = new System.Drawing.Point(13, 25);
-            this.deribitSubscribeCheckBox.Name = (string)DecodeValue(7134);
-            this.deribitSubscribeCheckBox.Size = new System.Drawing.Size(114, 17);
-            this.deribitSubscribeCheckBox.TabIndex = 0;
-            this.deribitSubscribeCheckBox.Text = (string)DecodeValue(7156);
-            this.deribitSubscribeCheckBox.UseVisualStyleBackColor = true;
+            this.btcGroupCheckBox.AutoSize = true;
+            this.btcGroupCheckBox.Location = new System.Drawing.Point(13, 25);
+            this.btcGroupCheckBox.Name = (string)DecodeValue(7134);
+            this.btcGroupCheckBox.Size = new System.Drawing.Size(114, 17);
+            this.btcGroupCheckBox.TabIndex = 0;
+            this.btcGroupCheckBox.Text = (string)DecodeValue(7156);
+            this.btcGroupCheckBox.UseVisualStyleBackColor = true;
             // 
-            // statusSplitContainer
+            // parameterSplitContainer
             // 
-            this.statusSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.statusSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.statusSplitContainer.Name = (string)DecodeValue(7194);
+            this.parameterSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.parameterSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.parameterSplitContainer.Name = (string)DecodeValue(7194);
             // 
-            // statusSplitContainer.Panel1
+            // parameterSplitContainer.Panel1
             // 
-            this.statusSplitContainer.Panel1.Controls.Add(this.bitmexStatusLabel);
-            this.statusSplitContainer.Panel1.Controls.Add(this.deribitStatusLabel);
+            this.parameterSplitContainer.Panel1.Controls.Add(this.ethRowLabel);
+            this.parameterSplitContainer.Panel1.Controls.Add(this.btcRowLabel);
             // 
-            // statusSplitContainer.Panel2
+            // parameterSplitContainer.Panel2
             // 
-            this.statusSplitContainer.Panel2.Controls.Add(this.ExchangeCGrid);
-            this.statusSplitContainer.Size = new System.Drawing.Size(665, 80);
-            this.statusSplitContainer.SplitterDistance = 37;
-            this.statusSplitContainer.TabIndex = 0;
+            this.parameterSplitContainer.Panel2.Controls.Add(this.ParameterGrid);
+            this.parameterSplitContainer.Size = new System.Drawing.Size(665, 80);
+            this.parameterSplitContainer.SplitterDistance = 37;
+            this.parameterSplitContainer.TabIndex = 0;
             // 
-            // bitmexStatusLabel
+            // ethRowLabel
             // 
-            this.bitmexStatusLabel.AutoSize = true;
-            this.bitmexStatusLabel.Enabled = false;
-            this.bitmexStatusLabel.Location = new System.Drawing.Point(5, 58);
-            this.bitmexStatusLabel.Name = (string)DecodeValue(7228);
-            this.bitmexStatusLabel.Size = new System.Drawing.Size(29, 13);
-            this.bitmexStatusLabel.TabIndex = 1;
-            this.bitmexStatusLabel.Text = (string)DecodeValue(1058);
+            this.ethRowLabel.AutoSize = true;
+            this.ethRowLabel.Enabled = false;
+            this.ethRowLabel.Location = new System.Drawing.Point(5, 58);
+            this.ethRowLabel.Name = (string)DecodeValue(7228);
+            this.ethRowLabel.Size = new System.Drawing.Size(29, 13);
+            this.ethRowLabel.TabIndex = 1;
+            this.ethRowLabel.Text = (string)DecodeValue(1058);
             // 
-            // deribitStatusLabel
+            // btcRowLabel
             // 
-            this.deribitStatusLabel.AutoSize = true;
-            this.deribitStatusLabel.Enabled = false;
-            this.deribitStatusLabel.Location = new System.Drawing.Point(5, 36);
-            this.deribitStatusLabel.Name = (string)DecodeValue(7244);
-            this.deribitStatusLabel.Size = new System.Drawing.Size(28, 13);
-            this.deribitStatusLabel.TabIndex = 0;
-            this.deribitStatusLabel.Text = (string)DecodeValue(1166);
+            this.btcRowLabel.AutoSize = true;
+            this.btcRowLabel.Enabled = false;
+            this.btcRowLabel.Location = new System.Drawing.Point(5, 36);
+            this.btcRowLabel.Name = (string)DecodeValue(7244);
+            this.btcRowLabel.Size = new System.Drawing.Size(28, 13);
+            this.btcRowLabel.TabIndex = 0;
+            this.btcRowLabel.Text = (string)DecodeValue(1166);
             // 
-            // ExchangeCGrid
+            // ParameterGrid
             // 
-            this.ExchangeCGrid.AllowUserToAddRows = false;
-            this.ExchangeCGrid.AllowUserToDeleteRows = false;
-            this.ExchangeCGrid.AllowUserToResizeColumns = false;
-            this.ExchangeCGrid.AllowUserToResizeRows = false;
-            this.ExchangeCGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.ExchangeCGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
-            this.ExchangeCGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.ExchangeCGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.statusNameColumn,
-            this.statusValueColumn,
-            this.statusTimeColumn,
-            this.statusCodeColumn,
-            this.statusDetailColumn,
-            this.statusErrorColumn});
-            this.ExchangeCGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ExchangeCGrid.Enabled = false;
-            this.ExchangeCGrid.Location = new System.Drawing.Point(0, 0);
-            this.ExchangeCGrid.MultiSelect = false;
-            this.ExchangeCGrid.Name = (string)DecodeValue(7260);
-            this.ExchangeCGrid.RowHeadersVisible = false;
-            this.ExchangeCGrid.Size = new System.Drawing.Size(624, 80);
-            this.ExchangeCGrid.TabIndex = 44;
+            this.ParameterGrid.AllowUserToAddRows = false;
+            this.ParameterGrid.AllowUserToDeleteRows = false;
+            this.ParameterGrid.AllowUserToResizeColumns = false;
+            this.ParameterGrid.AllowUserToResizeRows = false;
+            this.ParameterGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.ParameterGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
+            this.ParameterGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.ParameterGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.bitmexQuantityColumn,
+            this.deribitAmountColumn,
+            this.openAtColumn,
+            this.closeAtColumn,
+            this.mostEntriesColumn,
+            this.sixthValueColumn});
+            this.ParameterGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ParameterGrid.Enabled = false;
+            this.ParameterGrid.Location = new System.Drawing.Point(0, 0);
+            this.ParameterGrid.MultiSelect = false;
+            this.ParameterGrid.Name = (string)DecodeValue(7260);
+            this.ParameterGrid.RowHeadersVisible = false;
+            this.ParameterGrid.Size = new System.Drawing.Size(624, 80);
+            this.ParameterGrid.TabIndex = 44;
             // 
-            // statusNameColumn
+            // bitmexQuantityColumn
             // 
-            this.statusNameColumn.HeaderText = Resources2.StringTable.GetString(7290);
-            this.statusNameColumn.Name = (string)DecodeValue(7326);
-            this.statusNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.bitmexQuantityColumn.HeaderText = Resources2.StringTable.GetString(7290);
+            this.bitmexQuantityColumn.Name = (string)DecodeValue(7326);
+            this.bitmexQuantityColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // statusValueColumn
+            // deribitAmountColumn
             // 
-            this.statusValueColumn.HeaderText = (string)DecodeValue(7382);
-            this.statusValueColumn.Name = (string)DecodeValue(7428);
-            this.statusValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.deribitAmountColumn.HeaderText = (string)DecodeValue(7382);
+            this.deribitAmountColumn.Name = (string)DecodeValue(7428);
+            this.deribitAmountColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // statusTimeColumn
+            // openAtColumn
             // 
-            this.statusTimeColumn.HeaderText = (string)DecodeValue(7486);
-            this.statusTimeColumn.Name = (string)DecodeValue(7518);
-            this.statusTimeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.openAtColumn.HeaderText = (string)DecodeValue(7486);
+            this.openAtColumn.Name = (string)DecodeValue(7518);
+            this.openAtColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // statusCodeColumn
+            // closeAtColumn
             // 
-            this.statusCodeColumn.HeaderText = Resources2.StringTable.GetString(7574);
-            this.statusCodeColumn.Name = (string)DecodeValue(7598);
-            this.statusCodeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.closeAtColumn.HeaderText = Resources2.StringTable.GetString(7574);
+            this.closeAtColumn.Name = (string)DecodeValue(7598);
+            this.closeAtColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // statusDetailColumn
+            // mostEntriesColumn
             // 
-            this.statusDetailColumn.HeaderText = (string)DecodeValue(7616);
-            this.statusDetailColumn.Name = (string)DecodeValue(7656);
-            this.statusDetailColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.mostEntriesColumn.HeaderText = (string)DecodeValue(7616);
+            this.mostEntriesColumn.Name = (string)DecodeValue(7656);
+            this.mostEntriesColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // statusErrorColumn
+            // sixthValueColumn
             // 
-            this.statusErrorColumn.HeaderText = (string)DecodeValue(7674);
-            this.statusErrorColumn.Name = Resources2.StringTable.GetString(7712);
-            this.statusErrorColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.sixthValueColumn.HeaderText = (string)DecodeValue(7674);
+            this.sixthValueColumn.Name = Resources2.StringTable.GetString(7712);
+            this.sixthValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitLogSplitContainer
+            // quotesSplitContainer
             // 
-            this.deribitLogSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitLogSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.deribitLogSplitContainer.Name = Resources2.StringTable.GetString(7730);
+            this.quotesSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.quotesSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.quotesSplitContainer.Name = Resources2.StringTable.GetString(7730);
             // 
-            // deribitLogSplitContainer.Panel1
+            // quotesSplitContainer.Panel1
             // 
-            this.deribitLogSplitContainer.Panel1.Controls.Add(this.positionsGroupBox);
+            this.quotesSplitContainer.Panel1.Controls.Add(this.btcQuotesGroupBox);
             // 
-            // deribitLogSplitContainer.Panel2
+            // quotesSplitContainer.Panel2
             // 
-            this.deribitLogSplitContainer.Panel2.Controls.Add(this.deribitLogGroupBox);
-            this.deribitLogSplitContainer.Size = new System.Drawing.Size(388, 255);
-            this.deribitLogSplitContainer.SplitterDistance = 183;
-            this.deribitLogSplitContainer.TabIndex = 0;
+            this.quotesSplitContainer.Panel2.Controls.Add(this.ethQuotesGroupBox);
+            this.quotesSplitContainer.Size = new System.Drawing.Size(388, 255);
+            this.quotesSplitContainer.SplitterDistance = 183;
+            this.quotesSplitContainer.TabIndex = 0;
             // 
-            // positionsGroupBox
+            // btcQuotesGroupBox
             // 
-            this.positionsGroupBox.Controls.Add(this.BtcGrid);
-            this.positionsGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.positionsGroupBox.Enabled = false;
-            this.positionsGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.positionsGroupBox.Name = Resources2.StringTable.GetString(7764);
-            this.positionsGroupBox.Size = new System.Drawing.Size(183, 255);
-            this.positionsGroupBox.TabIndex = 1;
-            this.positionsGroupBox.TabStop = false;
-            this.positionsGroupBox.Text = (string)DecodeValue(7786);
+            this.btcQuotesGroupBox.Controls.Add(this.BtcGrid);
+            this.btcQuotesGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btcQuotesGroupBox.Enabled = false;
+            this.btcQuotesGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.btcQuotesGroupBox.Name = Resources2.StringTable.GetString(7764);
+            this.btcQuotesGroupBox.Size = new System.Drawing.Size(183, 255);
+            this.btcQuotesGroupBox.TabIndex = 1;
+            this.btcQuotesGroupBox.TabStop = false;
+            this.btcQuotesGroupBox.Text = (string)DecodeValue(7786);
             // 
             // BtcGrid
             // 
@@ -648,9 +648,9 @@ namespace ArbitrageDB
             this.BtcGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.BtcGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.BtcGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.positionSymbolColumn,
-            this.positionSizeColumn,
-            this.positionPnlColumn});
+            this.btcSymbolColumn,
+            this.btcBidColumn,
+            this.btcAskColumn});
             this.BtcGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.BtcGrid.Location = new System.Drawing.Point(3, 16);
             this.BtcGrid.MultiSelect = false;
@@ -660,38 +660,38 @@ namespace ArbitrageDB
             this.BtcGrid.Size = new System.Drawing.Size(177, 236);
             this.BtcGrid.TabIndex = 0;
             // 
-            // positionSymbolColumn
+            // btcSymbolColumn
             // 
-            this.positionSymbolColumn.HeaderText = (string)DecodeValue(7852);
-            this.positionSymbolColumn.Name = Resources2.StringTable.GetString(7872);
-            this.positionSymbolColumn.ReadOnly = true;
-            this.positionSymbolColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.btcSymbolColumn.HeaderText = (string)DecodeValue(7852);
+            this.btcSymbolColumn.Name = Resources2.StringTable.GetString(7872);
+            this.btcSymbolColumn.ReadOnly = true;
+            this.btcSymbolColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // positionSizeColumn
+            // btcBidColumn
             // 
-            this.positionSizeColumn.HeaderText = Resources2.StringTable.GetString(7890);
-            this.positionSizeColumn.Name = (string)DecodeValue(7900);
-            this.positionSizeColumn.ReadOnly = true;
-            this.positionSizeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.btcBidColumn.HeaderText = Resources2.StringTable.GetString(7890);
+            this.btcBidColumn.Name = (string)DecodeValue(7900);
+            this.btcBidColumn.ReadOnly = true;
+            this.btcBidColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // positionPnlColumn
+            // btcAskColumn
             // 
-            this.positionPnlColumn.HeaderText = (string)DecodeValue(7918);
-            this.positionPnlColumn.Name = Resources2.StringTable.GetString(7928);
-            this.positionPnlColumn.ReadOnly = true;
-            this.positionPnlColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.btcAskColumn.HeaderText = (string)DecodeValue(7918);
+            this.btcAskColumn.Name = Resources2.StringTable.GetString(7928);
+            this.btcAskColumn.ReadOnly = true;
+            this.btcAskColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitLogGroupBox
+            // ethQuotesGroupBox
             // 
-            this.deribitLogGroupBox.Controls.Add(this.EthGrid);
-            this.deribitLogGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitLogGroupBox.Enabled = false;
-            this.deribitLogGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.deribitLogGroupBox.Name = (string)DecodeValue(7946);
-            this.deribitLogGroupBox.Size = new System.Drawing.Size(201, 255);
-            this.deribitLogGroupBox.TabIndex = 3;
-            this.deribitLogGroupBox.TabStop = false;
-            this.deribitLogGroupBox.Text = (string)DecodeValue(7968);
+            this.ethQuotesGroupBox.Controls.Add(this.EthGrid);
+            this.ethQuotesGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ethQuotesGroupBox.Enabled = false;
+            this.ethQuotesGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.ethQuotesGroupBox.Name = (string)DecodeValue(7946);
+            this.ethQuotesGroupBox.Size = new System.Drawing.Size(201, 255);
+            this.ethQuotesGroupBox.TabIndex = 3;
+            this.ethQuotesGroupBox.TabStop = false;
+            this.ethQuotesGroupBox.Text = (string)DecodeValue(7968);
             // 
             // EthGrid
             // 
@@ -703,9 +703,9 @@ namespace ArbitrageDB
             this.EthGrid.AutoSizeRowsMode = System.Windows.Forms.DataGridViewAutoSizeRowsMode.AllCells;
             this.EthGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.EthGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.deribitLogTimeColumn,
-            this.deribitLogMessageColumn,
-            this.deribitLogLevelColumn});
+            this.ethSymbolColumn,
+            this.ethBidColumn,
+            this.ethAskColumn});
             this.EthGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this.EthGrid.Location = new System.Drawing.Point(3, 16);
             this.EthGrid.MultiSelect = false;
@@ -715,209 +715,209 @@ namespace ArbitrageDB
             this.EthGrid.Size = new System.Drawing.Size(195, 236);
             this.EthGrid.TabIndex = 0;
             // 
-            // deribitLogTimeColumn
+            // ethSymbolColumn
             // 
-            this.deribitLogTimeColumn.HeaderText = (string)DecodeValue(7852);
-            this.deribitLogTimeColumn.Name = Resources2.StringTable.GetString(8034);
-            this.deribitLogTimeColumn.ReadOnly = true;
-            this.deribitLogTimeColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ethSymbolColumn.HeaderText = (string)DecodeValue(7852);
+            this.ethSymbolColumn.Name = Resources2.StringTable.GetString(8034);
+            this.ethSymbolColumn.ReadOnly = true;
+            this.ethSymbolColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitLogMessageColumn
+            // ethBidColumn
             // 
-            this.deribitLogMessageColumn.HeaderText = Resources2.StringTable.GetString(7890);
-            this.deribitLogMessageColumn.Name = (string)DecodeValue(8090);
-            this.deribitLogMessageColumn.ReadOnly = true;
-            this.deribitLogMessageColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ethBidColumn.HeaderText = Resources2.StringTable.GetString(7890);
+            this.ethBidColumn.Name = (string)DecodeValue(8090);
+            this.ethBidColumn.ReadOnly = true;
+            this.ethBidColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitLogLevelColumn
+            // ethAskColumn
             // 
-            this.deribitLogLevelColumn.HeaderText = (string)DecodeValue(7918);
-            this.deribitLogLevelColumn.Name = Resources2.StringTable.GetString(8146);
-            this.deribitLogLevelColumn.ReadOnly = true;
-            this.deribitLogLevelColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ethAskColumn.HeaderText = (string)DecodeValue(7918);
+            this.ethAskColumn.Name = Resources2.StringTable.GetString(8146);
+            this.ethAskColumn.ReadOnly = true;
+            this.ethAskColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // ordersSplitContainer
+            // statusSplitContainer
             // 
-            this.ordersSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ordersSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.ordersSplitContainer.Name = (string)DecodeValue(8202);
+            this.statusSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.statusSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.statusSplitContainer.Name = (string)DecodeValue(8202);
             // 
-            // ordersSplitContainer.Panel1
+            // statusSplitContainer.Panel1
             // 
-            this.ordersSplitContainer.Panel1.Controls.Add(this.ordersGroupBox);
+            this.statusSplitContainer.Panel1.Controls.Add(this.statusGroupBox);
             // 
-            // ordersSplitContainer.Panel2
+            // statusSplitContainer.Panel2
             // 
-            this.ordersSplitContainer.Panel2.Controls.Add(this.deribitSplitContainer);
-            this.ordersSplitContainer.Size = new System.Drawing.Size(1337, 298);
-            this.ordersSplitContainer.SplitterDistance = 280;
-            this.ordersSplitContainer.TabIndex = 0;
+            this.statusSplitContainer.Panel2.Controls.Add(this.btcPanelSplitContainer);
+            this.statusSplitContainer.Size = new System.Drawing.Size(1337, 298);
+            this.statusSplitContainer.SplitterDistance = 280;
+            this.statusSplitContainer.TabIndex = 0;
             // 
-            // ordersGroupBox
+            // statusGroupBox
             // 
-            this.ordersGroupBox.Controls.Add(this.SpreadGrid);
-            this.ordersGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ordersGroupBox.Enabled = false;
-            this.ordersGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.ordersGroupBox.Name = (string)DecodeValue(8236);
-            this.ordersGroupBox.Size = new System.Drawing.Size(280, 298);
-            this.ordersGroupBox.TabIndex = 2;
-            this.ordersGroupBox.TabStop = false;
-            this.ordersGroupBox.Text = Resources2.StringTable.GetString(8258);
+            this.statusGroupBox.Controls.Add(this.StatusGrid);
+            this.statusGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.statusGroupBox.Enabled = false;
+            this.statusGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.statusGroupBox.Name = (string)DecodeValue(8236);
+            this.statusGroupBox.Size = new System.Drawing.Size(280, 298);
+            this.statusGroupBox.TabIndex = 2;
+            this.statusGroupBox.TabStop = false;
+            this.statusGroupBox.Text = Resources2.StringTable.GetString(8258);
             // 
-            // SpreadGrid
+            // StatusGrid
             // 
-            this.SpreadGrid.AllowDrop = true;
-            this.SpreadGrid.AllowUserToAddRows = false;
-            this.SpreadGrid.AllowUserToDeleteRows = false;
-            this.SpreadGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.SpreadGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.SpreadGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.orderIdColumn,
-            this.orderPriceColumn});
-            this.SpreadGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.SpreadGrid.Location = new System.Drawing.Point(3, 16);
-            this.SpreadGrid.Name = (string)DecodeValue(8286);
-            this.SpreadGrid.ReadOnly = true;
-            this.SpreadGrid.RowHeadersVisible = false;
-            this.SpreadGrid.Size = new System.Drawing.Size(274, 279);
-            this.SpreadGrid.TabIndex = 0;
+            this.StatusGrid.AllowDrop = true;
+            this.StatusGrid.AllowUserToAddRows = false;
+            this.StatusGrid.AllowUserToDeleteRows = false;
+            this.StatusGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.StatusGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.StatusGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.statusNameColumn,
+            this.statusValueColumn});
+            this.StatusGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.StatusGrid.Location = new System.Drawing.Point(3, 16);
+            this.StatusGrid.Name = (string)DecodeValue(8286);
+            this.StatusGrid.ReadOnly = true;
+            this.StatusGrid.RowHeadersVisible = false;
+            this.StatusGrid.Size = new System.Drawing.Size(274, 279);
+            this.StatusGrid.TabIndex = 0;
             // 
-            // orderIdColumn
+            // statusNameColumn
             // 
-            this.orderIdColumn.HeaderText = (string)DecodeValue(8316);
-            this.orderIdColumn.Name = (string)DecodeValue(2406);
-            this.orderIdColumn.ReadOnly = true;
-            this.orderIdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.statusNameColumn.HeaderText = (string)DecodeValue(8316);
+            this.statusNameColumn.Name = (string)DecodeValue(2406);
+            this.statusNameColumn.ReadOnly = true;
+            this.statusNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // orderPriceColumn
+            // statusValueColumn
             // 
-            this.orderPriceColumn.HeaderText = (string)DecodeValue(8336);
-            this.orderPriceColumn.Name = (string)DecodeValue(8356);
-            this.orderPriceColumn.ReadOnly = true;
-            this.orderPriceColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.statusValueColumn.HeaderText = (string)DecodeValue(8336);
+            this.statusValueColumn.Name = (string)DecodeValue(8356);
+            this.statusValueColumn.ReadOnly = true;
+            this.statusValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitSplitContainer
+            // btcPanelSplitContainer
             // 
-            this.deribitSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.deribitSplitContainer.Name = (string)DecodeValue(8374);
+            this.btcPanelSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btcPanelSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.btcPanelSplitContainer.Name = (string)DecodeValue(8374);
             // 
-            // deribitSplitContainer.Panel1
+            // btcPanelSplitContainer.Panel1
             // 
-            this.deribitSplitContainer.Panel1.Controls.Add(this.deribitGroupBox);
+            this.btcPanelSplitContainer.Panel1.Controls.Add(this.btcPanelGroupBox);
             // 
-            // deribitSplitContainer.Panel2
+            // btcPanelSplitContainer.Panel2
             // 
-            this.deribitSplitContainer.Panel2.Controls.Add(this.deribitOrdersSplitContainer);
-            this.deribitSplitContainer.Size = new System.Drawing.Size(1053, 298);
-            this.deribitSplitContainer.SplitterDistance = 288;
-            this.deribitSplitContainer.TabIndex = 0;
+            this.btcPanelSplitContainer.Panel2.Controls.Add(this.ethPanelSplitContainer);
+            this.btcPanelSplitContainer.Size = new System.Drawing.Size(1053, 298);
+            this.btcPanelSplitContainer.SplitterDistance = 288;
+            this.btcPanelSplitContainer.TabIndex = 0;
             // 
-            // deribitGroupBox
+            // btcPanelGroupBox
             // 
-            this.deribitGroupBox.Controls.Add(this.ExchangeAGrid);
-            this.deribitGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitGroupBox.Enabled = false;
-            this.deribitGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.deribitGroupBox.Name = (string)DecodeValue(8408);
-            this.deribitGroupBox.Size = new System.Drawing.Size(288, 298);
-            this.deribitGroupBox.TabIndex = 3;
-            this.deribitGroupBox.TabStop = false;
-            this.deribitGroupBox.Text = Resources2.StringTable.GetString(8430);
+            this.btcPanelGroupBox.Controls.Add(this.BtcPanelGrid);
+            this.btcPanelGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.btcPanelGroupBox.Enabled = false;
+            this.btcPanelGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.btcPanelGroupBox.Name = (string)DecodeValue(8408);
+            this.btcPanelGroupBox.Size = new System.Drawing.Size(288, 298);
+            this.btcPanelGroupBox.TabIndex = 3;
+            this.btcPanelGroupBox.TabStop = false;
+            this.btcPanelGroupBox.Text = Resources2.StringTable.GetString(8430);
             // 
-            // ExchangeAGrid
+            // BtcPanelGrid
             // 
-            this.ExchangeAGrid.AllowDrop = true;
-            this.ExchangeAGrid.AllowUserToAddRows = false;
-            this.ExchangeAGrid.AllowUserToDeleteRows = false;
-            this.ExchangeAGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.ExchangeAGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.ExchangeAGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.deribitSymbolColumn,
-            this.deribitPnlColumn});
-            this.ExchangeAGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ExchangeAGrid.Location = new System.Drawing.Point(3, 16);
-            this.ExchangeAGrid.Name = (string)DecodeValue(8454);
-            this.ExchangeAGrid.ReadOnly = true;
-            this.ExchangeAGrid.RowHeadersVisible = false;
-            this.ExchangeAGrid.Size = new System.Drawing.Size(282, 279);
-            this.ExchangeAGrid.TabIndex = 0;
+            this.BtcPanelGrid.AllowDrop = true;
+            this.BtcPanelGrid.AllowUserToAddRows = false;
+            this.BtcPanelGrid.AllowUserToDeleteRows = false;
+            this.BtcPanelGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.BtcPanelGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.BtcPanelGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.btcPanelNameColumn,
+            this.btcPanelValueColumn});
+            this.BtcPanelGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.BtcPanelGrid.Location = new System.Drawing.Point(3, 16);
+            this.BtcPanelGrid.Name = (string)DecodeValue(8454);
+            this.BtcPanelGrid.ReadOnly = true;
+            this.BtcPanelGrid.RowHeadersVisible = false;
+            this.BtcPanelGrid.Size = new System.Drawing.Size(282, 279);
+            this.BtcPanelGrid.TabIndex = 0;
             // 
-            // deribitSymbolColumn
+            // btcPanelNameColumn
             // 
-            this.deribitSymbolColumn.HeaderText = Resources2.StringTable.GetString(8316);
-            this.deribitSymbolColumn.Name = (string)DecodeValue(8484);
-            this.deribitSymbolColumn.ReadOnly = true;
-            this.deribitSymbolColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.btcPanelNameColumn.HeaderText = Resources2.StringTable.GetString(8316);
+            this.btcPanelNameColumn.Name = (string)DecodeValue(8484);
+            this.btcPanelNameColumn.ReadOnly = true;
+            this.btcPanelNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitPnlColumn
+            // btcPanelValueColumn
             // 
-            this.deribitPnlColumn.HeaderText = (string)DecodeValue(8336);
-            this.deribitPnlColumn.Name = (string)DecodeValue(8540);
-            this.deribitPnlColumn.ReadOnly = true;
-            this.deribitPnlColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.btcPanelValueColumn.HeaderText = (string)DecodeValue(8336);
+            this.btcPanelValueColumn.Name = (string)DecodeValue(8540);
+            this.btcPanelValueColumn.ReadOnly = true;
+            this.btcPanelValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitOrdersSplitContainer
+            // ethPanelSplitContainer
             // 
-            this.deribitOrdersSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitOrdersSplitContainer.Location = new System.Drawing.Point(0, 0);
-            this.deribitOrdersSplitContainer.Name = (string)DecodeValue(8596);
+            this.ethPanelSplitContainer.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ethPanelSplitContainer.Location = new System.Drawing.Point(0, 0);
+            this.ethPanelSplitContainer.Name = (string)DecodeValue(8596);
             // 
-            // deribitOrdersSplitContainer.Panel1
+            // ethPanelSplitContainer.Panel1
             // 
-            this.deribitOrdersSplitContainer.Panel1.Controls.Add(this.deribitOrdersGroupBox);
+            this.ethPanelSplitContainer.Panel1.Controls.Add(this.ethPanelGroupBox);
             // 
-            // deribitOrdersSplitContainer.Panel2
+            // ethPanelSplitContainer.Panel2
             // 
-            this.deribitOrdersSplitContainer.Panel2.Controls.Add(this.logGroupBox);
-            this.deribitOrdersSplitContainer.Size = new System.Drawing.Size(761, 298);
-            this.deribitOrdersSplitContainer.SplitterDistance = 286;
-            this.deribitOrdersSplitContainer.TabIndex = 0;
+            this.ethPanelSplitContainer.Panel2.Controls.Add(this.logGroupBox);
+            this.ethPanelSplitContainer.Size = new System.Drawing.Size(761, 298);
+            this.ethPanelSplitContainer.SplitterDistance = 286;
+            this.ethPanelSplitContainer.TabIndex = 0;
             // 
-            // deribitOrdersGroupBox
+            // ethPanelGroupBox
             // 
-            this.deribitOrdersGroupBox.Controls.Add(this.ExchangeBGrid);
-            this.deribitOrdersGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.deribitOrdersGroupBox.Enabled = false;
-            this.deribitOrdersGroupBox.Location = new System.Drawing.Point(0, 0);
-            this.deribitOrdersGroupBox.Name = (string)DecodeValue(8630);
-            this.deribitOrdersGroupBox.Size = new System.Drawing.Size(286, 298);
-            this.deribitOrdersGroupBox.TabIndex = 3;
-            this.deribitOrdersGroupBox.TabStop = false;
-            this.deribitOrdersGroupBox.Text = (string)DecodeValue(8652);
+            this.ethPanelGroupBox.Controls.Add(this.EthPanelGrid);
+            this.ethPanelGroupBox.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ethPanelGroupBox.Enabled = false;
+            this.ethPanelGroupBox.Location = new System.Drawing.Point(0, 0);
+            this.ethPanelGroupBox.Name = (string)DecodeValue(8630);
+            this.ethPanelGroupBox.Size = new System.Drawing.Size(286, 298);
+            this.ethPanelGroupBox.TabIndex = 3;
+            this.ethPanelGroupBox.TabStop = false;
+            this.ethPanelGroupBox.Text = (string)DecodeValue(8652);
             // 
-            // ExchangeBGrid
+            // EthPanelGrid
             // 
-            this.ExchangeBGrid.AllowDrop = true;
-            this.ExchangeBGrid.AllowUserToAddRows = false;
-            this.ExchangeBGrid.AllowUserToDeleteRows = false;
-            this.ExchangeBGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.ExchangeBGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.ExchangeBGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
-            this.deribitOrderIdColumn,
-            this.deribitOrderPriceColumn});
-            this.ExchangeBGrid.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.ExchangeBGrid.Location = new System.Drawing.Point(3, 16);
-            this.ExchangeBGrid.Name = (string)DecodeValue(8676);
-            this.ExchangeBGrid.ReadOnly = true;
-            this.ExchangeBGrid.RowHeadersVisible = false;
-            this.ExchangeBGrid.Size = new System.Drawing.Size(280, 279);
-            this.ExchangeBGrid.TabIndex = 0;
+            this.EthPanelGrid.AllowDrop = true;
+            this.EthPanelGrid.AllowUserToAddRows = false;
+            this.EthPanelGrid.AllowUserToDeleteRows = false;
+            this.EthPanelGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.EthPanelGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.EthPanelGrid.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.ethPanelNameColumn,
+            this.ethPanelValueColumn});
+            this.EthPanelGrid.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.EthPanelGrid.Location = new System.Drawing.Point(3, 16);
+            this.EthPanelGrid.Name = (string)DecodeValue(8676);
+            this.EthPanelGrid.ReadOnly = true;
+            this.EthPanelGrid.RowHeadersVisible = false;
+            this.EthPanelGrid.Size = new System.Drawing.Size(280, 279);
+            this.EthPanelGrid.TabIndex = 0;
             // 
-            // deribitOrderIdColumn
+            // ethPanelNameColumn
             // 
-            this.deribitOrderIdColumn.HeaderText = Resources2.StringTable.GetString(8316);
-            this.deribitOrderIdColumn.Name = (string)DecodeValue(8706);
-            this.deribitOrderIdColumn.ReadOnly = true;
-            this.deribitOrderIdColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ethPanelNameColumn.HeaderText = Resources2.StringTable.GetString(8316);
+            this.ethPanelNameColumn.Name = (string)DecodeValue(8706);
+            this.ethPanelNameColumn.ReadOnly = true;
+            this.ethPanelNameColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
-            // deribitOrderPriceColumn
+            // ethPanelValueColumn
             // 
-            this.deribitOrderPriceColumn.HeaderText = (string)DecodeValue(8336);
-            this.deribitOrderPriceColumn.Name = (string)DecodeValue(8762);
-            this.deribitOrderPriceColumn.ReadOnly = true;
-            this.deribitOrderPriceColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
+            this.ethPanelValueColumn.HeaderText = (string)DecodeValue(8336);
+            this.ethPanelValueColumn.Name = (string)DecodeValue(8762);
+            this.ethPanelValueColumn.ReadOnly = true;
+            this.ethPanelValueColumn.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
             // 
             // logGroupBox
             // 
@@ -940,24 +940,24 @@ namespace ArbitrageDB
             this.LogBox.TabIndex = 0;
             this.LogBox.Text = "";
             // 
-            // uiRefreshTimer
+            // tradingTimer
             // 
-            this.uiRefreshTimer.Interval = 5000;
-            this.uiRefreshTimer.Tick += new System.EventHandler(this.ToggleTrading);
+            this.tradingTimer.Interval = 5000;
+            this.tradingTimer.Tick += new System.EventHandler(this.ToggleTrading);
             // 
-            // reconnectTimer
+            // bitmexStatusTimer
             // 
-            this.reconnectTimer.Interval = 15000;
-            this.reconnectTimer.Tick += new System.EventHandler(this.OnConnectAsync);
+            this.bitmexStatusTimer.Interval = 15000;
+            this.bitmexStatusTimer.Tick += new System.EventHandler(this.OnBitmexStatusTick);
             // 
-            // loadTimer
+            // deribitStatusTimer
             // 
-            this.loadTimer.Interval = 15000;
-            this.loadTimer.Tick += new System.EventHandler(this.OnLoadAsync);
+            this.deribitStatusTimer.Interval = 15000;
+            this.deribitStatusTimer.Tick += new System.EventHandler(this.OnDeribitStatusTick);
             // 
-            // statusPollTimer
+            // exportTimer
             // 
-            this.statusPollTimer.Tick += new System.EventHandler(this.ExportGridToFile);
+            this.exportTimer.Tick += new System.EventHandler(this.ExportGridToFile);
             // 
             // Form1
             // 
@@ -984,45 +984,45 @@ namespace ArbitrageDB
             this.rightSplitContainer.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.rightSplitContainer)).EndInit();
             this.rightSplitContainer.ResumeLayout(false);
-            this.bottomSplitContainer.Panel1.ResumeLayout(false);
-            this.bottomSplitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.bottomSplitContainer)).EndInit();
-            this.bottomSplitContainer.ResumeLayout(false);
-            this.bitmexGroupBox.ResumeLayout(false);
-            this.bitmexGroupBox.PerformLayout();
+            this.settingsSplitContainer.Panel1.ResumeLayout(false);
+            this.settingsSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.settingsSplitContainer)).EndInit();
+            this.settingsSplitContainer.ResumeLayout(false);
+            this.settingsGroupBox.ResumeLayout(false);
+            this.settingsGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.intervalNumeric)).EndInit();
+            this.parameterSplitContainer.Panel1.ResumeLayout(false);
+            this.parameterSplitContainer.Panel1.PerformLayout();
+            this.parameterSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.parameterSplitContainer)).EndInit();
+            this.parameterSplitContainer.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ParameterGrid)).EndInit();
+            this.quotesSplitContainer.Panel1.ResumeLayout(false);
+            this.quotesSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.quotesSplitContainer)).EndInit();
+            this.quotesSplitContainer.ResumeLayout(false);
+            this.btcQuotesGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.BtcGrid)).EndInit();
+            this.ethQuotesGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.EthGrid)).EndInit();
             this.statusSplitContainer.Panel1.ResumeLayout(false);
-            this.statusSplitContainer.Panel1.PerformLayout();
             this.statusSplitContainer.Panel2.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.statusSplitContainer)).EndInit();
             this.statusSplitContainer.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeCGrid)).EndInit();
-            this.deribitLogSplitContainer.Panel1.ResumeLayout(false);
-            this.deribitLogSplitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.deribitLogSplitContainer)).EndInit();
-            this.deribitLogSplitContainer.ResumeLayout(false);
-            this.positionsGroupBox.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.BtcGrid)).EndInit();
-            this.deribitLogGroupBox.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.EthGrid)).EndInit();
-            this.ordersSplitContainer.Panel1.ResumeLayout(false);
-            this.ordersSplitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.ordersSplitContainer)).EndInit();
-            this.ordersSplitContainer.ResumeLayout(false);
-            this.ordersGroupBox.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.SpreadGrid)).EndInit();
-            this.deribitSplitContainer.Panel1.ResumeLayout(false);
-            this.deribitSplitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.deribitSplitContainer)).EndInit();
-            this.deribitSplitContainer.ResumeLayout(false);
-            this.deribitGroupBox.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeAGrid)).EndInit();
-            this.deribitOrdersSplitContainer.Panel1.ResumeLayout(false);
-            this.deribitOrdersSplitContainer.Panel2.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.deribitOrdersSplitContainer)).EndInit();
-            this.deribitOrdersSplitContainer.ResumeLayout(false);
-            this.deribitOrdersGroupBox.ResumeLayout(false);
-            ((System.ComponentModel.ISupportInitialize)(this.ExchangeBGrid)).EndInit();
+            this.statusGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.StatusGrid)).EndInit();
+            this.btcPanelSplitContainer.Panel1.ResumeLayout(false);
+            this.btcPanelSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.btcPanelSplitContainer)).EndInit();
+            this.btcPanelSplitContainer.ResumeLayout(false);
+            this.btcPanelGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.BtcPanelGrid)).EndInit();
+            this.ethPanelSplitContainer.Panel1.ResumeLayout(false);
+            this.ethPanelSplitContainer.Panel2.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.ethPanelSplitContainer)).EndInit();
+            this.ethPanelSplitContainer.ResumeLayout(false);
+            this.ethPanelGroupBox.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.EthPanelGrid)).EndInit();
             this.logGroupBox.ResumeLayout(false);
             this.ResumeLayout(false);
         }

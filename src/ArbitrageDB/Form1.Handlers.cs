@@ -17,7 +17,7 @@ namespace ArbitrageDB
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		private async void OnStartTradingAsync(object sender, EventArgs e)
+		private async void OnLogInClick(object sender, EventArgs e)
 		{
 			await LogInAsync();
 		}
@@ -39,10 +39,10 @@ namespace ArbitrageDB
 				}
 				else
 				{
-					// The refresh timer is stopped before the click so no tick runs against state
-					// the arbitrage button handler is changing.
-					uiRefreshTimer.Stop();
-					resetButton.PerformClick();
+					// The trading timer is stopped before the click so no tick runs against state
+					// the stop button's handler is changing.
+					tradingTimer.Stop();
+					stopButton.PerformClick();
 					MessageBox.Show("");
 				}
 			}
@@ -54,9 +54,9 @@ namespace ArbitrageDB
 			// Runs on the UI thread, so the two one-second sleeps freeze the form for at least two
 			// seconds.
 			this.Savelog("STOP所有OKX任务暨所有挂单!", Color.Brown);
-			uiRefreshTimer.Stop();
-			reconnectTimer.Stop();
-			loadTimer.Stop();
+			tradingTimer.Stop();
+			bitmexStatusTimer.Stop();
+			deribitStatusTimer.Stop();
 			// Timers are stopped and given a second before the feeds are closed, and the feeds
 			// another second before prices are zeroed, so late ticks or messages are less likely
 			// to refill the cleared values.
@@ -89,40 +89,40 @@ namespace ArbitrageDB
 			BitmexStreamMarks = "";
 			DeribitStreamMarks = "";
 			IsStreaming = false;
-			// Re-enables the settings and connect controls but disables resetButton, so
+			// Re-enables the settings and connect controls but disables stopButton, so
 			// arbitrage cannot resume until a new connect.
-			stopButton.Enabled = true;
-			resetButton.Enabled = false;
-			startButton.Enabled = true;
-			deribitSymbolList.Enabled = true;
-			bitmexSymbolList.Enabled = true;
-			deribitSubscribeCheckBox.Enabled = true;
-			bitmexSubscribeCheckBox.Enabled = true;
+			runButton.Enabled = true;
+			stopButton.Enabled = false;
+			logInButton.Enabled = true;
+			btcSymbolList.Enabled = true;
+			ethSymbolList.Enabled = true;
+			btcGroupCheckBox.Enabled = true;
+			ethGroupCheckBox.Enabled = true;
 			showStatusCheckBox.Enabled = true;
-			enableTradingCheckBox.Enabled = true;
+			exportCheckBox.Enabled = true;
 			autoScrollCheckBox.Enabled = true;
 			deribitEnableCheckBox.Enabled = true;
-			deribitStatusLabel.Enabled = true;
-			bitmexStatusLabel.Enabled = true;
-			thresholdLabel.Enabled = true;
+			btcRowLabel.Enabled = true;
+			ethRowLabel.Enabled = true;
+			exportNameLabel.Enabled = true;
 			intervalLabel.Enabled = true;
 			intervalNumeric.Enabled = true;
-			thresholdTextBox.Enabled = true;
-			ExchangeCGrid.Enabled = true;
+			exportNameTextBox.Enabled = true;
+			ParameterGrid.Enabled = true;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		private void OnConnectAsync(object sender, EventArgs e)
+		private void OnBitmexStatusTick(object sender, EventArgs e)
 		{
-			UpdateStatus();
+			UpdateBitmexStatus();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[DebuggerStepThrough]
-		private void OnLoadAsync(object sender, EventArgs e)
+		private void OnDeribitStatusTick(object sender, EventArgs e)
 		{
-			button1_ClickAsync(sender, e);
+			UpdateDeribitStatus(sender, e);
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -157,11 +157,11 @@ namespace ArbitrageDB
 					// The file path comes from BtcQuotesFile; one line is appended per call, and an
 					// empty grid still appends a bare newline.
 					File.AppendAllText(BtcQuotesFile, QtyStr + Environment.NewLine, Encoding.UTF8);
-					// Rows[0] throws if ExchangeAGrid has no rows; the catch below logs it.
-					bool isValidDataGridViewRow2 = this.ExchangeAGrid.Rows[0].Cells[1].Value != null;
+					// Rows[0] throws if BtcPanelGrid has no rows; the catch below logs it.
+					bool isValidDataGridViewRow2 = this.BtcPanelGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
 					{
-						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeAGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"}";
+						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.BtcPanelGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"}";
 						File.AppendAllText(BtcSpreadFile, priceStr + Environment.NewLine, Encoding.UTF8);
 					}
 				}
@@ -186,11 +186,11 @@ namespace ArbitrageDB
 						BNBtoBalQtyStr = BNBtoBalQtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
 					File.AppendAllText(EthQuotesFile, BNBtoBalQtyStr + Environment.NewLine, Encoding.UTF8);
-					bool isValidDataGridViewRow2 = this.ExchangeBGrid.Rows[0].Cells[1].Value != null;
+					bool isValidDataGridViewRow2 = this.EthPanelGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
 					{
 						// Unlike the ExchangeA price line, this one ends with a trailing comma.
-						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.ExchangeBGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"},";
+						string priceStr = "{\"tgtCcy\":\"margin\",\"px\":\"" + this.EthPanelGrid.Rows[0].Cells[1].Value.ToString().Replace('.', ',') + "\"},";
 						File.AppendAllText(EthSpreadFile, priceStr + Environment.NewLine, Encoding.UTF8);
 					}
 				}

@@ -56,72 +56,72 @@ namespace ArbitrageDB
             // All four fields go through Decrypt with the same four extra arguments, 2 and 256
             // among them. Changing any of them for one field alone would make that field disagree
             // with the others.
-            ExchangeTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, Resources2.StringTable.GetString(1986), 256);
+            BitmexKeyTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, Resources2.StringTable.GetString(1986), 256);
             Form1.Win32.GetPrivateProfileString(Resources2.StringTable.GetString(1906), (string)DecodeValue(2022), "", buffer, 255, IniFilePath);
-            PassphraseTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            BitmexSecretTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
             Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2050), "", buffer, 255, IniFilePath);
-            SecretKeyTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            DeribitClientIdTextBox.Text = Decrypt(buffer.ToString(), (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
             Form1.Win32.GetPrivateProfileString((string)DecodeValue(1906), (string)DecodeValue(2080), "", buffer, 255, IniFilePath);
-            AccountKeyTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
+            DeribitSecretTextBox.Text = Decrypt(buffer.ToString(), Resources2.StringTable.GetString(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
 
             // Row indices matter here because the price cells are later set by row number. The
-            // labels are added in a fixed order, and ExchangeBGrid gets the same sequence, so row
+            // labels are added in a fixed order, and EthPanelGrid gets the same sequence, so row
             // N means the same thing in both tables.
-            int row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2110);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2146);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2188);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2230);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2264);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2298);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2328);
-            row = ExchangeAGrid.Rows.Add();
-            ExchangeAGrid.Rows[row].Cells[0].Value = DecodeValue(2358);
+            int row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2110);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2146);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2188);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2230);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2264);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2298);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2328);
+            row = BtcPanelGrid.Rows.Add();
+            BtcPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2358);
 
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = DecodeValue(2110);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2146);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = DecodeValue(2188);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = DecodeValue(2230);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2264);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2298);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = DecodeValue(2328);
-            row = ExchangeBGrid.Rows.Add();
-            ExchangeBGrid.Rows[row].Cells[0].Value = DecodeValue(2358);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2110);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2146);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2188);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2230);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2264);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = Resources2.StringTable.GetString(2298);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2328);
+            row = EthPanelGrid.Rows.Add();
+            EthPanelGrid.Rows[row].Cells[0].Value = DecodeValue(2358);
 
             // These labels go into a column looked up by name rather than by index, so renaming
             // that column breaks these lines.
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = Resources2.StringTable.GetString(2424);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2466);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2510);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[Resources2.StringTable.GetString(2406)].Value = DecodeValue(2550);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2592);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[Resources2.StringTable.GetString(2406)].Value = DecodeValue(2634);
-            row = SpreadGrid.Rows.Add();
-            SpreadGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2678);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = Resources2.StringTable.GetString(2424);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2466);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2510);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[Resources2.StringTable.GetString(2406)].Value = DecodeValue(2550);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2592);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[Resources2.StringTable.GetString(2406)].Value = DecodeValue(2634);
+            row = StatusGrid.Rows.Add();
+            StatusGrid.Rows[row].Cells[(string)DecodeValue(2406)].Value = DecodeValue(2678);
 
             // The two rows are left empty so that later cell writes by index have rows 0 and 1 to
             // land on.
-            ExchangeCGrid.Rows.Add();
-            ExchangeCGrid.Rows.Add();
+            ParameterGrid.Rows.Add();
+            ParameterGrid.Rows.Add();
         }
 
         /// <summary>

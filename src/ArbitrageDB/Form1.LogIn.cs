@@ -23,15 +23,15 @@ namespace ArbitrageDB
             // Encrypted with the four extra arguments the reader passes to Decrypt.
             string section = (string)DecodeValue(1906);
             string Sealed(TextBox box) => Encrypt(box.Text, (string)DecodeValue(1954), (string)DecodeValue(1974), 2, (string)DecodeValue(1986), 256);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1926), Sealed(ExchangeTextBox), IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2022), Sealed(PassphraseTextBox), IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(SecretKeyTextBox), IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2080), Sealed(AccountKeyTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1926), Sealed(BitmexKeyTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2022), Sealed(BitmexSecretTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(DeribitClientIdTextBox), IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2080), Sealed(DeribitSecretTextBox), IniFilePath);
 
-            PageLoader.SyncRoot = ExchangeTextBox.Text;
-            PageLoader.SharedState = PassphraseTextBox.Text;
-            ApiModels.Symbol = SecretKeyTextBox.Text;
-            ApiModels.Name = AccountKeyTextBox.Text;
+            PageLoader.SyncRoot = BitmexKeyTextBox.Text;
+            PageLoader.SharedState = BitmexSecretTextBox.Text;
+            ApiModels.Symbol = DeribitClientIdTextBox.Text;
+            ApiModels.Name = DeribitSecretTextBox.Text;
 
             if (!await PageLoader.LoadInstrumentsAsync())
             {
@@ -48,12 +48,12 @@ namespace ArbitrageDB
             // Items end with the venue's suffix, which OnRunClick cuts off again; the first group's
             // list takes the names with that venue's first-group marker, the second group's list
             // the names with the second-group marker.
-            deribitSymbolList.Items.Clear();
-            bitmexSymbolList.Items.Clear();
+            btcSymbolList.Items.Clear();
+            ethSymbolList.Items.Clear();
             void AddItem(string name, int suffix, int firstGroupMarker)
             {
-                if (name.Contains((string)DecodeValue(firstGroupMarker))) deribitSymbolList.Items.Add(name + DecodeValue(suffix));
-                if (name.Contains((string)DecodeValue(1058))) bitmexSymbolList.Items.Add(name + DecodeValue(suffix));
+                if (name.Contains((string)DecodeValue(firstGroupMarker))) btcSymbolList.Items.Add(name + DecodeValue(suffix));
+                if (name.Contains((string)DecodeValue(1058))) ethSymbolList.Items.Add(name + DecodeValue(suffix));
             }
             foreach (string symbol in PageLoader.LastPrices.Keys) AddItem(symbol, 2774, 1048);
             foreach (ApiModels.CatalogItem instrument in instruments) AddItem(instrument.InstrumentName, 2784, 1166);
@@ -68,14 +68,14 @@ namespace ArbitrageDB
                 return buffer.ToString();
             }
             string onText = (string)DecodeValue(3262);
-            deribitSubscribeCheckBox.Checked = Saved(3234) == onText;
-            bitmexSubscribeCheckBox.Checked = Saved(3268) == onText;
+            btcGroupCheckBox.Checked = Saved(3234) == onText;
+            ethGroupCheckBox.Checked = Saved(3268) == onText;
             showStatusCheckBox.Checked = Saved(3290) == onText;
-            enableTradingCheckBox.Checked = Saved(3308) == onText;
+            exportCheckBox.Checked = Saved(3308) == onText;
             autoScrollCheckBox.Checked = Saved(3326) == onText;
             deribitEnableCheckBox.Checked = Saved(3350) == onText;
             if (decimal.TryParse(Saved(3372), out decimal interval)) intervalNumeric.Value = interval;
-            thresholdTextBox.Text = Saved(3388);
+            exportNameTextBox.Text = Saved(3388);
             string[] separator = { (string)DecodeValue(3404) };
             void CheckSaved(CheckedListBox list, int key)
             {
@@ -85,23 +85,23 @@ namespace ArbitrageDB
                     if (index >= 0) list.SetItemChecked(index, true);
                 }
             }
-            CheckSaved(deribitSymbolList, 1166);
-            CheckSaved(bitmexSymbolList, 1058);
+            CheckSaved(btcSymbolList, 1166);
+            CheckSaved(ethSymbolList, 1058);
             if (File.Exists(GridFilePath))
             {
                 string[] rows = File.ReadAllText(GridFilePath, Encoding.UTF8).Split(new[] { (string)DecodeValue(4666) }, StringSplitOptions.RemoveEmptyEntries);
-                for (int row = 0; row < rows.Length && row < ExchangeCGrid.RowCount; row++)
+                for (int row = 0; row < rows.Length && row < ParameterGrid.RowCount; row++)
                 {
                     string[] cells = rows[row].Split(separator, StringSplitOptions.None);
-                    for (int column = 0; column < cells.Length && column < ExchangeCGrid.ColumnCount; column++)
+                    for (int column = 0; column < cells.Length && column < ParameterGrid.ColumnCount; column++)
                     {
-                        ExchangeCGrid[column, row].Value = cells[column];
+                        ParameterGrid[column, row].Value = cells[column];
                     }
                 }
             }
 
-            foreach (Control control in new Control[] { bitmexGroupBox, positionsGroupBox, deribitLogGroupBox, ordersGroupBox, deribitGroupBox,
-                deribitOrdersGroupBox, logGroupBox, ExchangeCGrid, bitmexStatusLabel, deribitStatusLabel, tradeButton })
+            foreach (Control control in new Control[] { settingsGroupBox, btcQuotesGroupBox, ethQuotesGroupBox, statusGroupBox, btcPanelGroupBox,
+                ethPanelGroupBox, logGroupBox, ParameterGrid, ethRowLabel, btcRowLabel, closeAllButton })
             {
                 control.Enabled = true;
             }

@@ -33,17 +33,17 @@ namespace ArbitrageDB
             if (EthDeribitSymbols != null) { EthDeribitSymbols.Clear(); }
             if (DeribitSymbols != null) { DeribitSymbols.Clear(); }
 
-            if (!deribitSubscribeCheckBox.Checked)
+            if (!btcGroupCheckBox.Checked)
             {
                 Savelog((string)DecodeValue(2722), Color.Green);
             }
             else
             {
-                for (int i = 0; i < deribitSymbolList.Items.Count; i++)
+                for (int i = 0; i < btcSymbolList.Items.Count; i++)
                 {
-                    if (deribitSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                    if (btcSymbolList.GetItemCheckState(i) == CheckState.Checked)
                     {
-                        string item = deribitSymbolList.Items[i].ToString();
+                        string item = btcSymbolList.Items[i].ToString();
                         if (item.Contains((string)DecodeValue(2774)))
                         {
                             // The last three characters of the list item are dropped to get the
@@ -64,17 +64,17 @@ namespace ArbitrageDB
                 }
             }
 
-            if (!bitmexSubscribeCheckBox.Checked)
+            if (!ethGroupCheckBox.Checked)
             {
                 Savelog((string)DecodeValue(2794), Color.Green);
             }
             else
             {
-                for (int i = 0; i < bitmexSymbolList.Items.Count; i++)
+                for (int i = 0; i < ethSymbolList.Items.Count; i++)
                 {
-                    if (bitmexSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                    if (ethSymbolList.GetItemCheckState(i) == CheckState.Checked)
                     {
-                        string item = bitmexSymbolList.Items[i].ToString();
+                        string item = ethSymbolList.Items[i].ToString();
                         if (item.Contains((string)DecodeValue(2774)))
                         {
                             string symbol = item.Substring(0, item.Length - 3);
@@ -155,15 +155,15 @@ namespace ArbitrageDB
                 }
             }
 
-            IsBtcGroupOn = deribitSubscribeCheckBox.Checked;
-            IsEthGroupOn = bitmexSubscribeCheckBox.Checked;
+            IsBtcGroupOn = btcGroupCheckBox.Checked;
+            IsEthGroupOn = ethGroupCheckBox.Checked;
             UseTestnet = showStatusCheckBox.Checked;
             IsSubscribed = deribitEnableCheckBox.Checked;
             AutoRebalance = autoScrollCheckBox.Checked;
-            IsExportOn = enableTradingCheckBox.Checked;
+            IsExportOn = exportCheckBox.Checked;
             // decimal.ToInt32 truncates toward zero, so 2.9 in the numeric box gives 2.
             ExportInterval = decimal.ToInt32(GetNumericValue(intervalNumeric));
-            ExportName = thresholdTextBox.Text;
+            ExportName = exportNameTextBox.Text;
 
             // The four file paths share the same startup folder, base currency, date and time and
             // differ only in one middle part. The fields are not zero padded, so 5 May and 12 May
@@ -188,7 +188,7 @@ namespace ArbitrageDB
 
             // ExportInterval is in seconds and the timer takes milliseconds, so 5 gives 5000. A value of
             // 0 would set Interval to 0, which a Windows Forms timer refuses.
-            statusPollTimer.Interval = ExportInterval * 1000;
+            exportTimer.Interval = ExportInterval * 1000;
 
             if (IsExportOn)
             {
@@ -217,7 +217,7 @@ namespace ArbitrageDB
                 {
                     Savelog((string)DecodeValue(3158), Color.Red);
                 }
-                statusPollTimer.Start();
+                exportTimer.Start();
             }
 
             string section = (string)DecodeValue(3220);
@@ -225,34 +225,34 @@ namespace ArbitrageDB
             string onText = (string)DecodeValue(3262);
             // The checkbox states are stored as one of two fixed texts in the same ini section.
             // The loading code has to compare against exactly these texts.
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3234), deribitSubscribeCheckBox.Checked ? onText : offText, IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3268), bitmexSubscribeCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3234), btcGroupCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3268), ethGroupCheckBox.Checked ? onText : offText, IniFilePath);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3290), showStatusCheckBox.Checked ? onText : offText, IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3308), enableTradingCheckBox.Checked ? onText : offText, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3308), exportCheckBox.Checked ? onText : offText, IniFilePath);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3326), autoScrollCheckBox.Checked ? onText : offText, IniFilePath);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3350), deribitEnableCheckBox.Checked ? onText : offText, IniFilePath);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3372), GetNumericValue(intervalNumeric).ToString(), IniFilePath);
-            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3388), thresholdTextBox.Text, IniFilePath);
+            Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(3388), exportNameTextBox.Text, IniFilePath);
 
             // Each checked item is stored whole, suffix included, and followed by a separator. The
             // saved list therefore ends with a trailing separator, or is empty when nothing is
             // checked.
             string checkedItems = "";
-            for (int i = 0; i < deribitSymbolList.Items.Count; i++)
+            for (int i = 0; i < btcSymbolList.Items.Count; i++)
             {
-                if (deribitSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                if (btcSymbolList.GetItemCheckState(i) == CheckState.Checked)
                 {
-                    checkedItems = checkedItems + deribitSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
+                    checkedItems = checkedItems + btcSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
                 }
             }
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1166), checkedItems, IniFilePath);
 
             checkedItems = "";
-            for (int i = 0; i < bitmexSymbolList.Items.Count; i++)
+            for (int i = 0; i < ethSymbolList.Items.Count; i++)
             {
-                if (bitmexSymbolList.GetItemCheckState(i) == CheckState.Checked)
+                if (ethSymbolList.GetItemCheckState(i) == CheckState.Checked)
                 {
-                    checkedItems = checkedItems + bitmexSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
+                    checkedItems = checkedItems + ethSymbolList.Items[i].ToString() + (string)DecodeValue(3404);
                 }
             }
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(1058), checkedItems, IniFilePath);
@@ -263,62 +263,62 @@ namespace ArbitrageDB
                 // Both '.' and ',' are first turned into ',' and then into the current
                 // DecimalSeparator, so "1.5" and "1,5" parse the same way under either culture.
                 // For the int fields, any fractional text such as "10.0" still fails to parse.
-                if (!int.TryParse(ExchangeCGrid[0, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcBitmexQuantity))
+                if (!int.TryParse(ParameterGrid[0, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcBitmexQuantity))
                 {
                     Savelog((string)DecodeValue(3410), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[1, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcDeribitAmount))
+                if (!int.TryParse(ParameterGrid[1, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcDeribitAmount))
                 {
                     Savelog((string)DecodeValue(3498), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[2, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcOpenAt))
+                if (!double.TryParse(ParameterGrid[2, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcOpenAt))
                 {
                     Savelog((string)DecodeValue(3610), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[3, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcCloseAt))
+                if (!double.TryParse(ParameterGrid[3, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcCloseAt))
                 {
                     Savelog((string)DecodeValue(3708), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[4, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcMostEntries))
+                if (!int.TryParse(ParameterGrid[4, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcMostEntries))
                 {
                     Savelog((string)DecodeValue(3798), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[5, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcSixthValue))
+                if (!double.TryParse(ParameterGrid[5, 0].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out BtcSixthValue))
                 {
                     Savelog((string)DecodeValue(3910), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthBitmexQuantity))
+                if (!int.TryParse(ParameterGrid[0, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthBitmexQuantity))
                 {
                     Savelog((string)DecodeValue(4038), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[1, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthDeribitAmount))
+                if (!int.TryParse(ParameterGrid[1, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthDeribitAmount))
                 {
                     Savelog((string)DecodeValue(4126), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthOpenAt))
+                if (!double.TryParse(ParameterGrid[2, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthOpenAt))
                 {
                     Savelog((string)DecodeValue(4238), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[3, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthCloseAt))
+                if (!double.TryParse(ParameterGrid[3, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthCloseAt))
                 {
                     Savelog((string)DecodeValue(4336), Color.Red);
                     hasError = true;
                 }
-                if (!int.TryParse(ExchangeCGrid[4, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthMostEntries))
+                if (!int.TryParse(ParameterGrid[4, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthMostEntries))
                 {
                     Savelog((string)DecodeValue(4426), Color.Red);
                     hasError = true;
                 }
-                if (!double.TryParse(ExchangeCGrid[5, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthSixthValue))
+                if (!double.TryParse(ParameterGrid[5, 1].Value.ToString().Replace('.', ',').Replace(',', DecimalSeparator), out EthSixthValue))
                 {
                     Savelog((string)DecodeValue(4538), Color.Red);
                     hasError = true;
@@ -332,7 +332,7 @@ namespace ArbitrageDB
                 {
                     for (int gridColumn = 0; gridColumn < 6; gridColumn++)
                     {
-                        gridText = gridText + ExchangeCGrid[gridColumn, gridRow].Value.ToString();
+                        gridText = gridText + ParameterGrid[gridColumn, gridRow].Value.ToString();
                         gridText = gridText + (gridColumn < 5 ? (string)DecodeValue(3404) : (string)DecodeValue(4666));
                     }
                 }
@@ -417,31 +417,31 @@ namespace ArbitrageDB
             // Settings are locked only after both feeds have started without throwing, so the
             // values in use cannot change while the run is active.
             IsStreaming = true;
-            stopButton.Enabled = false;
-            resetButton.Enabled = true;
-            startButton.Enabled = false;
-            deribitSymbolList.Enabled = false;
-            bitmexSymbolList.Enabled = false;
-            deribitSubscribeCheckBox.Enabled = false;
-            bitmexSubscribeCheckBox.Enabled = false;
+            runButton.Enabled = false;
+            stopButton.Enabled = true;
+            logInButton.Enabled = false;
+            btcSymbolList.Enabled = false;
+            ethSymbolList.Enabled = false;
+            btcGroupCheckBox.Enabled = false;
+            ethGroupCheckBox.Enabled = false;
             showStatusCheckBox.Enabled = false;
-            enableTradingCheckBox.Enabled = false;
+            exportCheckBox.Enabled = false;
             autoScrollCheckBox.Enabled = false;
             deribitEnableCheckBox.Enabled = false;
-            deribitStatusLabel.Enabled = false;
-            bitmexStatusLabel.Enabled = false;
-            thresholdLabel.Enabled = false;
+            btcRowLabel.Enabled = false;
+            ethRowLabel.Enabled = false;
+            exportNameLabel.Enabled = false;
             intervalLabel.Enabled = false;
             intervalNumeric.Enabled = false;
-            thresholdTextBox.Enabled = false;
-            ExchangeCGrid.Enabled = false;
+            exportNameTextBox.Enabled = false;
+            ParameterGrid.Enabled = false;
             IsStopWanted = false;
             IsRunning = false;
             // The timers start last, after the lists, dictionaries and grids they read have been
             // filled.
-            uiRefreshTimer.Start();
-            reconnectTimer.Start();
-            loadTimer.Start();
+            tradingTimer.Start();
+            bitmexStatusTimer.Start();
+            deribitStatusTimer.Start();
         }
     }
 }

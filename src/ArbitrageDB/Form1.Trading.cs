@@ -21,11 +21,11 @@ namespace ArbitrageDB
             {
                 if (IsBtcGroupOn)
                 {
-                    await TradeGroupAsync(BtcBitmexSymbols, BtcDeribitSymbols, ExchangeAGrid, BtcBitmexQuantity, BtcDeribitAmount, BtcOpenAt, BtcCloseAt, BtcMostEntries);
+                    await TradeGroupAsync(BtcBitmexSymbols, BtcDeribitSymbols, BtcPanelGrid, BtcBitmexQuantity, BtcDeribitAmount, BtcOpenAt, BtcCloseAt, BtcMostEntries);
                 }
                 if (IsEthGroupOn)
                 {
-                    await TradeGroupAsync(EthBitmexSymbols, EthDeribitSymbols, ExchangeBGrid, EthBitmexQuantity, EthDeribitAmount, EthOpenAt, EthCloseAt, EthMostEntries);
+                    await TradeGroupAsync(EthBitmexSymbols, EthDeribitSymbols, EthPanelGrid, EthBitmexQuantity, EthDeribitAmount, EthOpenAt, EthCloseAt, EthMostEntries);
                 }
             }
             catch (Exception ex)

@@ -52,16 +52,16 @@ namespace ArbitrageDB.Tests
             Window window = LoggedIn();
             Ui.Do(() =>
             {
-                window.Get<CheckBox>("deribitSubscribeCheckBox").Checked = true;
-                CheckedListBox list = window.Get<CheckedListBox>("deribitSymbolList");
+                window.Get<CheckBox>("btcGroupCheckBox").Checked = true;
+                CheckedListBox list = window.Get<CheckedListBox>("btcSymbolList");
                 for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, true);
-                window.Get<CheckBox>("bitmexSubscribeCheckBox").Checked = bothGroups;
-                list = window.Get<CheckedListBox>("bitmexSymbolList");
+                window.Get<CheckBox>("ethGroupCheckBox").Checked = bothGroups;
+                list = window.Get<CheckedListBox>("ethSymbolList");
                 for (int i = 0; i < list.Items.Count; i++) list.SetItemChecked(i, bothGroups);
                 string[] cells = { "100", "10", "20", "5", "3", "0", "1", "1", "2", "1", "3", badCell ?? "0" };
-                for (int i = 0; i < cells.Length; i++) window.Get<DataGridView>("ExchangeCGrid")[i % 6, i / 6].Value = cells[i];
-                window.Get<Button>("stopButton").PerformClick();
-                foreach (string timer in new[] { "uiRefreshTimer", "reconnectTimer", "loadTimer" }) window.Get<Timer>(timer).Stop();
+                for (int i = 0; i < cells.Length; i++) window.Get<DataGridView>("ParameterGrid")[i % 6, i / 6].Value = cells[i];
+                window.Get<Button>("runButton").PerformClick();
+                foreach (string timer in new[] { "tradingTimer", "bitmexStatusTimer", "deribitStatusTimer" }) window.Get<Timer>(timer).Stop();
             });
             return window;
         }
@@ -78,11 +78,11 @@ namespace ArbitrageDB.Tests
         {
             using (Window window = new Window())
             {
-                Assert.Equal(8, window.Get<DataGridView>("ExchangeAGrid").RowCount);
-                Assert.Equal(8, window.Get<DataGridView>("ExchangeBGrid").RowCount);
-                Assert.Equal(7, window.Get<DataGridView>("SpreadGrid").RowCount);
-                Assert.Equal(2, window.Get<DataGridView>("ExchangeCGrid").RowCount);
-                Assert.Equal("", window.Get<TextBox>("ExchangeTextBox").Text);
+                Assert.Equal(8, window.Get<DataGridView>("BtcPanelGrid").RowCount);
+                Assert.Equal(8, window.Get<DataGridView>("EthPanelGrid").RowCount);
+                Assert.Equal(7, window.Get<DataGridView>("StatusGrid").RowCount);
+                Assert.Equal(2, window.Get<DataGridView>("ParameterGrid").RowCount);
+                Assert.Equal("", window.Get<TextBox>("BitmexKeyTextBox").Text);
             }
         }
 
@@ -91,20 +91,20 @@ namespace ArbitrageDB.Tests
         {
             using (Window first = Running())
             {
-                Assert.Equal(new object[] { Xbt + S(2774), BtcPerpetual + S(2784) }, first.Get<CheckedListBox>("deribitSymbolList").Items.Cast<object>());
-                Assert.Equal(new object[] { Eth + S(2774), EthPerpetual + S(2784) }, first.Get<CheckedListBox>("bitmexSymbolList").Items.Cast<object>());
+                Assert.Equal(new object[] { Xbt + S(2774), BtcPerpetual + S(2784) }, first.Get<CheckedListBox>("btcSymbolList").Items.Cast<object>());
+                Assert.Equal(new object[] { Eth + S(2774), EthPerpetual + S(2784) }, first.Get<CheckedListBox>("ethSymbolList").Items.Cast<object>());
             }
             using (Window next = new Window())
             {
                 Ui.Await(() => next.Form.LogInAsync());
 
-                Assert.True(next.Get<CheckBox>("deribitSubscribeCheckBox").Checked);
-                Assert.False(next.Get<CheckBox>("bitmexSubscribeCheckBox").Checked);
-                Assert.Equal(new object[] { Xbt + S(2774), BtcPerpetual + S(2784) }, next.Get<CheckedListBox>("deribitSymbolList").CheckedItems.Cast<object>());
-                Assert.Empty(next.Get<CheckedListBox>("bitmexSymbolList").CheckedItems);
-                Assert.Equal("20", next.Cell("ExchangeCGrid", 2, 0));
-                Assert.Equal("3", next.Cell("ExchangeCGrid", 4, 1));
-                Assert.True(Ui.Do(() => next.Get<GroupBox>("bitmexGroupBox").Enabled && next.Get<Button>("tradeButton").Enabled && next.Get<DataGridView>("ExchangeCGrid").Enabled));
+                Assert.True(next.Get<CheckBox>("btcGroupCheckBox").Checked);
+                Assert.False(next.Get<CheckBox>("ethGroupCheckBox").Checked);
+                Assert.Equal(new object[] { Xbt + S(2774), BtcPerpetual + S(2784) }, next.Get<CheckedListBox>("btcSymbolList").CheckedItems.Cast<object>());
+                Assert.Empty(next.Get<CheckedListBox>("ethSymbolList").CheckedItems);
+                Assert.Equal("20", next.Cell("ParameterGrid", 2, 0));
+                Assert.Equal("3", next.Cell("ParameterGrid", 4, 1));
+                Assert.True(Ui.Do(() => next.Get<GroupBox>("settingsGroupBox").Enabled && next.Get<Button>("closeAllButton").Enabled && next.Get<DataGridView>("ParameterGrid").Enabled));
             }
         }
 
@@ -117,8 +117,8 @@ namespace ArbitrageDB.Tests
                 Ui.Await(() => window.Form.LogInAsync());
 
                 Assert.Contains("BitMEX instruments not loaded: " + S(1128) + "Not Found", window.Log);
-                Assert.False(Ui.Do(() => window.Get<GroupBox>("bitmexGroupBox").Enabled || window.Get<Button>("tradeButton").Enabled));
-                Assert.Empty(window.Get<CheckedListBox>("deribitSymbolList").Items);
+                Assert.False(Ui.Do(() => window.Get<GroupBox>("settingsGroupBox").Enabled || window.Get<Button>("closeAllButton").Enabled));
+                Assert.Empty(window.Get<CheckedListBox>("btcSymbolList").Items);
             }
         }
 
@@ -128,7 +128,7 @@ namespace ArbitrageDB.Tests
             using (Window window = Running(badCell: "x"))
             {
                 Assert.Contains(S(4538), window.Log);
-                Assert.True(Ui.Do(() => window.Get<Button>("stopButton").Enabled && window.Get<DataGridView>("ExchangeCGrid").Enabled));
+                Assert.True(Ui.Do(() => window.Get<Button>("runButton").Enabled && window.Get<DataGridView>("ParameterGrid").Enabled));
                 Assert.Null(window.Get<WebSocket>("BitmexSocket"));
             }
         }
@@ -141,8 +141,8 @@ namespace ArbitrageDB.Tests
                 Assert.Contains("ws://127.0.0.1:18090/realtime?" + S(4826) + RunXbt, Server.StreamUrls);
                 Assert.Contains("ws://127.0.0.1:18090/ws/api/v2?" + S(570) + RunBtc, Server.StreamUrls);
                 Assert.True(window.Get<WebSocket>("BitmexSocket").IsAlive && window.Get<WebSocket>("DeribitSocket").IsAlive);
-                Assert.False(Ui.Do(() => window.Get<Button>("stopButton").Enabled || window.Get<Button>("startButton").Enabled || window.Get<DataGridView>("ExchangeCGrid").Enabled));
-                Assert.True(Ui.Do(() => window.Get<Button>("resetButton").Enabled));
+                Assert.False(Ui.Do(() => window.Get<Button>("runButton").Enabled || window.Get<Button>("logInButton").Enabled || window.Get<DataGridView>("ParameterGrid").Enabled));
+                Assert.True(Ui.Do(() => window.Get<Button>("stopButton").Enabled));
             }
         }
 
@@ -173,13 +173,13 @@ namespace ArbitrageDB.Tests
             using (Window window = Running())
             {
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
-                Ui.Do(() => window.Get<Button>("resetButton").PerformClick());
+                Ui.Do(() => window.Get<Button>("stopButton").PerformClick());
 
                 Ui.Until(() => !window.Get<WebSocket>("BitmexSocket").IsAlive && !window.Get<WebSocket>("DeribitSocket").IsAlive);
                 Assert.Equal(0, window.Get<Dictionary<string, double>>("AskPrices")[RunXbt]);
                 Assert.Equal(0, window.Get<DataGridView>("BtcGrid").RowCount);
-                Assert.True(Ui.Do(() => window.Get<Button>("stopButton").Enabled && window.Get<Button>("startButton").Enabled && window.Get<DataGridView>("ExchangeCGrid").Enabled));
-                Assert.False(Ui.Do(() => window.Get<Button>("resetButton").Enabled));
+                Assert.True(Ui.Do(() => window.Get<Button>("runButton").Enabled && window.Get<Button>("logInButton").Enabled && window.Get<DataGridView>("ParameterGrid").Enabled));
+                Assert.False(Ui.Do(() => window.Get<Button>("stopButton").Enabled));
             }
         }
 
@@ -225,15 +225,15 @@ namespace ArbitrageDB.Tests
                 string[] marks = new string[5];
                 for (int tick = 0; tick < 5; tick++)
                 {
-                    window.Call("OnConnectAsync", null, System.EventArgs.Empty);
-                    window.Call("OnLoadAsync", null, System.EventArgs.Empty);
-                    marks[tick] = (string)window.Cell("SpreadGrid", 1, 0);
-                    Assert.Equal(marks[tick], window.Cell("SpreadGrid", 1, 1));
+                    window.Call("OnBitmexStatusTick", null, System.EventArgs.Empty);
+                    window.Call("OnDeribitStatusTick", null, System.EventArgs.Empty);
+                    marks[tick] = (string)window.Cell("StatusGrid", 1, 0);
+                    Assert.Equal(marks[tick], window.Cell("StatusGrid", 1, 1));
                 }
 
                 Assert.Equal(new[] { 1, 2, 3, 4 }.Select(n => string.Concat(Enumerable.Repeat(S(2894), n))).Concat(new[] { S(2894).Substring(4) }), marks);
-                Ui.Until(() => S(12638).Equals(window.Cell("SpreadGrid", 1, 4)) && 1.25.Equals(window.Cell("SpreadGrid", 1, 6)));
-                Assert.Equal(1.25, window.Cell("SpreadGrid", 1, 5));
+                Ui.Until(() => S(12638).Equals(window.Cell("StatusGrid", 1, 4)) && 1.25.Equals(window.Cell("StatusGrid", 1, 6)));
+                Assert.Equal(1.25, window.Cell("StatusGrid", 1, 5));
                 Assert.Contains(S(12656) + "api/v1/user/margin" + S(1128) + S(9058), window.Log);
             }
         }
@@ -250,7 +250,7 @@ namespace ArbitrageDB.Tests
 
                 Ui.Await(() => window.Form.TradingPassAsync());
 
-                Assert.Equal(new object[] { "30", "70", "0" }, new[] { 0, 1, 2 }.Select(row => window.Cell("ExchangeAGrid", 1, row)));
+                Assert.Equal(new object[] { "30", "70", "0" }, new[] { 0, 1, 2 }.Select(row => window.Cell("BtcPanelGrid", 1, row)));
                 Assert.Contains("BitMEX " + S(15258) + " 100 " + RunXbt + " failed: " + S(9254) + RunXbt, window.Log);
                 Assert.True(window.Get<bool>("IsStopWanted"));
                 Assert.False(window.Get<bool>("IsRunning"));
@@ -265,11 +265,11 @@ namespace ArbitrageDB.Tests
                 PageLoader.LastPrices[RunXbt] = 100;
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
                 Ui.Await(() => window.Form.TradingPassAsync());
-                Assert.Null(window.Cell("ExchangeAGrid", 1, 0));
+                Assert.Null(window.Cell("BtcPanelGrid", 1, 0));
 
                 window.Form.onReceiveDeribit(DeribitQuote(RunBtc, 49950, 49995));
                 Ui.Await(() => window.Form.TradingPassAsync());
-                Assert.Equal("15", window.Cell("ExchangeAGrid", 1, 0));
+                Assert.Equal("15", window.Cell("BtcPanelGrid", 1, 0));
                 Assert.DoesNotContain("BitMEX ", window.Log);
                 Assert.False(window.Get<bool>("IsStopWanted"));
 
@@ -278,7 +278,7 @@ namespace ArbitrageDB.Tests
                 window.Form.onReceiveDeribit(DeribitQuote(RunBtc, 49998, 50010));
                 Ui.Await(() => window.Form.TradingPassAsync());
 
-                Assert.Equal(new object[] { "-20", "2", "1" }, new[] { 0, 1, 2 }.Select(row => window.Cell("ExchangeAGrid", 1, row)));
+                Assert.Equal(new object[] { "-20", "2", "1" }, new[] { 0, 1, 2 }.Select(row => window.Cell("BtcPanelGrid", 1, row)));
                 Assert.Contains("BitMEX " + S(15062) + " 100 " + RunXbt + " failed: ", window.Log);
                 Assert.True(window.Get<bool>("IsStopWanted"));
             }
@@ -290,7 +290,7 @@ namespace ArbitrageDB.Tests
             using (Window window = new Window())
             {
                 window.Set("IsRunning", true);
-                window.Call("OnClickAsync", null, System.EventArgs.Empty);
+                window.Call("OnCloseAllClick", null, System.EventArgs.Empty);
 
                 Ui.Until(() => !window.Get<bool>("IsRunning"));
                 Assert.Contains(S(13432) + S(1128) + S(9058) + S(1128), window.Log);
