@@ -101,16 +101,16 @@ namespace ArbitrageDB
                     this.StatusGrid.Rows[2].Cells[1].Value = Resources2.StringTable.mkFuciWU99(2894);
                 }
 
-                string listenKey = await App.Exchange.PageLoader.GetListenKeyAsync();
-                // An empty key counts as a failed key check and logs CachedState.
-                if (listenKey == "")
+                string margin = await App.Exchange.PageLoader.GetMarginAsync();
+                // An empty reply counts as a failed account check and logs LastReply.
+                if (margin == "")
                 {
                     this.StatusGrid.Rows[4].Cells[1].Value = Resources2.StringTable.mkFuciWU99(12638);
-                    this.Savelog(Resources2.StringTable.mkFuciWU99(12656) + App.Exchange.PageLoader.CachedState + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
+                    this.Savelog(Resources2.StringTable.mkFuciWU99(12656) + App.Exchange.PageLoader.LastReply + Resources2.StringTable.mkFuciWU99(1128), Color.Red);
                 }
                 else
                 {
-                    this.StatusGrid.Rows[4].Cells[1].Value = App.Exchange.PageLoader.ActiveSession.GetPrimary();
+                    this.StatusGrid.Rows[4].Cells[1].Value = App.Exchange.PageLoader.AccountMargin.GetPrimary();
                 }
             }
             catch (Exception ex)

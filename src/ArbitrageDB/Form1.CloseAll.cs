@@ -24,16 +24,16 @@ namespace ArbitrageDB
             Savelog(StringTable.Get(17506), Color.Black);
 
             List<PageLoader.Position3> positions = await PageLoader.GetPositionsAsync("");
-            // A negative LastAsk marks a failed position lookup; the run stops before touching the
+            // A negative PositionCount marks a failed position lookup; the run stops before touching the
             // second account. Zero skips the loop but still goes on to the currencies.
-            if (PageLoader.LastAsk < 0)
+            if (PageLoader.PositionCount < 0)
             {
-                Savelog(StringTable.Get(13432) + PageLoader.CachedState + StringTable.Get(1128), Color.Red);
+                Savelog(StringTable.Get(13432) + PageLoader.LastReply + StringTable.Get(1128), Color.Red);
                 IsRunning = false;
                 return;
             }
 
-            if (PageLoader.LastAsk > 0)
+            if (PageLoader.PositionCount > 0)
             {
                 for (int i = 0; i < positions.Count; i++)
                 {
@@ -51,7 +51,7 @@ namespace ArbitrageDB
                         // closes as 2.
                         PageLoader.Order3 order = await PageLoader.PlaceMarketOrderAsync(positions[i].Symbol, StringTable.Get(15258), Math.Abs((int)positions[i].CurrentQty));
                         if (order == null)
-                            Savelog(StringTable.Get(17568) + PageLoader.CachedState + StringTable.Get(1128), Color.Red);
+                            Savelog(StringTable.Get(17568) + PageLoader.LastReply + StringTable.Get(1128), Color.Red);
                         else
                             Savelog(StringTable.Get(17642) + order.OrderId + StringTable.Get(15234), Color.Green);
                     }
@@ -59,7 +59,7 @@ namespace ArbitrageDB
                     {
                         PageLoader.Order3 order = await PageLoader.PlaceMarketOrderAsync(positions[i].Symbol, StringTable.Get(15062), Math.Abs((int)positions[i].CurrentQty));
                         if (order == null)
-                            Savelog(StringTable.Get(17728) + PageLoader.CachedState + StringTable.Get(1128), Color.Red);
+                            Savelog(StringTable.Get(17728) + PageLoader.LastReply + StringTable.Get(1128), Color.Red);
                         else
                             Savelog(StringTable.Get(17642) + order.OrderId + StringTable.Get(15234), Color.Green);
                     }

@@ -28,14 +28,14 @@ namespace ArbitrageDB
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2050), Sealed(DeribitClientIdTextBox), IniFilePath);
             Form1.Win32.WritePrivateProfileString(section, (string)DecodeValue(2080), Sealed(DeribitSecretTextBox), IniFilePath);
 
-            PageLoader.SyncRoot = BitmexKeyTextBox.Text;
-            PageLoader.SharedState = BitmexSecretTextBox.Text;
+            PageLoader.ApiKey = BitmexKeyTextBox.Text;
+            PageLoader.ApiSecret = BitmexSecretTextBox.Text;
             ApiModels.Symbol = DeribitClientIdTextBox.Text;
             ApiModels.Name = DeribitSecretTextBox.Text;
 
             if (!await PageLoader.LoadInstrumentsAsync())
             {
-                Savelog("BitMEX instruments not loaded: " + PageLoader.CachedState + "\n", Color.Red);
+                Savelog("BitMEX instruments not loaded: " + PageLoader.LastReply + "\n", Color.Red);
                 return;
             }
             List<ApiModels.CatalogItem> instruments = await ApiModels.GetEntryListAsync();
@@ -55,7 +55,7 @@ namespace ArbitrageDB
                 if (name.Contains((string)DecodeValue(firstGroupMarker))) btcSymbolList.Items.Add(name + DecodeValue(suffix));
                 if (name.Contains((string)DecodeValue(1058))) ethSymbolList.Items.Add(name + DecodeValue(suffix));
             }
-            foreach (string symbol in PageLoader.LastPrices.Keys) AddItem(symbol, 2774, 1048);
+            foreach (string symbol in PageLoader.LotSizes.Keys) AddItem(symbol, 2774, 1048);
             foreach (ApiModels.CatalogItem instrument in instruments) AddItem(instrument.InstrumentName, 2784, 1166);
 
             // What OnRunClick saved: the checkboxes as its on- or off-text, the interval, the text

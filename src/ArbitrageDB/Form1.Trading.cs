@@ -81,7 +81,7 @@ namespace ArbitrageDB
             PageLoader.Order3 order = await PageLoader.PlaceMarketOrderAsync(bitmex, side, quantity);
             if (order == null)
             {
-                Savelog("BitMEX " + side + " " + quantity + " " + bitmex + " failed: " + PageLoader.CachedState + "\n", Color.Red);
+                Savelog("BitMEX " + side + " " + quantity + " " + bitmex + " failed: " + PageLoader.LastReply + "\n", Color.Red);
                 IsStopWanted = true;
                 return false;
             }

@@ -336,7 +336,7 @@ namespace ArbitrageDB
             // HMAC-SHA256 keyed with the UTF-8 bytes of the shared secret always yields a 32-byte
             // digest, whatever the payload length.
             byte[] bs = App.Exchange.PageLoader.ComputeHmacSha256(
-                ((Encoding)GetUtf8Encoding()).GetBytes((string)App.Exchange.PageLoader.SharedState),
+                ((Encoding)GetUtf8Encoding()).GetBytes((string)App.Exchange.PageLoader.ApiSecret),
                 GetEncodedBytes(GetUtf8Encoding(), payload));
 
             // The digest bytes are turned into text for sending. The receiver must compute the

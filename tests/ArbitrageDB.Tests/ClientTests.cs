@@ -19,9 +19,9 @@ namespace ArbitrageDB.Tests
 
             Assert.True(await PageLoader.LoadInstrumentsAsync());
 
-            Assert.Equal(100, PageLoader.LastPrices["XBTUSD"]);
-            Assert.Equal(0.5, PageLoader.PositionSizes["XBTUSD"]);
-            Assert.Equal(0.05, PageLoader.PositionSizes["ETHUSD"]);
+            Assert.Equal(100, PageLoader.LotSizes["XBTUSD"]);
+            Assert.Equal(0.5, PageLoader.TickSizes["XBTUSD"]);
+            Assert.Equal(0.05, PageLoader.TickSizes["ETHUSD"]);
         }
 
         [Fact]
@@ -33,31 +33,31 @@ namespace ArbitrageDB.Tests
             {
                 Server.Serve(S(9852), reply);
                 Assert.False(await PageLoader.LoadInstrumentsAsync());
-                Assert.Equal(new[] { "KEPT" }, PageLoader.LastPrices.Keys);
+                Assert.Equal(new[] { "KEPT" }, PageLoader.LotSizes.Keys);
             }
 
             // The signed order and position calls fail before they are sent while the media type
             // is hidden: an error, counted -1, with the fixed error text.
             Server.Serve();
             Assert.Null(await PageLoader.GetOpenOrdersAsync((object)""));
-            Assert.Equal(-1, PageLoader.MaxLeverage);
+            Assert.Equal(-1, PageLoader.OpenOrderCount);
             Assert.Null(await PageLoader.GetPositionsAsync(""));
-            Assert.Equal(-1, PageLoader.LastAsk);
-            Assert.EndsWith(S(1128) + S(9058), (string)PageLoader.CachedState);
+            Assert.Equal(-1, PageLoader.PositionCount);
+            Assert.EndsWith(S(1128) + S(9058), (string)PageLoader.LastReply);
             Assert.Empty(Server.Paths(""));
         }
 
         [Fact]
         public async Task OrdersRoundTheQuantityDownToTheLotAndThePriceToTheTick()
         {
-            PageLoader.LastPrices["R"] = 0.5;
-            PageLoader.PositionSizes["R"] = 0.25;
+            PageLoader.LotSizes["R"] = 0.5;
+            PageLoader.TickSizes["R"] = 0.25;
 
             Assert.Null(await PageLoader.PlaceLimitOrderAsync("R", "Buy", 1.75, 101.3));
-            Assert.Contains("&qty=1.5&price=101.25&", (string)PageLoader.CachedState);
+            Assert.Contains("&qty=1.5&price=101.25&", (string)PageLoader.LastReply);
 
             Assert.Null(await PageLoader.PlaceMarketOrderAsync("R", "Sell", 1.99));
-            Assert.StartsWith(S(9254) + "R" + S(9280) + "Sell" + S(9308) + "1.5" + S(9804), (string)PageLoader.CachedState);
+            Assert.StartsWith(S(9254) + "R" + S(9280) + "Sell" + S(9308) + "1.5" + S(9804), (string)PageLoader.LastReply);
         }
 
         [Fact]

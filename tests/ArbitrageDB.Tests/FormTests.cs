@@ -244,7 +244,7 @@ namespace ArbitrageDB.Tests
             using (Window window = Running())
             {
                 // The lot size is kept under the symbol as Run cut it.
-                PageLoader.LastPrices[RunXbt] = 100;
+                PageLoader.LotSizes[RunXbt] = 100;
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
                 window.Form.onReceiveDeribit(DeribitQuote(RunBtc, 49950, 49980));
 
@@ -262,7 +262,7 @@ namespace ArbitrageDB.Tests
         {
             using (Window window = Running())
             {
-                PageLoader.LastPrices[RunXbt] = 100;
+                PageLoader.LotSizes[RunXbt] = 100;
                 window.Form.onReceiveBitmex(BitmexQuote(RunXbt, "50010", "50020"));
                 Ui.Await(() => window.Form.TradingPassAsync());
                 Assert.Null(window.Cell("BtcPanelGrid", 1, 0));

@@ -12,22 +12,22 @@ namespace App.Exchange
         /// </summary>
         public static async Task<bool> LoadInstrumentsAsync()
         {
-            string directory = "";
-            string fileName = (string)Strings.ResourceLookup.mkFuciWU99(9852);
-            string contents = await PostJsonAsync(directory, fileName);
-            CachedState = directory + (string)Strings.ResourceLookup.mkFuciWU99(1128) + contents;
+            string body = "";
+            string path = (string)Strings.ResourceLookup.mkFuciWU99(9852);
+            string reply = await SendPublicGetAsync(body, path);
+            LastReply = body + (string)Strings.ResourceLookup.mkFuciWU99(1128) + reply;
 
-            if (contents.Length < 5)
+            if (reply.Length < 5)
             {
                 return false;
             }
             // A reply shorter than five characters is rejected above, so this prefix check cannot
             // throw.
-            if (contents.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
+            if (reply.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
             {
                 return false;
             }
-            if (contents.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
+            if (reply.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
             {
                 return false;
             }
@@ -35,7 +35,7 @@ namespace App.Exchange
             List<Instrument> entries;
             try
             {
-                entries = JsonConvert.DeserializeObject<List<Instrument>>(contents);
+                entries = JsonConvert.DeserializeObject<List<Instrument>>(reply);
             }
             catch
             {
@@ -45,15 +45,15 @@ namespace App.Exchange
 
             // Clearing before the loop lets Add run without duplicate-key errors from an earlier
             // load; a duplicate symbol within one reply still throws.
-            if (LastPrices != null) LastPrices.Clear();
-            if (PositionSizes != null) PositionSizes.Clear();
+            if (LotSizes != null) LotSizes.Clear();
+            if (TickSizes != null) TickSizes.Clear();
 
             for (int index = 0; index < entries.Count; index++)
             {
-                // LotSize is stored under LastPrices and TickSize under PositionSizes; readers of
+                // LotSize is stored under LotSizes and TickSize under TickSizes; readers of
                 // these caches must expect those values.
-                LastPrices.Add(entries[index].Symbol, entries[index].LotSize);
-                PositionSizes.Add(entries[index].Symbol, entries[index].TickSize);
+                LotSizes.Add(entries[index].Symbol, entries[index].LotSize);
+                TickSizes.Add(entries[index].Symbol, entries[index].TickSize);
             }
 
             return true;
@@ -61,30 +61,30 @@ namespace App.Exchange
 
         public static async Task<string> GetLastPriceAsync(string symbol)
         {
-            string url = "";
+            string body = "";
             if (symbol != "")
             {
-                url = (string)Strings.ResourceLookup.mkFuciWU99(9906) + symbol + (string)Strings.ResourceLookup.mkFuciWU99(9486);
+                body = (string)Strings.ResourceLookup.mkFuciWU99(9906) + symbol + (string)Strings.ResourceLookup.mkFuciWU99(9486);
             }
-            string extension = (string)Strings.ResourceLookup.mkFuciWU99(9936);
-            string body = await PatchJsonAsync(url, extension);
-            CachedState = url + (string)Strings.ResourceLookup.mkFuciWU99(1128) + body;
+            string path = (string)Strings.ResourceLookup.mkFuciWU99(9936);
+            string reply = await SendSignedGetAsync(body, path);
+            LastReply = body + (string)Strings.ResourceLookup.mkFuciWU99(1128) + reply;
 
-            if (body.Length < 5)
+            if (reply.Length < 5)
             {
                 return "";
             }
-            if (body.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
+            if (reply.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
             {
                 return "";
             }
-            if (body.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
+            if (reply.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
             {
                 return "";
             }
 
             // The price arrives as a JSON string, so surrounding quotes are stripped.
-            return body.Trim('"');
+            return reply.Trim('"');
         }
     }
 }

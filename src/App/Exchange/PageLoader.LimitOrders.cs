@@ -12,32 +12,32 @@ namespace App.Exchange
 {
     partial class PageLoader
     {
-        async static Task<Order3> PlaceOrder(string symbol, string side, double quantity, double price)
+        async static Task<Order3> PlaceLimitOrder(string symbol, string side, double quantity, double price)
         {
-            // Truncates down to a multiple of the step held in LastPrices for this symbol, e.g.
+            // Truncates down to a multiple of the step held in LotSizes for this symbol, e.g.
             // quantity 1.237 with step 0.01 gives 1.23; a zero step makes % return NaN and the
             // quantity NaN.
-            var orderQuantity = quantity - (quantity % LastPrices[symbol]);
-            // Rounds to the nearest multiple of PositionSizes for this symbol, e.g. price 101.37
+            var orderQuantity = quantity - (quantity % LotSizes[symbol]);
+            // Rounds to the nearest multiple of TickSizes for this symbol, e.g. price 101.37
             // with size 0.5 gives 101.5.
-            var orderPrice = Math.Round(price / PositionSizes[symbol]) * PositionSizes[symbol];
+            var orderPrice = Math.Round(price / TickSizes[symbol]) * TickSizes[symbol];
             // Replace turns a comma decimal separator from the current culture into a dot, so the
             // body parses the same on any Windows locale.
             var requestBody = $"category=linear&symbol={symbol}&side={side}&orderType=Limit&qty={orderQuantity.ToString().Replace(',', '.')}&price={orderPrice.ToString().Replace(',', '.')}&timeInForce=GTC";
-            var endpoint = Strings.ResourceLookup.Get(9414);
-            var payload = await PutJsonAsync(requestBody, endpoint);
-            CachedState = requestBody + Strings.ResourceLookup.Get(1128) + payload;
+            var path = Strings.ResourceLookup.Get(9414);
+            var reply = await SendSignedPostAsync(requestBody, path);
+            LastReply = requestBody + Strings.ResourceLookup.Get(1128) + reply;
             // Too short to hold the five-character prefix checked below, so Substring would throw.
-            if (payload.Length < 5)
+            if (reply.Length < 5)
             {
                 return null;
             }
-            if (payload.Substring(0, 5) == Strings.ResourceLookup.Get(9444))
+            if (reply.Substring(0, 5) == Strings.ResourceLookup.Get(9444))
             {
-                CachedState = Strings.ResourceLookup.Get(9058);
+                LastReply = Strings.ResourceLookup.Get(9058);
                 return null;
             }
-            if (payload.ToLower().Contains(Strings.ResourceLookup.Get(974)))
+            if (reply.ToLower().Contains(Strings.ResourceLookup.Get(974)))
             {
                 return null;
             }
@@ -45,7 +45,7 @@ namespace App.Exchange
             {
                 // Parse failures fall to the catch and yield null, like every other rejected
                 // reply.
-                var orderResult = JsonConvert.DeserializeObject<Order3>(payload);
+                var orderResult = JsonConvert.DeserializeObject<Order3>(reply);
                 return orderResult;
             }
             catch
@@ -54,12 +54,12 @@ namespace App.Exchange
                 return null;
             }
         }
-        async static Task<string> CancelOrder(string OrderId)
+        async static Task<string> CancelOrder(string orderId)
         {
-            var path = Strings.ResourceLookup.Get(9458) + OrderId + Strings.ResourceLookup.Get(9486);
-            var requestUrl = Strings.ResourceLookup.Get(9494) + OrderId;
-            var responseText = await DeleteJsonAsync(path, requestUrl);
-            CachedState = path + Strings.ResourceLookup.Get(1128) + responseText;
+            var body = Strings.ResourceLookup.Get(9458) + orderId + Strings.ResourceLookup.Get(9486);
+            var url = Strings.ResourceLookup.Get(9494) + orderId;
+            var responseText = await SendSignedDeleteAsync(body, url);
+            LastReply = body + Strings.ResourceLookup.Get(1128) + responseText;
             if (responseText.Length < 5)
             {
                 return "";

@@ -11,24 +11,24 @@ namespace App.Exchange
     {
         private static async Task<List<Order3>> GetOpenOrdersAsync(string symbol)
         {
-            string apiBase = "";
-            string endpoint;
+            string body = "";
+            string path;
             if (symbol == "")
             {
-                endpoint = StringTable.mkFuciWU99(9542);
+                path = StringTable.mkFuciWU99(9542);
             }
             else
             {
-                endpoint = StringTable.mkFuciWU99(9620) + symbol + StringTable.mkFuciWU99(9666);
+                path = StringTable.mkFuciWU99(9620) + symbol + StringTable.mkFuciWU99(9666);
             }
 
-            string response = await PatchJsonAsync(apiBase, endpoint);
-            CachedState = apiBase + StringTable.mkFuciWU99(1128) + response;
-            MaxLeverage = -1.0;
+            string response = await SendSignedGetAsync(body, path);
+            LastReply = body + StringTable.mkFuciWU99(1128) + response;
+            OpenOrderCount = -1.0;
 
             if (response == StringTable.mkFuciWU99(9716))
             {
-                MaxLeverage = 0.0;
+                OpenOrderCount = 0.0;
                 return null;
             }
             // Shorter replies are rejected first so the five-character Substring below cannot
@@ -69,9 +69,9 @@ namespace App.Exchange
                         }
                     }
                 }
-                // MaxLeverage carries the kept order count here; before this it stays -1 for an
+                // OpenOrderCount carries the kept order count here; before this it stays -1 for an
                 // error reply, or 0 for the one reply matched at the first check.
-                MaxLeverage = orders.Count;
+                OpenOrderCount = orders.Count;
             }
             catch
             {

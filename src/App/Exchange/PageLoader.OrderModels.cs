@@ -18,10 +18,10 @@ private int? referrerAccount;
 set { referrerAccount = value; } }
     }
     public class Position {
-private string symbol3; private double? unrealisedPnl; private double? avgEntryPrice; private double? currentQty;
+private string symbol; private double? unrealisedPnl; private double? avgEntryPrice; private double? currentQty;
 [JsonProperty("symbol")] public string Symbol
-{ get { return symbol3; }
-set { symbol3 = value; } }
+{ get { return symbol; }
+set { symbol = value; } }
 [JsonProperty("unrealisedPnl")] public double? UnrealisedPnl
 { get { return unrealisedPnl; }
 set { unrealisedPnl = value; } }
@@ -36,16 +36,16 @@ set { avgEntryPrice = value; } }
 set { currentQty = value; } }
     }
     public class Order3 {
-private string symbol4; private string orderID; private string side2; private int? leavesQty; private double? price; private string ordType; private string ordStatus;
+private string symbol; private string orderID; private string side; private int? leavesQty; private double? price; private string ordType; private string ordStatus;
 [JsonProperty("symbol")] public string Symbol
-{ get { return symbol4; }
-set { symbol4 = value; } }
+{ get { return symbol; }
+set { symbol = value; } }
 [JsonProperty("orderID")] public string OrderId
 { get { return orderID; }
 set { orderID = value; } }
 [JsonProperty("side")] public string Side
-{ get { return side2; }
-set { side2 = value; } }
+{ get { return side; }
+set { side = value; } }
 /// <summary>
 /// Declared int?, so a fractional leavesQty in the reply would fail conversion rather than be
 /// rounded.
@@ -67,19 +67,19 @@ set { ordStatus = value; } }
     /// Carries only symbol and orderID, the two fields needed to point at an order.
     /// </summary>
     public class OrderReference {
-private string symbol5; private string orderID;
+private string symbol; private string orderID;
 [JsonProperty("symbol")] public string Symbol
-{ get { return symbol5; }
-set { symbol5 = value; } }
+{ get { return symbol; }
+set { symbol = value; } }
 [JsonProperty("orderID")] public string OrderId
 { get { return orderID; }
 set { orderID = value; } }
     }
     public class Instrument {
-private string symbol2; private double lotSize; private double tickSize;
+private string symbol; private double lotSize; private double tickSize;
 [JsonProperty("symbol")] public string Symbol
-{ get { return symbol2; }
-set { symbol2 = value; } }
+{ get { return symbol; }
+set { symbol = value; } }
 /// <summary>
 /// LotSize and TickSize are plain double, so an absent key reads as 0; check before dividing or
 /// rounding by them.

@@ -7,7 +7,7 @@ namespace App.Exchange
 {
     internal partial class PageLoader
     {
-        public static async Task<string> GetBinanceDataAsync(string url)
+        public static async Task<string> GetPublicAsync(string url)
         {
             try
             {
@@ -17,8 +17,8 @@ namespace App.Exchange
                 using (HttpClient httpClient = new HttpClient())
                 {
                     // The path is appended as is, so any separating slash must already be in
-                    // instanceSlot or url.
-                    using (HttpResponseMessage response = await httpClient.GetAsync(new Uri(instanceSlot + url)))
+                    // baseUrl or url.
+                    using (HttpResponseMessage response = await httpClient.GetAsync(new Uri(baseUrl + url)))
                     {
                         // Non-success status codes do not throw; their body is returned like data.
                         string result = await response.Content.ReadAsStringAsync();

@@ -9,7 +9,7 @@ namespace App.Exchange
 {
     internal partial class PageLoader
     {
-        internal static async Task<string> FetchAsync(string url, string json)
+        internal static async Task<string> GetSignedAsync(string url, string json)
         {
             string result = Resources2.StringTable.mkFuciWU99(9014);
             // This setting is process-wide, so every later ServicePointManager connection in the
@@ -22,24 +22,24 @@ namespace App.Exchange
                 // recomputes.
                 string nonce = NextNonce().ToString();
                 string signingInput = string.Concat(Resources2.StringTable.mkFuciWU99(9244), url, nonce);
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)SharedState), Encoding.UTF8.GetBytes(signingInput));
+                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
                 string signature = (string)BytesToHex(hashBytes);
                 byte[] bodyBytes = Encoding.UTF8.GetBytes(json);
 
                 ByteArrayContent bodyContent = new ByteArrayContent(bodyBytes);
                 bodyContent.Headers.ContentType = new MediaTypeHeaderValue(Resources2.StringTable.mkFuciWU99(9096));
                 bodyContent.Headers.Add(Resources2.StringTable.mkFuciWU99(9132), nonce);
-                bodyContent.Headers.Add(Resources2.StringTable.mkFuciWU99(9154), (string)SyncRoot);
+                bodyContent.Headers.Add(Resources2.StringTable.mkFuciWU99(9154), (string)ApiKey);
                 bodyContent.Headers.Add(Resources2.StringTable.mkFuciWU99(9172), signature);
 
                 using (HttpClient client = new HttpClient())
                 {
                     client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(9218), Resources2.StringTable.mkFuciWU99(9096));
                     client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(9132), nonce);
-                    client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(9154), (string)SyncRoot);
+                    client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(9154), (string)ApiKey);
                     client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(9172), signature);
 
-                    using (HttpResponseMessage response = await client.GetAsync(new Uri(instanceSlot + url)))
+                    using (HttpResponseMessage response = await client.GetAsync(new Uri(baseUrl + url)))
                     {
                         byte[] responseBytes = await response.Content.ReadAsByteArrayAsync();
                         result = Encoding.UTF8.GetString(responseBytes, 0, responseBytes.Length);

@@ -25,7 +25,7 @@ namespace App.Exchange
                 // so all three come from the same nonce and json values.
                 string signingInput = string.Concat(StringTable.Get(9084), url, nonce, json);
 
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)SharedState), Encoding.UTF8.GetBytes(signingInput));
+                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
                 string hmac = (string)BytesToHex(hashBytes);
 
                 byte[] jsonBytes = Encoding.UTF8.GetBytes(json);
@@ -34,12 +34,12 @@ namespace App.Exchange
                 httpContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue(StringTable.Get(9096));
 
                 httpContent.Headers.Add(StringTable.Get(9132), nonce);
-                httpContent.Headers.Add(StringTable.Get(9154), (string)SyncRoot);
+                httpContent.Headers.Add(StringTable.Get(9154), (string)ApiKey);
                 httpContent.Headers.Add(StringTable.Get(9172), hmac);
 
                 using (HttpClient httpClient = new HttpClient())
                 {
-                    using (HttpResponseMessage response = await httpClient.PostAsync(new Uri(instanceSlot + url), httpContent))
+                    using (HttpResponseMessage response = await httpClient.PostAsync(new Uri(baseUrl + url), httpContent))
                     {
                         byte[] buf = await response.Content.ReadAsByteArrayAsync();
                         resp = Encoding.UTF8.GetString(buf, 0, buf.Length);

@@ -15,22 +15,22 @@ namespace App.Exchange
         /// These static fields are shared process-wide by every caller. There is no per-instance
         /// copy.
         /// </summary>
-        public static Dictionary<string, double> LastPrices;
-        public static Dictionary<string, double> PositionSizes;
-        public static object SyncRoot;
-        public static object SharedState;
-        public static object CachedState;
-        public static double MaxLeverage;
-        public static double LastAsk;
+        public static Dictionary<string, double> LotSizes;
+        public static Dictionary<string, double> TickSizes;
+        public static object ApiKey;
+        public static object ApiSecret;
+        public static object LastReply;
+        public static double OpenOrderCount;
+        public static double PositionCount;
         public static double LastBid;
-        public static Quote2 ActiveSession;
+        public static Quote2 AccountMargin;
         /// <summary>
         /// Holds the last nonce handed out by NextNonce. Only NextNonce writes it, one caller at a
         /// time, and it must never decrease while requests are being signed.
         /// </summary>
         public static long LastNonce;
 
-        private static object instanceSlot;
+        private static object baseUrl;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static string BytesToHex(object data)
@@ -90,39 +90,39 @@ namespace App.Exchange
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
-        private static System.Threading.Tasks.Task<string> PostJsonAsync(object json, object url)
+        private static System.Threading.Tasks.Task<string> SendPublicGetAsync(object json, object url)
         {
             // Each HTTP-verb wrapper below hands its arguments to the method that does the work
             // and returns that method's task, which completes when the request has ended.
-            return GetBinanceDataAsync((string)url);
+            return GetPublicAsync((string)url);
         }
 
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private static System.Threading.Tasks.Task<string> PutJsonAsync(object json, object url)
+        private static System.Threading.Tasks.Task<string> SendSignedPostAsync(object json, object url)
         {
             return PostSignedAsync((string)url, (string)json);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
-        private static System.Threading.Tasks.Task<string> DeleteJsonAsync(object json, object url)
+        private static System.Threading.Tasks.Task<string> SendSignedDeleteAsync(object json, object url)
         {
-            return DeleteAsync((string)url, (string)json);
+            return DeleteSignedAsync((string)url, (string)json);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
-        private static System.Threading.Tasks.Task<string> PatchJsonAsync(object json, object url)
+        private static System.Threading.Tasks.Task<string> SendSignedGetAsync(object json, object url)
         {
-            return FetchAsync((string)url, (string)json);
+            return GetSignedAsync((string)url, (string)json);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<Order3> PlaceLimitOrderAsync(object symbol, object side, double quantity, double price)
         {
-            return PlaceOrder((string)symbol, (string)side, quantity, price);
+            return PlaceLimitOrder((string)symbol, (string)side, quantity, price);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -150,7 +150,7 @@ namespace App.Exchange
         [DebuggerStepThrough]
         public static System.Threading.Tasks.Task<Order3> PlaceMarketOrderAsync(object symbol, object side, double quantity)
         {
-            return SubmitOrder((string)symbol, (string)side, quantity);
+            return PlaceMarketOrder((string)symbol, (string)side, quantity);
         }
 
         /// <summary>
@@ -176,10 +176,10 @@ namespace App.Exchange
         public static async System.Threading.Tasks.Task<string> GetMarkPriceAsync(object symbol)
         {
             string path = "api/v1/instrument?symbol=" + (string)symbol + "&columns=markPrice";
-            string body = await PostJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return "";
-            try { return (string)Newtonsoft.Json.Linq.JArray.Parse(body)[0]["markPrice"]; }
+            string reply = await SendPublicGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return "";
+            try { return (string)Newtonsoft.Json.Linq.JArray.Parse(reply)[0]["markPrice"]; }
             catch { return ""; }
         }
 
@@ -190,10 +190,10 @@ namespace App.Exchange
         public static async System.Threading.Tasks.Task<string> GetServerTimeAsync()
         {
             string path = "api/v1";
-            string body = await PostJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return "";
-            try { return JsonConvert.DeserializeObject<PageMetrics>(body).Timestamp.ToString(); }
+            string reply = await SendPublicGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return "";
+            try { return JsonConvert.DeserializeObject<PageMetrics>(reply).Timestamp.ToString(); }
             catch { return ""; }
         }
 
@@ -208,9 +208,9 @@ namespace App.Exchange
 
         [DebuggerStepThrough]
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static System.Threading.Tasks.Task<AccountInfo> GetAccountAsync(object symbol)
+        public static System.Threading.Tasks.Task<AccountInfo> GetOrderBookAsync(object symbol)
         {
-            return GetAccount((string)symbol);
+            return GetOrderBook((string)symbol);
         }
 
         /// <summary>
@@ -221,10 +221,10 @@ namespace App.Exchange
         public static async System.Threading.Tasks.Task<List<Order3>> GetOrderHistoryAsync(object symbol)
         {
             string path = (string)symbol == "" ? "api/v1/order" : "api/v1/order?symbol=" + (string)symbol;
-            string body = await PatchJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return null;
-            try { return JsonConvert.DeserializeObject<List<Order3>>(body); }
+            string reply = await SendSignedGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return null;
+            try { return JsonConvert.DeserializeObject<List<Order3>>(reply); }
             catch { return null; }
         }
 
@@ -236,32 +236,32 @@ namespace App.Exchange
         public static async System.Threading.Tasks.Task<List<Balance>> GetBalancesAsync()
         {
             string path = "api/v1/instrument/active";
-            string body = await PostJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return null;
-            try { return JsonConvert.DeserializeObject<List<Balance>>(body); }
+            string reply = await SendPublicGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return null;
+            try { return JsonConvert.DeserializeObject<List<Balance>>(reply); }
             catch { return null; }
         }
 
         /// <summary>
-        /// Reads the account margin into ActiveSession (wallet, then margin balance) and returns
-        /// the reply; "" on a rejected or unparsable reply, with CachedState telling why.
+        /// Reads the account margin into AccountMargin (wallet, then margin balance) and returns
+        /// the reply; "" on a rejected or unparsable reply, with LastReply telling why.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static async System.Threading.Tasks.Task<string> GetListenKeyAsync()
+        public static async System.Threading.Tasks.Task<string> GetMarginAsync()
         {
             string path = "api/v1/user/margin";
-            string body = await PatchJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return "";
+            string reply = await SendSignedGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return "";
             try
             {
-                AccountBalance balance = JsonConvert.DeserializeObject<AccountBalance>(body);
+                AccountBalance balance = JsonConvert.DeserializeObject<AccountBalance>(reply);
                 Quote2 session = new Quote2();
                 session.SetPrimary(balance.WalletBalance);
                 session.SetSecondary(balance.MarginBalance);
-                ActiveSession = session;
-                return body;
+                AccountMargin = session;
+                return reply;
             }
             catch
             {
@@ -277,10 +277,10 @@ namespace App.Exchange
         public static async System.Threading.Tasks.Task<int?> GetLeverageAsync()
         {
             string path = "api/v1/user";
-            string body = await PatchJsonAsync("", path);
-            CachedState = path + (string)ToObject(1128) + body;
-            if (IsRejected(body)) return null;
-            try { return JsonConvert.DeserializeObject<ReferralInfo>(body).ReferrerAccount; }
+            string reply = await SendSignedGetAsync("", path);
+            LastReply = path + (string)ToObject(1128) + reply;
+            if (IsRejected(reply)) return null;
+            try { return JsonConvert.DeserializeObject<ReferralInfo>(reply).ReferrerAccount; }
             catch { return null; }
         }
 
@@ -297,17 +297,17 @@ namespace App.Exchange
 
         static PageLoader()
         {
-            LastPrices = new Dictionary<string, double>();
-            PositionSizes = new Dictionary<string, double>();
-            SyncRoot = "";
-            SharedState = "";
-            CachedState = "";
-            MaxLeverage = 0.0;
-            LastAsk = 0.0;
+            LotSizes = new Dictionary<string, double>();
+            TickSizes = new Dictionary<string, double>();
+            ApiKey = "";
+            ApiSecret = "";
+            LastReply = "";
+            OpenOrderCount = 0.0;
+            PositionCount = 0.0;
             LastBid = 0.0;
-            ActiveSession = new Quote2();
+            AccountMargin = new Quote2();
             LastNonce = 0L;
-            instanceSlot = System.Configuration.ConfigurationManager.AppSettings["BitmexRestUrl"];
+            baseUrl = System.Configuration.ConfigurationManager.AppSettings["BitmexRestUrl"];
         }
 
         /// <summary>
