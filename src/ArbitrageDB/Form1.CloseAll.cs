@@ -66,17 +66,17 @@ namespace ArbitrageDB
                 }
             }
 
-            List<ApiModels.Currency> currencies = await ApiModels.GetCurrenciesAsync();
-            // Same rule as above: negative MaxPrice aborts, zero only skips the closing loop.
+            List<ApiModels.Currency> currencies = await ApiModels.GetPositionsAsync();
+            // Same rule as above: negative PositionCount aborts, zero only skips the closing loop.
             // Orders already placed on the first account stay placed.
-            if (ApiModels.MaxPrice < 0)
+            if (ApiModels.PositionCount < 0)
             {
-                Savelog(StringTable.Get(13528) + ApiModels.Description + StringTable.Get(1128), Color.Red);
+                Savelog(StringTable.Get(13528) + ApiModels.LastReply + StringTable.Get(1128), Color.Red);
                 IsRunning = false;
                 return;
             }
 
-            if (ApiModels.MaxPrice > 0)
+            if (ApiModels.PositionCount > 0)
             {
                 for (int i = 0; i < currencies.Count; i++)
                 {
@@ -87,19 +87,19 @@ namespace ArbitrageDB
                     // positions from being sent.
                     if (currencies[i].Direction.ToLower() == StringTable.Get(10284) && currencies[i].Size != 0)
                     {
-                        string result = await ApiModels.FetchQuoteAsync(currencies[i].InstrumentName, (int)currencies[i].Size);
+                        string result = await ApiModels.SellAsync(currencies[i].InstrumentName, (int)currencies[i].Size);
                         // An empty result is the only failure signal checked here.
                         if (result == "")
-                            Savelog(StringTable.Get(17802) + ApiModels.Description + StringTable.Get(1128), Color.Red);
+                            Savelog(StringTable.Get(17802) + ApiModels.LastReply + StringTable.Get(1128), Color.Red);
                         else
                             Savelog(StringTable.Get(17878) + result + StringTable.Get(15594), Color.Green);
                     }
 
                     if (currencies[i].Direction.ToLower() == StringTable.Get(10294) && currencies[i].Size != 0)
                     {
-                        string result = await ApiModels.GetQuoteAsync(currencies[i].InstrumentName, (int)currencies[i].Size);
+                        string result = await ApiModels.BuyAsync(currencies[i].InstrumentName, (int)currencies[i].Size);
                         if (result == "")
-                            Savelog(StringTable.Get(17962) + ApiModels.Description + StringTable.Get(1128), Color.Red);
+                            Savelog(StringTable.Get(17962) + ApiModels.LastReply + StringTable.Get(1128), Color.Red);
                         else
                             Savelog(StringTable.Get(18038) + result + StringTable.Get(15594), Color.Blue);
                     }

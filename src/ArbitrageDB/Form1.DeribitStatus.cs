@@ -86,10 +86,10 @@ namespace ArbitrageDB
                         // fresh book data arrives.
                         for (int index = 0; index < DeribitSymbols.Count; index++)
                         {
-                            string hostName = DeribitSubscription.Replace(StringTable.mkFuciWU99(5142), DeribitSymbols[index]);
+                            string request = DeribitSubscription.Replace(StringTable.mkFuciWU99(5142), DeribitSymbols[index]);
                             AskPrices[DeribitSymbols[index]] = 0d;
                             BidPrices[DeribitSymbols[index]] = 0d;
-                            sendDeribit(hostName);
+                            sendDeribit(request);
                         }
                     }
                     catch (Exception caughtError)
@@ -106,7 +106,6 @@ namespace ArbitrageDB
                     {
                         PingReply pingReply = pingSender.Send(StringTable.mkFuciWU99(13144));
                         StatusGrid.Rows[3].Cells[1].Value = pingReply.Status == IPStatus.Success ? pingReply.RoundtripTime.ToString() : StringTable.mkFuciWU99(2894);
-                        pingReply = null;
                     }
                 }
                 catch
@@ -114,39 +113,39 @@ namespace ArbitrageDB
                     StatusGrid.Rows[3].Cells[1].Value = StringTable.mkFuciWU99(2894);
                 }
 
-                ApiModels.AccountInfo activeQuote = await ApiModels.GetAccountAsync();
-                if (activeQuote == null)
+                ApiModels.AccountInfo btcAccount = await ApiModels.GetBtcAccountAsync();
+                if (btcAccount == null)
                 {
                     StatusGrid.Rows[5].Cells[1].Value = StringTable.mkFuciWU99(12638);
                     // A null result whose description equals the looked-up value is not logged;
                     // any other description is.
-                    if (ApiModels.Description != StringTable.mkFuciWU99(13170))
+                    if (ApiModels.LastReply != StringTable.mkFuciWU99(13170))
                     {
-                        Savelog(StringTable.mkFuciWU99(13198) + ApiModels.Description + StringTable.mkFuciWU99(1128), Color.Red);
+                        Savelog(StringTable.mkFuciWU99(13198) + ApiModels.LastReply + StringTable.mkFuciWU99(1128), Color.Red);
                     }
                 }
                 else
                 {
-                    StatusGrid.Rows[5].Cells[1].Value = activeQuote.Balance;
+                    StatusGrid.Rows[5].Cells[1].Value = btcAccount.Balance;
                 }
 
-                ApiModels.AccountInfo hostB = await ApiModels.GetAccountSummaryAsync();
-                if (hostB == null)
+                ApiModels.AccountInfo ethAccount = await ApiModels.GetEthAccountAsync();
+                if (ethAccount == null)
                 {
                     StatusGrid.Rows[6].Cells[1].Value = StringTable.mkFuciWU99(12638);
-                    if (ApiModels.Description != StringTable.mkFuciWU99(13170))
+                    if (ApiModels.LastReply != StringTable.mkFuciWU99(13170))
                     {
-                        Savelog(StringTable.mkFuciWU99(13280) + ApiModels.Description + StringTable.mkFuciWU99(1128), Color.Red);
+                        Savelog(StringTable.mkFuciWU99(13280) + ApiModels.LastReply + StringTable.mkFuciWU99(1128), Color.Red);
                     }
                 }
                 else
                 {
-                    StatusGrid.Rows[6].Cells[1].Value = hostB.Balance;
+                    StatusGrid.Rows[6].Cells[1].Value = ethAccount.Balance;
                 }
             }
-            catch (Exception caughtError2)
+            catch (Exception caughtError)
             {
-                Savelog(StringTable.mkFuciWU99(13362) + Convert.ToString(caughtError2) + StringTable.mkFuciWU99(1128), Color.Red);
+                Savelog(StringTable.mkFuciWU99(13362) + Convert.ToString(caughtError) + StringTable.mkFuciWU99(1128), Color.Red);
             }
         }
     }

@@ -30,18 +30,18 @@ namespace ArbitrageDB
 
             PageLoader.ApiKey = BitmexKeyTextBox.Text;
             PageLoader.ApiSecret = BitmexSecretTextBox.Text;
-            ApiModels.Symbol = DeribitClientIdTextBox.Text;
-            ApiModels.Name = DeribitSecretTextBox.Text;
+            ApiModels.ClientId = DeribitClientIdTextBox.Text;
+            ApiModels.ClientSecret = DeribitSecretTextBox.Text;
 
             if (!await PageLoader.LoadInstrumentsAsync())
             {
                 Savelog("BitMEX instruments not loaded: " + PageLoader.LastReply + "\n", Color.Red);
                 return;
             }
-            List<ApiModels.CatalogItem> instruments = await ApiModels.GetEntryListAsync();
+            List<ApiModels.CatalogItem> instruments = await ApiModels.GetInstrumentsAsync();
             if (instruments == null)
             {
-                Savelog("Deribit instruments not loaded: " + ApiModels.Description + "\n", Color.Red);
+                Savelog("Deribit instruments not loaded: " + ApiModels.LastReply + "\n", Color.Red);
                 return;
             }
 

@@ -87,10 +87,10 @@ namespace ArbitrageDB
             }
             Savelog("BitMEX " + side + " " + quantity + " " + bitmex + ": " + order.OrderId + "\n", Color.Green);
             string deribitSide = deribitBuys ? "buy" : "sell";
-            string orderId = deribitBuys ? await ApiModels.GetQuoteAsync(deribit, amount) : await ApiModels.FetchQuoteAsync(deribit, amount);
+            string orderId = deribitBuys ? await ApiModels.BuyAsync(deribit, amount) : await ApiModels.SellAsync(deribit, amount);
             if (orderId == "")
             {
-                Savelog("Deribit " + deribitSide + " " + amount + " " + deribit + " failed: " + ApiModels.Description + "\n", Color.Red);
+                Savelog("Deribit " + deribitSide + " " + amount + " " + deribit + " failed: " + ApiModels.LastReply + "\n", Color.Red);
                 IsStopWanted = true;
                 return false;
             }

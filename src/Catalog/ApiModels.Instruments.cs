@@ -11,12 +11,12 @@ namespace Catalog
         /// Fetches two instrument lists in turn and returns them merged; any empty, short, flagged
         /// or unparsable reply returns null, even after the first list has loaded.
         /// </summary>
-        internal static async Task<List<CatalogItem>> GetEntryListAsync()
+        internal static async Task<List<CatalogItem>> GetInstrumentsAsync()
         {
             string prefix = "";
             string path = Resources2.StringTable.mkFuciWU99(10542);
-            string text = await PostJsonAsync(prefix, path);
-            Description = string.Concat(path, Resources2.StringTable.mkFuciWU99(1128), text);
+            string text = await GetPublicAsync(prefix, path);
+            LastReply = string.Concat(path, Resources2.StringTable.mkFuciWU99(1128), text);
             // The reply needs at least five characters before its first five can be compared with
             // Substring.
             if (text.Length < 5)
@@ -33,13 +33,13 @@ namespace Catalog
             }
             // Caches are cleared only after the first reply passes its checks, so a rejected reply
             // leaves the previous tables in place.
-            if (PriceCache != null)
+            if (ContractSizes != null)
             {
-                PriceCache.Clear();
+                ContractSizes.Clear();
             }
-            if (LimitCache != null)
+            if (TickSizes != null)
             {
-                LimitCache.Clear();
+                TickSizes.Clear();
             }
             List<CatalogItem> list = new List<CatalogItem>();
             // Dictionary.Add throws on a repeated instrument name, and the catch turns that into a
@@ -54,10 +54,10 @@ namespace Catalog
                 for (int i = 0; i < document.Result.Count; i++)
                 {
                     list.Add(document.Result[i]);
-                    // PriceCache holds contract size and LimitCache holds tick size, both keyed by
+                    // ContractSizes holds contract size and TickSizes holds tick size, both keyed by
                     // instrument name.
-                    PriceCache.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
-                    LimitCache.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
+                    ContractSizes.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
+                    TickSizes.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
                 }
             }
             catch
@@ -67,8 +67,8 @@ namespace Catalog
 
             prefix = "";
             path = Resources2.StringTable.mkFuciWU99(10670);
-            text = await PostJsonAsync(prefix, path);
-            Description = string.Concat(buffer, path);
+            text = await GetPublicAsync(prefix, path);
+            LastReply = string.Concat(BaseUrl, path);
             if (text.Length < 5)
             {
                 return null;
@@ -93,8 +93,8 @@ namespace Catalog
                     list.Add(document.Result[i]);
                     // The second list adds to the tables filled by the first without clearing
                     // them, so a name in both lists makes the call return null.
-                    PriceCache.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
-                    LimitCache.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
+                    ContractSizes.Add(document.Result[i].InstrumentName, document.Result[i].ContractSize);
+                    TickSizes.Add(document.Result[i].InstrumentName, document.Result[i].TickSize);
                 }
             }
             catch

@@ -16,8 +16,6 @@ namespace Catalog
         public static async Task<string> SendGetRequestAsync(string url)
         {
             string content = "";
-            string body = null;
-            string responseText = null;
 
             // Process-wide setting: it changes the protocol for every later connection in the
             // application, not only this request, and leaves TLS 1.2 as the only enabled protocol.
@@ -26,33 +24,29 @@ namespace Catalog
 
             try
             {
-                responseText = await GetVersionAsync();
-                body = responseText;
-                responseText = null;
-                // Only an empty string stops here; a null version passes on and the request is
+                // Only an empty string stops here; a null token passes on and the request is
                 // sent.
-                if (body == "")
+                if (await GetTokenAsync() == "")
                 {
-                    return Resources2.StringTable.mkFuciWU99(10464) + Description;
+                    return Resources2.StringTable.mkFuciWU99(10464) + LastReply;
                 }
 
                 using (HttpClient client = new HttpClient())
                 {
                     client.DefaultRequestHeaders.Add("user-agent", "application/json");
-                    client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(10494), Resources2.StringTable.mkFuciWU99(10524) + Label);
+                    client.DefaultRequestHeaders.Add(Resources2.StringTable.mkFuciWU99(10494), Resources2.StringTable.mkFuciWU99(10524) + AccessToken);
                     // The status code is not checked, so an error reply's body is returned like a
                     // normal one.
-                    using (HttpResponseMessage response = await client.GetAsync(new Uri(buffer + url)))
+                    using (HttpResponseMessage response = await client.GetAsync(new Uri(BaseUrl + url)))
                     {
                         byte[] bytes = await response.Content.ReadAsByteArrayAsync();
                         content = Encoding.UTF8.GetString(bytes, 0, bytes.Length);
                     }
                 }
-                body = null;
             }
             catch
             {
-                // Any failure, including the version check, yields this fixed text instead of
+                // Any failure, including the token request, yields this fixed text instead of
                 // throwing.
                 content = Resources2.StringTable.mkFuciWU99(9058);
             }

@@ -11,16 +11,16 @@ namespace Catalog
     internal partial class ApiModels
     {
         /// <summary>
-        /// Public GET of buffer + path; returns the reply text whatever its status, or the fixed
+        /// Public GET of BaseUrl + path; returns the reply text whatever its status, or the fixed
         /// error text when the request fails.
         /// </summary>
-        private static async Task<string> PostJsonAsync(string prefix, string path)
+        private static async Task<string> GetPublicAsync(string prefix, string path)
         {
             try
             {
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls12;
                 using (HttpClient client = new HttpClient())
-                using (HttpResponseMessage response = await client.GetAsync(new Uri(buffer + path)))
+                using (HttpResponseMessage response = await client.GetAsync(new Uri(BaseUrl + path)))
                 {
                     return await response.Content.ReadAsStringAsync();
                 }
@@ -32,29 +32,29 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Client-credentials log-in with the client id in Symbol and the secret in Name. The token
-        /// is kept in Label and its expiry, in Unix milliseconds counted from the reply, in
-        /// Timestamp; a token still valid is reused without a request. Returns "" on failure, with
-        /// the reply in Description.
+        /// Client-credentials log-in with the client id in ClientId and the secret in ClientSecret. The token
+        /// is kept in AccessToken and its expiry, in Unix milliseconds counted from the reply, in
+        /// TokenExpiry; a token still valid is reused without a request. Returns "" on failure, with
+        /// the reply in LastReply.
         /// </summary>
-        private static async Task<string> GetVersionAsync()
+        private static async Task<string> GetTokenAsync()
         {
-            if ((string)Label != "" && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() < Timestamp)
+            if ((string)AccessToken != "" && DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() < TokenExpiry)
             {
-                return (string)Label;
+                return (string)AccessToken;
             }
-            string path = "api/v2/public/auth?grant_type=client_credentials&client_id=" + Uri.EscapeDataString((string)Symbol)
-                + "&client_secret=" + Uri.EscapeDataString((string)Name);
-            string text = await PostJsonAsync("", path);
+            string path = "api/v2/public/auth?grant_type=client_credentials&client_id=" + Uri.EscapeDataString((string)ClientId)
+                + "&client_secret=" + Uri.EscapeDataString((string)ClientSecret);
+            string text = await GetPublicAsync("", path);
             long received = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
-            Description = text;
+            LastReply = text;
             try
             {
                 AuthToken token = JsonConvert.DeserializeObject<AuthResponse>(text).Result;
                 if (token != null && !string.IsNullOrEmpty(token.AccessToken))
                 {
-                    Label = token.AccessToken;
-                    Timestamp = received + token.ExpiresIn * 1000;
+                    AccessToken = token.AccessToken;
+                    TokenExpiry = received + token.ExpiresIn * 1000;
                     return token.AccessToken;
                 }
             }
@@ -65,17 +65,17 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Account summary of the first coin; null on failure, with Description telling why.
+        /// Account summary of the first coin; null on failure, with LastReply telling why.
         /// </summary>
-        public static Task<AccountInfo> GetAccountAsync()
+        public static Task<AccountInfo> GetBtcAccountAsync()
         {
             return GetAccountSummaryAsync("BTC");
         }
 
         /// <summary>
-        /// Account summary of the second coin; null on failure, with Description telling why.
+        /// Account summary of the second coin; null on failure, with LastReply telling why.
         /// </summary>
-        public static Task<AccountInfo> GetAccountSummaryAsync()
+        public static Task<AccountInfo> GetEthAccountAsync()
         {
             return GetAccountSummaryAsync("ETH");
         }
@@ -84,7 +84,7 @@ namespace Catalog
         {
             string path = "api/v2/private/get_account_summary?currency=" + currency;
             string text = await SendGetRequestAsync(path);
-            Description = path + Resources2.StringTable.mkFuciWU99(1128) + text;
+            LastReply = path + Resources2.StringTable.mkFuciWU99(1128) + text;
             try
             {
                 return JsonConvert.DeserializeObject<AccountResponse>(text).Result;
@@ -96,18 +96,18 @@ namespace Catalog
         }
 
         /// <summary>
-        /// Open futures positions of both coins. MaxPrice carries their count, 0 for none, and stays
+        /// Open futures positions of both coins. PositionCount carries their count, 0 for none, and stays
         /// -1 when a lookup fails, which returns null.
         /// </summary>
-        public static async Task<List<Currency>> GetCurrenciesAsync()
+        public static async Task<List<Currency>> GetPositionsAsync()
         {
-            MaxPrice = -1.0;
+            PositionCount = -1.0;
             List<Currency> positions = new List<Currency>();
             foreach (string currency in new[] { "BTC", "ETH" })
             {
                 string path = "api/v2/private/get_positions?kind=future&currency=" + currency;
                 string text = await SendGetRequestAsync(path);
-                Description = path + Resources2.StringTable.mkFuciWU99(1128) + text;
+                LastReply = path + Resources2.StringTable.mkFuciWU99(1128) + text;
                 try
                 {
                     positions.AddRange(JsonConvert.DeserializeObject<PositionsResponse>(text).Result);
@@ -117,22 +117,22 @@ namespace Catalog
                     return null;
                 }
             }
-            MaxPrice = positions.Count;
+            PositionCount = positions.Count;
             return positions;
         }
 
         /// <summary>
-        /// Market sell; returns the order id, or "" with Description set.
+        /// Market sell; returns the order id, or "" with LastReply set.
         /// </summary>
-        public static Task<string> FetchQuoteAsync(string instrument, int amount)
+        public static Task<string> SellAsync(string instrument, int amount)
         {
             return PlaceMarketOrderAsync("sell", instrument, amount);
         }
 
         /// <summary>
-        /// Market buy; returns the order id, or "" with Description set.
+        /// Market buy; returns the order id, or "" with LastReply set.
         /// </summary>
-        public static Task<string> GetQuoteAsync(string instrument, int amount)
+        public static Task<string> BuyAsync(string instrument, int amount)
         {
             return PlaceMarketOrderAsync("buy", instrument, amount);
         }
@@ -141,7 +141,7 @@ namespace Catalog
         {
             string path = "api/v2/private/" + side + "?type=market&instrument_name=" + Uri.EscapeDataString(instrument) + "&amount=" + amount;
             string text = await SendGetRequestAsync(path);
-            Description = path + Resources2.StringTable.mkFuciWU99(1128) + text;
+            LastReply = path + Resources2.StringTable.mkFuciWU99(1128) + text;
             try
             {
                 return (string)JObject.Parse(text)["result"]["order"]["order_id"] ?? "";

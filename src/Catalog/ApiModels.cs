@@ -179,30 +179,30 @@ namespace Catalog
 			private string jsonRpc;
 		}
 
-		public static Dictionary<string, double> PriceCache;
+		public static Dictionary<string, double> ContractSizes;
 
-		public static Dictionary<string, double> LimitCache;
+		public static Dictionary<string, double> TickSizes;
 
-		public static object Label;
+		public static object AccessToken;
 
-		public static object Symbol;
+		public static object ClientId;
 
-		public static object Name;
+		public static object ClientSecret;
 
-		public static object Description;
+		public static object LastReply;
 
 		public static double MinPrice;
 
-		public static double MaxPrice;
+		public static double PositionCount;
 
 		public static double Threshold;
 
-		public static long Timestamp;
+		public static long TokenExpiry;
 
 		/// <summary>
 		/// Base address of the REST API, from the setting DeribitRestUrl; paths are appended as they are.
 		/// </summary>
-		public static string buffer;
+		public static string BaseUrl;
 
 		/// <summary>
 		/// Runs once, before first use of any static member; every static starts empty or zero, so
@@ -212,17 +212,17 @@ namespace Catalog
 		{
 			// Plain Dictionary with no locking; access from websocket callback threads and the UI
 			// thread at once is not guarded here.
-			PriceCache = new Dictionary<string, double>();
-			LimitCache = new Dictionary<string, double>();
-			Label = "";
-			Symbol = "";
-			Name = "";
-			Description = "";
+			ContractSizes = new Dictionary<string, double>();
+			TickSizes = new Dictionary<string, double>();
+			AccessToken = "";
+			ClientId = "";
+			ClientSecret = "";
+			LastReply = "";
 			MinPrice = 0.0;
-			MaxPrice = 0.0;
+			PositionCount = 0.0;
 			Threshold = 0.0;
-			Timestamp = 0L;
-			buffer = System.Configuration.ConfigurationManager.AppSettings["DeribitRestUrl"];
+			TokenExpiry = 0L;
+			BaseUrl = System.Configuration.ConfigurationManager.AppSettings["DeribitRestUrl"];
 		}
 	}
 }

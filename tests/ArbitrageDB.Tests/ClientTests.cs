@@ -85,10 +85,10 @@ namespace ArbitrageDB.Tests
 
         public DeribitClientTests()
         {
-            ApiModels.Symbol = "client";
-            ApiModels.Name = "secret";
-            ApiModels.Label = "";
-            ApiModels.Timestamp = 0;
+            ApiModels.ClientId = "client";
+            ApiModels.ClientSecret = "secret";
+            ApiModels.AccessToken = "";
+            ApiModels.TokenExpiry = 0;
         }
 
         [Fact]
@@ -96,8 +96,8 @@ namespace ArbitrageDB.Tests
         {
             Server.Serve("api/v2/public/auth", Token("T1"), "api/v2/private/sell", Order("S-1"), "api/v2/private/buy", Order("B-2"));
 
-            Assert.Equal("S-1", await ApiModels.FetchQuoteAsync(Instrument, 10));
-            Assert.Equal("B-2", await ApiModels.GetQuoteAsync(Instrument, 20));
+            Assert.Equal("S-1", await ApiModels.SellAsync(Instrument, 10));
+            Assert.Equal("B-2", await ApiModels.BuyAsync(Instrument, 20));
 
             Assert.Contains("client_id=client&client_secret=secret", Assert.Single(Server.Paths("api/v2/public/auth")));
             Assert.Equal(new[] { "/api/v2/private/sell?type=market&instrument_name=" + Instrument + "&amount=10",
@@ -114,8 +114,8 @@ namespace ArbitrageDB.Tests
 
             Assert.Equal(S(10464) + Refused, reply);
             Assert.Empty(Server.Paths("api/v2/private/"));
-            Assert.Equal("", await ApiModels.FetchQuoteAsync(Instrument, 10));
-            Assert.Contains("invalid_credentials", (string)ApiModels.Description);
+            Assert.Equal("", await ApiModels.SellAsync(Instrument, 10));
+            Assert.Contains("invalid_credentials", (string)ApiModels.LastReply);
         }
 
         [Fact]
@@ -123,16 +123,16 @@ namespace ArbitrageDB.Tests
         {
             Server.Serve("api/v2/public/auth", Token("T1"), "api/v2/private/get_account_summary", "{\"jsonrpc\":\"2.0\",\"result\":{\"balance\":2.5}}");
 
-            Assert.Equal(2.5, (await ApiModels.GetAccountAsync()).Balance);
-            Assert.Equal(2.5, (await ApiModels.GetAccountSummaryAsync()).Balance);
+            Assert.Equal(2.5, (await ApiModels.GetBtcAccountAsync()).Balance);
+            Assert.Equal(2.5, (await ApiModels.GetEthAccountAsync()).Balance);
             Assert.Single(Server.Paths("api/v2/public/auth"));
 
             Server.Replies["api/v2/public/auth"] = Token("T2");
-            ApiModels.Timestamp = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1;
-            await ApiModels.GetAccountAsync();
+            ApiModels.TokenExpiry = System.DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 1;
+            await ApiModels.GetBtcAccountAsync();
 
             Assert.Equal(2, Server.Paths("api/v2/public/auth").Length);
-            Assert.Equal("T2", ApiModels.Label);
+            Assert.Equal("T2", ApiModels.AccessToken);
             Assert.Contains(S(10524) + "T2", Server.Requests[Server.Requests.Count - 1].Value);
         }
 
@@ -140,12 +140,12 @@ namespace ArbitrageDB.Tests
         public async Task PositionCountIsZeroForNoneAndMinusOneOnAnError()
         {
             Server.Serve("api/v2/public/auth", Token("T1"), "api/v2/private/get_positions", "{\"jsonrpc\":\"2.0\",\"result\":[]}");
-            Assert.Empty(await ApiModels.GetCurrenciesAsync());
-            Assert.Equal(0, ApiModels.MaxPrice);
+            Assert.Empty(await ApiModels.GetPositionsAsync());
+            Assert.Equal(0, ApiModels.PositionCount);
 
             Server.Replies["api/v2/private/get_positions"] = Refused;
-            Assert.Null(await ApiModels.GetCurrenciesAsync());
-            Assert.Equal(-1, ApiModels.MaxPrice);
+            Assert.Null(await ApiModels.GetPositionsAsync());
+            Assert.Equal(-1, ApiModels.PositionCount);
         }
     }
 }

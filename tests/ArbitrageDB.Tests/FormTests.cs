@@ -218,7 +218,7 @@ namespace ArbitrageDB.Tests
             {
                 Server.Serve("api/v2/public/auth", "{\"result\":{\"access_token\":\"T\",\"expires_in\":900}}",
                     "api/v2/private/get_account_summary", "{\"result\":{\"balance\":1.25}}");
-                ApiModels.Label = "";
+                ApiModels.AccessToken = "";
                 Ui.Do(() => { window.Form.stop(); window.Form.stopDeribit(); });
                 Ui.Until(() => !window.Get<WebSocket>("BitmexSocket").IsAlive);
 
