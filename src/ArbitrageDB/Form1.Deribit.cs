@@ -51,12 +51,8 @@ namespace ArbitrageDB
                 set { quotes = value; }
             }
 
-            /// <summary>
-            /// Property name is spelled Cahnnel, but Json.NET binds it by the "channel" attribute,
-            /// so renaming the property does not change parsing.
-            /// </summary>
             [JsonProperty("channel")]
-            public string Cahnnel
+            public string Channel
             {
                 get { return channel; }
                 set { channel = value; }

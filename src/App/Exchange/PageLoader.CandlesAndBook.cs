@@ -11,9 +11,6 @@ using Newtonsoft.Json.Linq;
 
 namespace App.Exchange
 {
-    // =====================================================================
-    // BƯỚC 3: LỚP NẠP NẾN REST API (NON-BLOCKING ASYNC) - TÁCH RIÊNG
-    // =====================================================================
     partial class PageLoader
     {
         /// <summary>
