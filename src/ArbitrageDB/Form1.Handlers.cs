@@ -29,8 +29,7 @@ namespace ArbitrageDB
 			// arbitrage, depending on IsStopWanted.
 			if (!IsRunning)
 			{
-				bool startTrading = !IsStopWanted;
-				if (startTrading)
+				if (!IsStopWanted)
 				{
 					// Trading runs on a new foreground thread, so it can keep the process alive
 					// after the form closes until its state machine finishes or suspends.
@@ -135,12 +134,11 @@ namespace ArbitrageDB
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ExportGridToFile(object sender, EventArgs e)
 		{
-			bool isTrading = IsBtcGroupOn;
-			if (isTrading)
+			if (IsBtcGroupOn)
 			{
 				try
 				{
-					string QtyStr = "";
+					string quoteLine = "";
 					// A row with an empty amount or client id cell is left out of the line.
 					for (int i = 0; i < this.BtcGrid.RowCount; i++)
 					{
@@ -152,11 +150,11 @@ namespace ArbitrageDB
 						// Decimal points become commas, so "1.5" is written as "1,5". Each entry
 						// ends with a comma, so one line holds every complete row followed by a
 						// trailing comma.
-						QtyStr = QtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.BtcGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.BtcGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
+						quoteLine = quoteLine + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.BtcGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.BtcGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
 					// The file path comes from BtcQuotesFile; one line is appended per call, and an
 					// empty grid still appends a bare newline.
-					File.AppendAllText(BtcQuotesFile, QtyStr + Environment.NewLine, Encoding.UTF8);
+					File.AppendAllText(BtcQuotesFile, quoteLine + Environment.NewLine, Encoding.UTF8);
 					// Rows[0] throws if BtcPanelGrid has no rows; the catch below logs it.
 					bool isValidDataGridViewRow2 = this.BtcPanelGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
@@ -170,12 +168,11 @@ namespace ArbitrageDB
 					this.Savelog("BNB转出交易: " + ex.Message + Environment.NewLine, Color.Red);
 				}
 			}
-			bool isLoggedIn = IsEthGroupOn;
-			if (isLoggedIn)
+			if (IsEthGroupOn)
 			{
 				try
 				{
-					string BNBtoBalQtyStr = "";
+					string quoteLine = "";
 					for (int i = 0; i < this.EthGrid.RowCount; i++)
 					{
 						bool isValidDataGridViewRow = this.EthGrid.Rows[i].Cells[1].Value != null && this.EthGrid.Rows[i].Cells[2].Value != null;
@@ -183,9 +180,9 @@ namespace ArbitrageDB
 						{
 							continue;
 						}
-						BNBtoBalQtyStr = BNBtoBalQtyStr + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
+						quoteLine = quoteLine + "{\"tgtCcy\":\"margin\",\"ccy\":\"BNB\",\"amt\":\"" + this.EthGrid.Rows[i].Cells[1].Value.ToString().Replace('.', ',') + "\",\"clientId\":\"" + this.EthGrid.Rows[i].Cells[2].Value.ToString().Replace('.', ',') + "\"},";
 					}
-					File.AppendAllText(EthQuotesFile, BNBtoBalQtyStr + Environment.NewLine, Encoding.UTF8);
+					File.AppendAllText(EthQuotesFile, quoteLine + Environment.NewLine, Encoding.UTF8);
 					bool isValidDataGridViewRow2 = this.EthPanelGrid.Rows[0].Cells[1].Value != null;
 					if (isValidDataGridViewRow2)
 					{

@@ -184,7 +184,7 @@ namespace ArbitrageDB
 
             ConnectWebSocket(BitmexSocket);
 
-            int num = 0;
+            int attempts = 0;
             // The wait is a poll: each pass logs, waits 5000 ms and counts. The count must exceed
             // 10 before giving up, so up to 11 waits (about 55 seconds) pass before the socket is
             // closed and start returns without starting the timer. The calling thread is held for
@@ -193,9 +193,8 @@ namespace ArbitrageDB
             {
                 Savelog((string)DecodeValue(128), GetDarkGreen());
                 SleepFor(5000);
-                num++;
-                bool flag = num > 10;
-                if (flag)
+                attempts++;
+                if (attempts > 10)
                 {
                     Savelog(Resources2.StringTable.GetString(234), GetRed());
                     CloseWebSocket(BitmexSocket);
@@ -272,8 +271,7 @@ namespace ArbitrageDB
         {
             // When start was never called there is no socket, and stopping does nothing and logs
             // nothing.
-            bool flag = BitmexSocket != null;
-            if (flag)
+            if (BitmexSocket != null)
             {
                 // The field keeps its reference after closing, so a later stop closes and logs
                 // again.
@@ -308,8 +306,7 @@ namespace ArbitrageDB
             // Milliseconds times 1000 gives a microsecond-scale value that still grows with time.
             // For example, 1,700,000,000,000 ms becomes 1,700,000,000,000,000, well inside the
             // range of long.
-            long num = GetNowMs();
-            return num * 1000;
+            return GetNowMs() * 1000;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -364,16 +361,15 @@ namespace ArbitrageDB
             // ConnectAsync returns at once, so the loop below is what waits for the connection.
             DeribitSocket.ConnectAsync();
 
-            int num = 0;
+            int attempts = 0;
             // Same retry rule as start: more than 10 failed checks, about 55 seconds in all,
             // closes the socket and returns before the heartbeat timer is started.
             while (!IsSocketAlive(DeribitSocket))
             {
                 Savelog((string)DecodeValue(588), GetDarkGreen());
                 SleepFor(5000);
-                num++;
-                bool flag = num > 10;
-                if (flag)
+                attempts++;
+                if (attempts > 10)
                 {
                     Savelog(Resources2.StringTable.GetString(696), GetRed());
                     CloseWebSocket(DeribitSocket);
@@ -406,7 +402,6 @@ namespace ArbitrageDB
             // Called on the socket's receive thread, so Deribit data processing happens outside
             // the UI thread.
             onReceiveDeribit(e.Data);
-            return;
         }
 
         // 切断時
@@ -430,15 +425,13 @@ namespace ArbitrageDB
             // Sends on DeribitSocket as it currently stands. It must have been created by
             // startDeribit before this is called.
             SendSocketMessage(DeribitSocket, channle);
-            return;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void stopDeribit()
         {
             // Without a prior startDeribit there is nothing to close and no log entry is written.
-            bool flag = (DeribitSocket != null);
-            if (flag)
+            if (DeribitSocket != null)
             {
                 // Close blocks until the close handshake ends, which differs from the helper used
                 // for the other socket.

@@ -13,9 +13,9 @@ namespace App.Exchange
         public static async Task<bool> LoadInstrumentsAsync()
         {
             string body = "";
-            string path = (string)Strings.ResourceLookup.mkFuciWU99(9852);
+            string path = Strings.ResourceLookup.mkFuciWU99(9852);
             string reply = await SendPublicGetAsync(body, path);
-            LastReply = body + (string)Strings.ResourceLookup.mkFuciWU99(1128) + reply;
+            LastReply = body + Strings.ResourceLookup.mkFuciWU99(1128) + reply;
 
             if (reply.Length < 5)
             {
@@ -23,11 +23,11 @@ namespace App.Exchange
             }
             // A reply shorter than five characters is rejected above, so this prefix check cannot
             // throw.
-            if (reply.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
+            if (reply.Substring(0, 5) == Strings.ResourceLookup.mkFuciWU99(9444))
             {
                 return false;
             }
-            if (reply.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
+            if (reply.ToLower().Contains(Strings.ResourceLookup.mkFuciWU99(974)))
             {
                 return false;
             }
@@ -64,21 +64,21 @@ namespace App.Exchange
             string body = "";
             if (symbol != "")
             {
-                body = (string)Strings.ResourceLookup.mkFuciWU99(9906) + symbol + (string)Strings.ResourceLookup.mkFuciWU99(9486);
+                body = Strings.ResourceLookup.mkFuciWU99(9906) + symbol + Strings.ResourceLookup.mkFuciWU99(9486);
             }
-            string path = (string)Strings.ResourceLookup.mkFuciWU99(9936);
+            string path = Strings.ResourceLookup.mkFuciWU99(9936);
             string reply = await SendSignedGetAsync(body, path);
-            LastReply = body + (string)Strings.ResourceLookup.mkFuciWU99(1128) + reply;
+            LastReply = body + Strings.ResourceLookup.mkFuciWU99(1128) + reply;
 
             if (reply.Length < 5)
             {
                 return "";
             }
-            if (reply.Substring(0, 5) == (string)Strings.ResourceLookup.mkFuciWU99(9444))
+            if (reply.Substring(0, 5) == Strings.ResourceLookup.mkFuciWU99(9444))
             {
                 return "";
             }
-            if (reply.ToLower().Contains((string)Strings.ResourceLookup.mkFuciWU99(974)))
+            if (reply.ToLower().Contains(Strings.ResourceLookup.mkFuciWU99(974)))
             {
                 return "";
             }

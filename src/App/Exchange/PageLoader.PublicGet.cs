@@ -26,11 +26,9 @@ namespace App.Exchange
                     }
                 }
             }
-            catch (Exception ex)
+            catch
             {
-                string result = "Error: " + ex.ToString();
-                result = "<unreadable>";
-                return result;
+                return "<unreadable>";
             }
         }
     }

@@ -22,8 +22,8 @@ namespace App.Exchange
                 // recomputes.
                 string nonce = NextNonce().ToString();
                 string signingInput = string.Concat(Resources2.StringTable.mkFuciWU99(9244), url, nonce);
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
-                string signature = (string)BytesToHex(hashBytes);
+                byte[] hashBytes = ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
+                string signature = BytesToHex(hashBytes);
                 byte[] bodyBytes = Encoding.UTF8.GetBytes(json);
 
                 ByteArrayContent bodyContent = new ByteArrayContent(bodyBytes);

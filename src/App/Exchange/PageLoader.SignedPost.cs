@@ -25,8 +25,8 @@ namespace App.Exchange
                 // so all three come from the same nonce and json values.
                 string signingInput = string.Concat(StringTable.Get(9084), url, nonce, json);
 
-                byte[] hashBytes = (byte[])ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
-                string hmac = (string)BytesToHex(hashBytes);
+                byte[] hashBytes = ComputeHmacSha256(Encoding.UTF8.GetBytes((string)ApiSecret), Encoding.UTF8.GetBytes(signingInput));
+                string hmac = BytesToHex(hashBytes);
 
                 byte[] jsonBytes = Encoding.UTF8.GetBytes(json);
                 var httpContent = new ByteArrayContent(jsonBytes);
