@@ -254,13 +254,13 @@ namespace ArbitrageDB
         /// <summary>
         /// Bitmex用 WebSocket送信
         /// </summary>
-        /// <param name="channle"></param>
+        /// <param name="channel"></param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void send(string channle)
+        public void send(string channel)
         {
             // Sends on BitmexSocket as it currently stands. It must have been created by start
             // before this is called.
-            SendSocketMessage(BitmexSocket, channle);
+            SendSocketMessage(BitmexSocket, channel);
         }
 
         /// <summary>
@@ -420,11 +420,11 @@ namespace ArbitrageDB
         /// 送信先がDeribitの場合のWebSocket送信
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public void sendDeribit(string channle)
+        public void sendDeribit(string channel)
         {
             // Sends on DeribitSocket as it currently stands. It must have been created by
             // startDeribit before this is called.
-            SendSocketMessage(DeribitSocket, channle);
+            SendSocketMessage(DeribitSocket, channel);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
